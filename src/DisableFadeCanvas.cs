@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class DisableFadeCanvas : MonoBehaviour
+{
+    private void Start()
+    {
+        Destroy (GameObject.FindWithTag ("FadeCanvas"));
+    }
+}

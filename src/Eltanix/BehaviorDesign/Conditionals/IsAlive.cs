@@ -1,0 +1,30 @@
+using UnityEngine;
+using BehaviorDesigner;
+using BehaviorDesigner.Runtime;
+using BehaviorDesigner.Runtime.Tasks;
+using Eltanix.Gameplay;
+
+namespace Eltanix.BehaviorDesign.Conditionals
+{
+    [TaskDescription("This Conditional returns Success if Health.Value greater than zero.")]
+    [TaskCategory("Eltanix")]
+    public class IsAlive : Conditional
+    {
+        [SerializeField] private SharedGameObject m_object;
+
+
+        public override TaskStatus OnUpdate()
+        {
+            var currentGameObject = GetDefaultGameObject(m_object.Value);
+            var health = currentGameObject.GetComponent<Health>();
+            if (health.Stat.Value > 0)
+            {
+                return TaskStatus.Success;
+            }
+            else
+            {
+                return TaskStatus.Failure;
+            }
+        }
+    }
+}

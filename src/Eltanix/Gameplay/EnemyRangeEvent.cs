@@ -1,0 +1,9 @@
+using UnityEngine.Events;
+
+namespace Eltanix.Gameplay
+{
+    [System.Serializable]
+    public class EnemyRangeEvent : UnityEvent<EnemyRangeType>
+    {
+    }
+}

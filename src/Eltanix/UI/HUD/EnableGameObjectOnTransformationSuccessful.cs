@@ -1,0 +1,43 @@
+using Eltanix.Events;
+using Eltanix.Gameplay;
+using UnityEngine;
+
+namespace Eltanix.UI.HUD
+{
+    /// <summary>
+    /// Enables the assigned GameObject on a successful transformation.
+    /// </summary>
+    public class EnableGameObjectOnTransformationSuccessful : MonoBehaviour
+    {
+        [Tooltip("The GameObject that will be enabled on a successful transformation")]
+        [SerializeField]
+        private GameObject m_gameObjectToEnable;
+
+        private void Start()
+        {
+            Globals.EventDispatcher.AddListener(GameEvents.OMNITRIX_TRANSFORMATION_EXIT,
+                                                OnOmnitrixTransformationExit);
+        }
+
+        private void OnDestroy()
+        {
+            Globals.EventDispatcher.RemoveListener(GameEvents.OMNITRIX_TRANSFORMATION_EXIT,
+                                                   OnOmnitrixTransformationExit);
+        }
+
+        private void OnOmnitrixTransformationExit(Message msg)
+        {
+            GameObject player = GameObject.FindGameObjectWithTag("MainCamera");
+
+            if (player)
+            {
+                Omnitrix omnitrix = player.GetComponent<Omnitrix>();
+
+                if (omnitrix && omnitrix.WasLastTransformationSuccessful)
+                {
+                    m_gameObjectToEnable.SetActive(true);
+                }
+            }
+        }
+    }
+}

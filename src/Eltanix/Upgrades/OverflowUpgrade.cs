@@ -1,0 +1,41 @@
+namespace Eltanix.Upgrades
+{
+   using Eltanix.Gameplay;
+   using UnityEngine;
+
+   [CreateAssetMenu(fileName="Overflow Upgrade", menuName="Ben 10/Upgrades/Overflow")]
+   public class OverflowUpgrade : UpgradeAsset
+   {
+      [SerializeField, Range(0.0f, float.MaxValue), Tooltip("The amount of additional health that Overflow will have")]
+      private float m_addedHealth;
+      [SerializeField, Range(0.0f, float.MaxValue), Tooltip("The new duration (in seconds) of Overflow's special ability cooldown")]
+      private float m_specialAbilityDuration;
+
+      public override void Apply( GameObject target )
+      {
+         CharacterStats stats = target.GetComponent<CharacterStats>();
+         if ( stats )
+         {
+            Stat health;
+            if ( stats.GetStat( "HEALTH", out health ) )
+            {
+               health.Max += m_addedHealth;
+               health.Value = health.Max;
+            }
+
+            Stat specialAbilityCooldown;
+            if ( stats.GetStat( "SPECIAL_ABILITY_COOLDOWN", out specialAbilityCooldown ) )
+            {
+               specialAbilityCooldown.Max -= m_specialAbilityDuration;
+               specialAbilityCooldown.Value = specialAbilityCooldown.Max;
+            }
+         }
+
+         Animator childAnimator = target.GetComponent<Animator>();
+         if ( childAnimator )
+         {
+            childAnimator.SetInteger( "UpgradeLevel", (int)Level );
+         }
+      }
+   }
+}

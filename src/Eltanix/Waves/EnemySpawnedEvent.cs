@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.Events;
+
+namespace Eltanix.Waves
+{
+    public class EnemySpawnedEvent : UnityEvent<Transform>
+    { 
+    }
+}

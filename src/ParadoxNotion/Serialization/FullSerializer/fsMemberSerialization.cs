@@ -1,0 +1,9 @@
+namespace ParadoxNotion.Serialization.FullSerializer
+{
+    public enum fsMemberSerialization
+    {
+        OptIn,
+        OptOut,
+        Default
+    }
+}

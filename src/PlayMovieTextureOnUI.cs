@@ -1,0 +1,21 @@
+/*
+ * Streams the default camera live into the attached RawImage, asking only for the screen's width
+ * and leaving the height to the device.
+ */
+using UnityEngine;
+using UnityEngine.UI;
+
+[RequireComponent(typeof(RawImage))]
+public class PlayMovieTextureOnUI : MonoBehaviour
+{
+    private RawImage rawimage;
+    void Start()
+    {
+        rawimage = GetComponent<RawImage>();
+        WebCamTexture webcamTex = new WebCamTexture();
+        webcamTex.requestedWidth = Screen.width;
+        rawimage.texture = webcamTex;
+        rawimage.material.mainTexture = webcamTex;
+        webcamTex.Play();
+    }
+}

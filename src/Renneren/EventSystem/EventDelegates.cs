@@ -1,0 +1,10 @@
+/*
+ * Void callback delegates that take zero to three typed arguments, one for each count.
+ */
+namespace Renneren.EventSystem
+{
+    public delegate void Callback();
+    public delegate void Callback<T>(T arg1);
+    public delegate void Callback<T, U>(T arg1, U arg2);
+    public delegate void Callback<T, U, V>(T arg1, U arg2, V arg3);
+}
