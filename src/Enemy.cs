@@ -109,15 +109,15 @@ public class Enemy : MonoBehaviour
         switch (type)
         {
             case EnemyType.PunchDrone:
-                EventSystem.Messenger.Broadcast<GameObject>("DroneIdle", pivot.gameObject);
+                Messenger.Broadcast<GameObject>("DroneIdle", pivot.gameObject);
                 break;
             case EnemyType.LaserDrone:
-                EventSystem.Messenger.Broadcast<GameObject>("DroneIdle", pivot.gameObject);
+                Messenger.Broadcast<GameObject>("DroneIdle", pivot.gameObject);
                 break;
             case EnemyType.BaseZombozo:
                 break;
             case EnemyType.AttackZombozo:
-                EventSystem.Messenger.Broadcast<GameObject>("ZombozoIdle", pivot.gameObject);
+                Messenger.Broadcast<GameObject>("ZombozoIdle", pivot.gameObject);
                 break;
         }
     }
@@ -225,7 +225,7 @@ public class Enemy : MonoBehaviour
 
         // omnidrone debug
         if (type == EnemyType.LaserDrone || type == EnemyType.PunchDrone)
-            EventSystem.Messenger.Broadcast("DroneLaserOpen");
+            Messenger.Broadcast("DroneLaserOpen");
 
         // Wait before attacking
         yield return new WaitForSeconds(telegraphDuration);
@@ -250,15 +250,15 @@ public class Enemy : MonoBehaviour
         {
             case EnemyType.PunchDrone:
                 yield return new WaitForSeconds(.25f);
-                EventSystem.Messenger.Broadcast("DronePunch");
+                Messenger.Broadcast("DronePunch");
                 break;
             case EnemyType.LaserDrone:
-                EventSystem.Messenger.Broadcast("DroneLaserFire");
+                Messenger.Broadcast("DroneLaserFire");
                 break;
             case EnemyType.BaseZombozo:
                 break;
             case EnemyType.AttackZombozo:
-                EventSystem.Messenger.Broadcast("ZombozoMouthClose");
+                Messenger.Broadcast("ZombozoMouthClose");
                 break;
         }
 
@@ -271,7 +271,7 @@ public class Enemy : MonoBehaviour
         yield return new WaitForSeconds(.55f);
 
         if (type == EnemyType.PunchDrone || type == EnemyType.LaserDrone)
-            EventSystem.Messenger.Broadcast("DroneLaserClose");
+            Messenger.Broadcast("DroneLaserClose");
 
         // Resetting the state will cause the enemy to return to idle on its own - the animation transition
         // will not play the backwards version of the attack animation
@@ -289,7 +289,7 @@ public class Enemy : MonoBehaviour
         {
             // Move to a random horizontal position
             moveLeft = UnityEngine.Random.value > 0.5f;
-            splineWalker.Move(moveLeft ? EnemySplineWalker.Direction.Up : EnemySplineWalker.Direction.Down);
+            splineWalker.Move(moveLeft ? EnemySplineWalker.Direction.Clockwise : EnemySplineWalker.Direction.CounterClockwise);
         }
 
         if (UtilityMath.Chance(verticalMoveProbability))
@@ -348,16 +348,16 @@ public class Enemy : MonoBehaviour
         switch (type)
         {
             case EnemyType.PunchDrone:
-                EventSystem.Messenger.Broadcast("DroneHit");
+                Messenger.Broadcast("DroneHit");
                 break;
             case EnemyType.LaserDrone:
-                EventSystem.Messenger.Broadcast("DroneHit");
+                Messenger.Broadcast("DroneHit");
                 break;
             case EnemyType.BaseZombozo:
-                EventSystem.Messenger.Broadcast("ZombozoHit");
+                Messenger.Broadcast("ZombozoHit");
                 break;
             case EnemyType.AttackZombozo:
-                EventSystem.Messenger.Broadcast("ZombozoHit");
+                Messenger.Broadcast("ZombozoHit");
                 break;
         }
 
@@ -374,7 +374,7 @@ public class Enemy : MonoBehaviour
         {
             if (type == EnemyType.LaserDrone || type == EnemyType.PunchDrone)
             {
-                EventSystem.Messenger.Broadcast("DroneLaserClose");
+                Messenger.Broadcast("DroneLaserClose");
             }
         }
 
@@ -391,16 +391,16 @@ public class Enemy : MonoBehaviour
         switch (type)
         {
             case EnemyType.PunchDrone:
-                EventSystem.Messenger.Broadcast<GameObject>("DroneDeath", this.gameObject);
+                Messenger.Broadcast<GameObject>("DroneDeath", this.gameObject);
                 break;
             case EnemyType.LaserDrone:
-                EventSystem.Messenger.Broadcast<GameObject>("DroneDeath", this.gameObject);
+                Messenger.Broadcast<GameObject>("DroneDeath", this.gameObject);
                 break;
             case EnemyType.BaseZombozo:
-                EventSystem.Messenger.Broadcast<GameObject>("ZombozoDeath", this.gameObject);
+                Messenger.Broadcast<GameObject>("ZombozoDeath", this.gameObject);
                 break;
             case EnemyType.AttackZombozo:
-                EventSystem.Messenger.Broadcast<GameObject>("ZombozoDeath", this.gameObject);
+                Messenger.Broadcast<GameObject>("ZombozoDeath", this.gameObject);
                 break;
         }
 
@@ -429,7 +429,7 @@ public class Enemy : MonoBehaviour
         if (Player.instance.state.value != Player.State.Special)
         {
             var energy = Instantiate(EnemyManager.instance.omnitrixEnergyFXPrefab, pivot.position, EnemyManager.instance.omnitrixEnergyFXPrefab.transform.rotation);
-            EventSystem.Messenger.Broadcast("EnergyGain");
+            Messenger.Broadcast("EnergyGain");
 
             // Assign new movement sequence
             CoroutineManager.Assign(name + " omnitrix energy sequence", OmnitrixEnergySequence(energy));

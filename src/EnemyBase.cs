@@ -18,7 +18,7 @@ public class EnemyBase : Enemy
     {
         state.OnChanged += HandleStateChange;
 
-        EventSystem.Messenger.Broadcast<GameObject>("ZombozoIdle", pivot.gameObject);
+        Messenger.Broadcast<GameObject>("ZombozoIdle", pivot.gameObject);
 
         GameController.state.values[GameController.State.End].OnEnter += Delete;
         pivot.localPosition = spawnPosition;
@@ -102,7 +102,7 @@ public class EnemyBase : Enemy
     IEnumerator SpawnEnemySequence()
     {
         // Open mouth
-        EventSystem.Messenger.Broadcast("ZombozoSpawnDrone");
+        Messenger.Broadcast("ZombozoSpawnDrone");
         anim.SetTrigger("MouthOpen");
 
         yield return new WaitForSeconds(1);
@@ -130,7 +130,7 @@ public class EnemyBase : Enemy
         EnemyManager.instance.activeBases.Remove(this);
 
         // Do sound and animation
-        EventSystem.Messenger.Broadcast<GameObject>("ZombozoDeath", this.gameObject);
+        Messenger.Broadcast<GameObject>("ZombozoDeath", this.gameObject);
         anim.SetTrigger("Death");
 
         // Grant score to the player

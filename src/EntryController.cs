@@ -1,5 +1,4 @@
 using UnityEngine;
-using Renneren.Jsoner;
 using UnityEngine.UI;
 
 public class EntryController : MonoBehaviour 

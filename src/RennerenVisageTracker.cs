@@ -1,5 +1,6 @@
 using UnityEngine;
 using Visage;
+using Gamelogic.Extensions;
 using Renneren.Eltanix;
 
 public class RennerenVisageTracker : Visage.VisageTracker, ITracker {

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Gamelogic.Extensions;
 using Renneren.Eltanix;
+using Visage;
 using Newtonsoft.Json;
 using UnityEngine;
 using File = System.IO.File;

@@ -3,7 +3,6 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 
 using Eltanix.Events;
-using Eltanix.UI.Attack;
 using Eltanix.Waves;
 using DarkTonic.CoreGameKit;
 

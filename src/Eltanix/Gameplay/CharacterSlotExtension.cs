@@ -1,7 +1,7 @@
-using UI = Eltanix.UI.AlienSelect;
-
 namespace Eltanix.Gameplay
 {
+    using UI = Eltanix.UI.AlienSelect;
+
     /// <summary>
     /// Utility class for CharacterSlot enum.
     /// </summary>

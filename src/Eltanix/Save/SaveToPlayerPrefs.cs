@@ -1,6 +1,5 @@
 using System.Text;
 using Eltanix.Boosters;
-using Eltanix.Common;
 using Eltanix.Missions;
 using UnityEngine;
 using Eltanix.Gameplay;
@@ -8,8 +7,6 @@ using Eltanix.Levels;
 using Eltanix.SelfieMode;
 using Eltanix.Upgrades;
 using Eltanix.Utils;
-using Eltanix.Tutorials;
-using Eltanix.Vfx;
 
 namespace Eltanix.Save
 {

@@ -108,7 +108,7 @@ namespace Eltanix.Save
 
 			for (int i = 0; i < collection.Missions.Length; i++)
 			{
-				Mission mission = collection.Missions[i];
+				XML.Mission mission = collection.Missions[i];
 
 				switch (mission.Goal.GoalType)
 				{

@@ -35,7 +35,7 @@ namespace Eltanix.SelfieMode
         {
             timer += Time.deltaTime;
 
-            if (Singleton<StateManager>.Instance.stateMachine.CurrentState != SelfieMode.StateManager.State.TakingPhoto)
+            if (Singleton<StateManager>.Instance.stateMachine.CurrentState != SelfieMode.StateManager.States.Select)
                 return;
             if (rend.GetBlendShapeWeight(blendShapeIndex) > targetWeight && rend.gameObject.activeInHierarchy)
             {

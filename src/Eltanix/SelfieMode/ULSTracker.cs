@@ -219,7 +219,7 @@ namespace Eltanix.SelfieMode
 			// head is hidden and the status becomes RECOVERING.
 			if( ULSTrackerForUnity.Plugins.ULS_UnityGetPoints( m_trackPoints ) > 0 ) // tracking 66 feature points
 			{
-				m_trackerStatus = TrackStatus.OK;
+				m_trackerStatus = TrackStatus.Ok;
 
 				GameObject characterCurr = CharacterManager.Instance.CurrentSelfieModeHeadGameObject;
 
@@ -279,7 +279,7 @@ namespace Eltanix.SelfieMode
 			}
 			else
 			{
-				m_trackerStatus = TrackStatus.RECOVERING;
+				m_trackerStatus = TrackStatus.Recovering;
 
 				GameObject characterCurr = CharacterManager.Instance.CurrentSelfieModeHeadGameObject;
 
@@ -305,7 +305,7 @@ namespace Eltanix.SelfieMode
 
 		void InitializeTrackerAndCheckKey()
 		{
-			m_trackerStatus = TrackStatus.INIT;
+			m_trackerStatus = TrackStatus.Init;
 
 			ULSTrackerForUnity.Plugins.OnPreviewStart += initCameraTexture;
 
@@ -316,11 +316,11 @@ namespace Eltanix.SelfieMode
 			if (trackerCheckNum < 0)
 			{
 				Debug.Log("Failed to initialize tracker.");
-				m_trackerStatus = TrackStatus.OFF;
+				m_trackerStatus = TrackStatus.Off;
 			}
 			else
 			{
-				m_trackerStatus = TrackStatus.OK;
+				m_trackerStatus = TrackStatus.Ok;
 				Debug.Log("Tracker initialization succeeded");
 			}
 		}

@@ -37,7 +37,7 @@ namespace Eltanix.SelfieMode
 		// Update is called once per frame
 		void Update ()
 		{
-			if(trackingFailed == false && tracker.TrackerStatus != TrackStatus.OK)
+			if(trackingFailed == false && tracker.TrackerStatus != TrackStatus.Ok)
 			{
 				// While systemEnabled is false, the coroutine ends at once without setting
 				// trackingFailed, so a new one starts every frame the status is not OK.
@@ -67,7 +67,7 @@ namespace Eltanix.SelfieMode
 				yield break;
 			}
 
-			if (tracker.TrackerStatus == TrackStatus.OK)
+			if (tracker.TrackerStatus == TrackStatus.Ok)
 			{
 				SetupForTracking();
 			}
@@ -90,7 +90,7 @@ namespace Eltanix.SelfieMode
 
 			faceMaskCG.DOFade (0, 0.25f);
 
-			if (StateManager.Instance.stateMachine.CurrentState != StateManager.State.SELFIE_MODE)
+			if (StateManager.Instance.stateMachine.CurrentState != StateManager.States.Select)
 			{
 				CharacterManager.Instance.ShowCharacter ();
 			}

@@ -29,7 +29,7 @@ namespace Eltanix.UI
                 CharacterData alienData = charData.GetComponent<CharacterData>();
                 if (alienData)
                 {
-                    AlienFormType type = alienData.GetCharacterInSlot(m_slotToCheck);
+                    SelectedAlien type = alienData.GetCharacterInSlot(m_slotToCheck);
                     m_gameObjectToActive.SetActive(type.IsAlien() ? m_valueToSet : !m_valueToSet);
                 }
             }

@@ -29,7 +29,7 @@ namespace Eltanix.UI
                 CharacterData alienData = charData.GetComponent<CharacterData>();
                 if (alienData)
                 {
-                    AlienFormType type = alienData.GetCharacterInSlot(m_slotToCheck);
+                    SelectedAlien type = alienData.GetCharacterInSlot(m_slotToCheck);
                     m_behaviourToEnable.enabled = type.IsAlien() ? m_valueToSet : !m_valueToSet;
                 }
             }

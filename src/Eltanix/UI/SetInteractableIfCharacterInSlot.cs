@@ -35,7 +35,7 @@ namespace Eltanix.UI
                 CharacterData alienData = charData.GetComponent<CharacterData>();
                 if (alienData)
                 {
-                    AlienFormType type = alienData.GetCharacterInSlot(m_slotToCheck);
+                    SelectedAlien type = alienData.GetCharacterInSlot(m_slotToCheck);
                     m_selectable.interactable = type.IsAlien() ? m_valueToSet : !m_valueToSet;
                 }
             }

@@ -8,7 +8,7 @@
  */
 using UnityEngine;
 using Renneren.EventSystem;
-using Player;
+using static Player;
 
 namespace Renneren.AudioEvents
 {

@@ -4,12 +4,9 @@ using System.Collections.Generic;
 using System.IO;
 using DG.Tweening;
 using Gamelogic.Extensions;
-using Renneren.Localization;
-using Renneren.Tracking;
+using Localization;
 using Newtonsoft.Json.Linq;
-using Newtonsoft.Json.Schema;
 using RSG;
-using SickDev.ConsoleSystem;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
@@ -19,7 +16,7 @@ namespace Renneren.Eltanix
 {
   public class TestPlayGame : MonoBehaviour
   {
-    private EventSystem events;
+    private UnityEngine.EventSystems.EventSystem events;
 
     private Button playGameButton;
     private InstructState instructState;
@@ -387,7 +384,7 @@ namespace Renneren.Eltanix
         promise.Reject(new Exception(string.Format("Could not press button {0}", button)));
         return promise;
       }
-      events = EventSystem.current;
+      events = UnityEngine.EventSystems.EventSystem.current;
       PointerEventData pointer = new PointerEventData(events);
 
       DOTween.Sequence()
@@ -492,7 +489,7 @@ namespace Renneren.Eltanix
     IPromise FoundFaceTrackingComponents()
     {
       Promise promise = new RSG.Promise();
-      events = EventSystem.current;
+      events = UnityEngine.EventSystems.EventSystem.current;
       playGameButton = Singleton<FaceTrackingTestInterface>.Instance.homePlayGameButton;
       if (playGameButton == null)
       {
@@ -640,7 +637,7 @@ namespace Renneren.Eltanix
         case GameController.State.End:
           return ClickThroughWaveEndScreen()
             .Then(() => waitTimer.WaitFor(1.0f))
-            .Finally(ClickThroughUnlockScreen);
+            .Then(ClickThroughUnlockScreen);
 
         default:
           return Promise.Rejected(new Exception("Couldn't get to Play State"));

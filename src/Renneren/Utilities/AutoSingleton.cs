@@ -61,7 +61,7 @@ public abstract class AutoSingleton<T> : MonoBehaviour where T : AutoSingleton<T
 		// every access creates another object.
 		if (_instance != null)
 		{
-			Debug.LogWarningFormat ("More than one singleton object of type {0} exists", typeof(T).Name);
+			UnityEngine.Debug.LogWarningFormat ("More than one singleton object of type {0} exists", typeof(T).Name);
 			return;
 		}
 

@@ -3,6 +3,7 @@ using UnityEngine;
 using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
 using Tooltip = BehaviorDesigner.Runtime.Tasks.TooltipAttribute;
+using Action = BehaviorDesigner.Runtime.Tasks.Action;
 
 namespace Eltanix.BehaviorDesign.Actions
 {

@@ -4,6 +4,7 @@ using BehaviorDesigner;
 using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
 using Tooltip = BehaviorDesigner.Runtime.Tasks.TooltipAttribute;
+using Action = BehaviorDesigner.Runtime.Tasks.Action;
 using DarkTonic.CoreGameKit;
 
 namespace Eltanix.BehaviorDesign.Actions

@@ -9,14 +9,14 @@ namespace Eltanix.UI.HUD
     {
         private Image m_fill = null;
 
-        private Health m_health;
+        private Gameplay.Health m_health;
 
         private void Awake()
         {
             m_fill = GetComponent<Image>();
         }
 
-        public void Setup(Health health)
+        public void Setup(Gameplay.Health health)
         {
             m_health = health;
 

@@ -31,7 +31,7 @@ namespace Eltanix.UI.HUD
 
             if (player)
             {
-                Omnitrix omnitrix = player.GetComponent<Omnitrix>();
+                Gameplay.Omnitrix omnitrix = player.GetComponent<Gameplay.Omnitrix>();
 
                 if (omnitrix && omnitrix.WasLastTransformationSuccessful)
                 {

@@ -119,7 +119,7 @@ namespace Eltanix.UI.HUD
         private void Start()
         {
             GameObject player = GameObject.FindGameObjectWithTag("MainCamera");
-            var omnitrix = player.GetComponent<Omnitrix>();
+            var omnitrix = player.GetComponent<Gameplay.Omnitrix>();
 
             OnAlienChanged(omnitrix.CurrentAlienGameObject, null);
             omnitrix.OnAlienChanged.AddListener(OnAlienChanged);

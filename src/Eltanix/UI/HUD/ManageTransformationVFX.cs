@@ -25,7 +25,7 @@ namespace Eltanix.UI.HUD
 
             if (player)
             {
-                Omnitrix omnitrix = player.GetComponent<Omnitrix>();
+                Gameplay.Omnitrix omnitrix = player.GetComponent<Gameplay.Omnitrix>();
 
                 if (omnitrix)
                 {
@@ -40,7 +40,7 @@ namespace Eltanix.UI.HUD
 
             if (player)
             {
-                Omnitrix omnitrix = player.GetComponent<Omnitrix>();
+                Gameplay.Omnitrix omnitrix = player.GetComponent<Gameplay.Omnitrix>();
 
                 if (omnitrix)
                 {

@@ -22,7 +22,7 @@ namespace Eltanix.UI.HUD
         private bool m_isOnCooldown;
         private float m_elapsedTime;
         private float m_currentCooldownDuration;
-        private Omnitrix m_omnitrix;
+        private Gameplay.Omnitrix m_omnitrix;
         private Selectable m_selectable;
         private CharacterSlotInfo m_characterSlotInfo;
         private InstantiateOrGetCharacterData m_characterData;
@@ -42,7 +42,7 @@ namespace Eltanix.UI.HUD
             var mainCamera = GameObject.FindGameObjectWithTag("MainCamera");
             if (mainCamera)
             {
-                m_omnitrix = mainCamera.GetComponent<Omnitrix>();
+                m_omnitrix = mainCamera.GetComponent<Gameplay.Omnitrix>();
                 if (m_omnitrix)
                 {
                     // Calls OnAlienChanged when the BaseAlien is changed in the Omnitrix

@@ -32,7 +32,7 @@ namespace Eltanix.UI.HUD
             {
                 m_findGameObjectInReticle = mainCamera.GetComponent<FindGameObjectInReticle>();
 
-                var omnitrix = mainCamera.GetComponent<Omnitrix>();
+                var omnitrix = mainCamera.GetComponent<Gameplay.Omnitrix>();
                 if (omnitrix)
                 {
                     OnAlienChanged(omnitrix.CurrentAlienGameObject, omnitrix.CurrentAlienGameObject);
@@ -46,7 +46,7 @@ namespace Eltanix.UI.HUD
             var mainCamera = GameObject.FindGameObjectWithTag("MainCamera");
             if (mainCamera)
             {
-                var omnitrix = mainCamera.GetComponent<Omnitrix>();
+                var omnitrix = mainCamera.GetComponent<Gameplay.Omnitrix>();
                 if (omnitrix)
                 {
                     omnitrix.OnAlienChanged.RemoveListener(OnAlienChanged);

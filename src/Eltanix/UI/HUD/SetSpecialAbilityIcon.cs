@@ -52,7 +52,7 @@ namespace Eltanix.UI.HUD
             var mainCamera = GameObject.FindGameObjectWithTag("MainCamera");
             if (mainCamera)
             {
-                var omnitrix = mainCamera.GetComponent<Omnitrix>();
+                var omnitrix = mainCamera.GetComponent<Gameplay.Omnitrix>();
                 if (omnitrix)
                 {
                     OnAlienChanged(omnitrix.CurrentAlienGameObject, omnitrix.CurrentAlienGameObject);
@@ -66,7 +66,7 @@ namespace Eltanix.UI.HUD
             var mainCamera = GameObject.FindGameObjectWithTag("MainCamera");
             if (mainCamera)
             {
-                var omnitrix = mainCamera.GetComponent<Omnitrix>();
+                var omnitrix = mainCamera.GetComponent<Gameplay.Omnitrix>();
                 if (omnitrix)
                 {
                     omnitrix.OnAlienChanged.RemoveListener(OnAlienChanged);

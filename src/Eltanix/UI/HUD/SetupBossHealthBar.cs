@@ -23,7 +23,7 @@ namespace Eltanix.UI.HUD
         private string m_name;
         [Tooltip("Reference to this boss's Health component")]
         [SerializeField]
-        private Health m_health;
+        private Gameplay.Health m_health;
         [Tooltip("The Sprites to use as an icon for each boss")]
         [SerializeField]
         private Sprite[] m_icons;

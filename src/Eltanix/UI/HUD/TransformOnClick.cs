@@ -39,7 +39,7 @@ namespace Eltanix.UI.HUD
             var mainCamera = GameObject.FindGameObjectWithTag("MainCamera");
             if (mainCamera)
             {
-                var omnitrix = mainCamera.GetComponent<Omnitrix>();
+                var omnitrix = mainCamera.GetComponent<Gameplay.Omnitrix>();
                 AlienFormType type;
                 if (omnitrix && SelectedAlienExtension.TryGetAlienFormType(m_characterData.Data.GetCharacterInSlot(m_characterSlotInfo.Slot), out type))
                 {

@@ -16,13 +16,13 @@ namespace Eltanix.UI.UpgradeShop
 
       private void Start()
       {
-         OnSaveModified( Eltanix.Globals.SaveData );
-         Eltanix.Globals.SaveData.OnSaveDataModified.AddListener( OnSaveModified );
+         OnSaveModified( global::Globals.SaveData );
+         global::Globals.SaveData.OnSaveDataModified.AddListener( OnSaveModified );
       }
 
       private void OnDestroy()
       {
-         Eltanix.Globals.SaveData.OnSaveDataModified.RemoveListener( OnSaveModified );
+         global::Globals.SaveData.OnSaveDataModified.RemoveListener( OnSaveModified );
       }
 
       private void OnSaveModified( SaveData data )

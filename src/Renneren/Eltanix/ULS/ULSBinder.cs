@@ -21,7 +21,7 @@ namespace Renneren.Eltanix.ULS
 
         public void LoadBinding()
         {
-            Player.Character character = (Player.Character)CharacterManager.instance.currentCharacter;
+            Player.Character character = (Player.Character)CharacterManager.Instance.currentCharacter;
 
             Debug.LogFormat("Loading binding for {0}", character);
             

@@ -1,0 +1,8 @@
+namespace Eltanix.Audio
+{
+    public enum AudioType
+    {
+        MUSIC,
+        SFX,
+    }
+}

@@ -1,0 +1,11 @@
+namespace Eltanix.Boosters
+{
+    public enum BoosterType
+    {
+        DAMAGE,
+        DEFENSE,
+        ENERGY,
+        SPEED,
+        CURRENCY,
+    }
+}

@@ -1,0 +1,17 @@
+namespace Eltanix.Gameplay
+{
+    public enum AlienFormType
+    {
+        BEN,
+        CANNONBOLT,
+        DIAMONDHEAD,
+        FOUR_ARMS,
+        GREY_MATTER,
+        HEATBLAST,
+        OVERFLOW,
+        SHOCK_ROCK,
+        STINKFLY,
+        WILDVINE,
+        XLR8,
+    }
+}

@@ -1,0 +1,9 @@
+namespace Eltanix.Gameplay
+{
+    public enum BossCharacters
+    {
+        ZOMBOZO,
+        QUEEN_BEE,
+        VILGAX,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Eltanix.Gameplay
+{
+    public enum GameStates
+    {
+        FAILURE,
+        SUCCESS,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Eltanix.Gameplay
+{
+    public interface ISpecialAbility
+    {
+        float Cooldown { get; }
+    }
+}

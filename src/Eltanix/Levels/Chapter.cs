@@ -1,0 +1,11 @@
+namespace Eltanix.Levels
+{
+    public enum Chapter
+    {
+        ONE,
+        TWO,
+        THREE,
+        FOUR,
+        FIVE,
+    }
+}

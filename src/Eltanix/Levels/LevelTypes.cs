@@ -1,0 +1,14 @@
+namespace Eltanix.Levels
+{
+    public enum LevelTypes
+    {
+        ONE,
+        TWO,
+        THREE,
+        FOUR,
+        FIVE,
+        SIX,
+        BOSS,
+        ENDLESS,
+    }
+}

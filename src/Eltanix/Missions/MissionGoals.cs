@@ -1,0 +1,11 @@
+namespace Eltanix.Missions
+{
+    public enum MissionGoals
+    {
+        DAILY,
+        WEEKLY,
+        MISSION_ONE,
+        MISSION_TWO,
+        MISSION_THREE,
+    }
+}

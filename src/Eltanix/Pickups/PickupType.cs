@@ -1,0 +1,9 @@
+namespace Eltanix.Pickups
+{
+    public enum PickupType
+    {
+        NONE,
+        OMNITRIX_ENERGY,
+        OMNITRIX_TOKENS,
+    }
+}

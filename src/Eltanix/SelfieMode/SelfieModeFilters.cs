@@ -1,0 +1,36 @@
+namespace Eltanix.SelfieMode
+{
+    public enum SelfieModeFilters
+    {
+        FILTER_ONE,
+        FILTER_TWO,
+        FILTER_THREE,
+        FILTER_FOUR,
+        FILTER_FIVE,
+        FILTER_SIX,
+        FILTER_SEVEN,
+        FILTER_EIGHT,
+        FILTER_NINE,
+        FILTER_TEN,
+        FILTER_ELEVEN,
+        FILTER_TWELVE,
+        FILTER_THIRTEEN,
+        FILTER_FOURTEEN,
+        FILTER_FIFTEEN,
+        FILTER_SIXTEEN,
+        FILTER_SEVENTEEN,
+        FILTER_EIGHTEEN,
+        FILTER_NINETEEN,
+        FILTER_TWENTY,
+        FILTER_TWENTY_ONE,
+        FILTER_TWENTY_TWO,
+        FILTER_TWENTY_THREE,
+        FILTER_TWENTY_FOUR,
+        FILTER_TWENTY_FIVE,
+        FILTER_TWENTY_SIX,
+        FILTER_TWENTY_SEVEN,
+        FILTER_TWENTY_EIGHT,
+        FILTER_TWENTY_NINE,
+        FILTER_THIRTY,
+    }
+}

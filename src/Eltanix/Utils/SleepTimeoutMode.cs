@@ -1,0 +1,8 @@
+namespace Eltanix.Utils
+{
+    public enum SleepTimeoutMode
+    {
+        NEVER_SLEEP,
+        SYSTEM_SETTING,
+    }
+}

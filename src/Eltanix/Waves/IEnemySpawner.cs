@@ -1,0 +1,7 @@
+namespace Eltanix.Waves
+{
+    public interface IEnemySpawner
+    {
+        EnemySpawnedEvent OnEnemySpawned { get; }
+    }
+}

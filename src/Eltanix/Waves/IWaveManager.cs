@@ -1,0 +1,9 @@
+using System.Collections;
+
+namespace Eltanix.Waves
+{
+    public interface IWaveManager
+    {
+        IEnumerator StartFirstWave();
+    }
+}

@@ -1,0 +1,49 @@
+// Stand-in for NodeCanvas's ActionTask, Status and BBParameter<T>: an action run tick by tick through ExecuteAction.
+using UnityEngine;
+
+namespace NodeCanvas.Framework
+{
+    public enum Status { Failure = 0, Success = 1, Running = 2, Resting = 3 }
+
+    public class BBParameter<T>
+    {
+        public T value { get; set; }
+    }
+
+    public abstract class ActionTask
+    {
+        private Status status = Status.Resting;
+
+        public Component agent { get; private set; }
+        public bool isRunning { get; private set; }
+        public float elapsedTime { get; private set; }
+
+        protected virtual void OnExecute() { }
+        protected virtual void OnUpdate() { }
+
+        public Status ExecuteAction(Component agent)
+        {
+            if (!isRunning)
+            {
+                this.agent = agent;
+                isRunning = true;
+                elapsedTime = 0;
+                status = Status.Running;
+                OnExecute();
+            }
+            else
+            {
+                elapsedTime += Time.deltaTime;
+                OnUpdate();
+            }
+            return isRunning ? Status.Running : status;
+        }
+
+        public void EndAction(bool success = true)
+        {
+            if (!isRunning) return;
+            isRunning = false;
+            status = success ? Status.Success : Status.Failure;
+        }
+    }
+}

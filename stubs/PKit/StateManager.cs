@@ -1,0 +1,46 @@
+// Stand-in for PKit's StateManager<T>: an enum state whose change raises exit/enter per value and OnChanged.
+using System;
+using System.Collections.Generic;
+
+public class StateManager<T> where T : struct, Enum
+{
+    public class StateValue
+    {
+        public event Action OnEnter, OnExit;
+        internal void Enter() => OnEnter?.Invoke();
+        internal void Exit() => OnExit?.Invoke();
+    }
+
+    public readonly Dictionary<T, StateValue> values = new Dictionary<T, StateValue>();
+    public event Action<T> OnChanged;
+    T current;
+    bool hasValue;
+
+    public static StateManager<T> CreateNew()
+    {
+        var m = new StateManager<T>();
+        foreach (T v in Enum.GetValues(typeof(T))) m.values[v] = new StateValue();
+        return m;
+    }
+
+    StateValue Entry(T v)
+    {
+        if (!values.TryGetValue(v, out var e)) values[v] = e = new StateValue();
+        return e;
+    }
+
+    // Setting the value it already holds does nothing.
+    public T value
+    {
+        get => current;
+        set
+        {
+            if (hasValue && EqualityComparer<T>.Default.Equals(current, value)) return;
+            if (hasValue) Entry(current).Exit();
+            current = value;
+            hasValue = true;
+            Entry(value).Enter();
+            OnChanged?.Invoke(value);
+        }
+    }
+}

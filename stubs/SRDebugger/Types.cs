@@ -1,0 +1,34 @@
+// Stand-in for SRDebugger's small types named by the src fragment's interfaces (bug report, pin side, info entry,
+// option definition, frame buffer, console service).
+using System.Collections.Generic;
+
+namespace SRDebugger
+{
+    public class BugReport { }
+
+    public class CircularBuffer<T> { }
+
+    public enum PinAlignment { TopLeft, TopRight, BottomLeft, BottomRight }
+
+    public class InfoEntry
+    {
+        public string Title { get; set; }
+        public object Value { get; set; }
+        public bool IsPrivate { get; set; }
+
+        public static InfoEntry Create(string title, object value, bool isPrivate = false)
+        {
+            return new InfoEntry { Title = title, Value = value, IsPrivate = isPrivate };
+        }
+    }
+}
+
+namespace SRDebugger.Internal
+{
+    public class OptionDefinition { }
+}
+
+namespace SRDebugger.Services
+{
+    public interface IConsoleService { }
+}
