@@ -31,7 +31,7 @@ public class EventRulesTests
     [Fact]
     public void MessengerRoutesPayloadsByTypeAndCleanupKeepsPermanentListeners()
     {
-        StandIn.EngineLoop.Reset();
+        World.Fresh();
         var got = new List<string>();
         Messenger.AddListener<int>("Score", v => got.Add("int " + v));
         Messenger.AddListener<string>("Score", v => got.Add("string " + v), true);
