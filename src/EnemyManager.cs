@@ -179,11 +179,13 @@ public class EnemyManager : Singleton<EnemyManager>
         while (activeBases.Count > 0)
         {
             activeBases[0].Delete();
+            activeBases.RemoveAt(0);
         };
 
         while (activeEnemies.Count > 0)
         {
             activeEnemies[0].Delete();
+            activeEnemies.RemoveAt(0);
         };
     }
 
@@ -222,10 +224,12 @@ public class EnemyManager : Singleton<EnemyManager>
         // Cleanup, jump to wave
         GameController.state.value = GameController.State.End;
 
-        if (waveNum >= waveSet.waves.Count())
+        if (waveNum > waveSet.waves.Count())
             return;
 
-        currentWave = waveSet.waves[waveNum];
+        waveSet.currentWaveIndex = waveNum - 1;
+        currentWave = waveSet.waves[waveSet.currentWaveIndex];
+        currentWave.Reset();
     }
 
     void OnDisable()

@@ -219,7 +219,7 @@ public class GameController : Singleton<GameController> {
     if (focus)
     {
       //reload the scene
-      SceneManager.LoadScene("FaceTrackingFull-ULSee");
+      SceneManager.LoadScene(SceneManager.GetActiveScene().name);
     }
   }
 
@@ -228,7 +228,7 @@ public class GameController : Singleton<GameController> {
     // Resuming from pause also reloads the scene.
     if (!pause)
     {
-      SceneManager.LoadScene("FaceTrackingFull-ULSee");
+      SceneManager.LoadScene(SceneManager.GetActiveScene().name);
     }
   }
 }

@@ -382,8 +382,9 @@ using PKit;
 
 	void OnDisable()
 	{
-		// Unsubscribes because the game state handler is static and would outlive this object.
+		// Unsubscribes because the game state handler and the score are static and would outlive this object.
 		GameController.state.OnChanged -= HandleGameStateChanged;
+		score.OnValueIncrease -= UpdateTotalScore;
 
 		if (GameController.isQuitting)
 		{

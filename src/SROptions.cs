@@ -186,7 +186,7 @@ public class SROptions
 			// that reads that field during the notification still sees the old value.
 			PlayerPrefs.SetInt("totalScore", value);
 			PlayerPrefs.Save();
-			OnPropertyChanged("Total XP Earned");
+			OnPropertyChanged("TotalXP");
 
 			DataCore.totalScore = value;
 		}
@@ -219,7 +219,7 @@ public class SROptions
 		{
 			PlayerPrefsX.SetBool("useFreewheel", value);
 			PlayerPrefs.Save();
-			OnPropertyChanged("useFreewheel");
+			OnPropertyChanged("UseFreewheel");
 		}
 	}
 
@@ -236,7 +236,7 @@ public class SROptions
 			// overlay.
 			PlayerPrefsX.SetBool("shooterCheatOverlay", value);
 			PlayerPrefs.Save();
-			OnPropertyChanged("shooterCheatOverlay");
+			OnPropertyChanged("ShooterCheatOverlay");
 			if (CheatOverlayController.Instance != null)
 			{
 				CheatOverlayController.Instance.ToggleMenu(value);
@@ -256,7 +256,7 @@ public class SROptions
 			// an instance only the stored flag changes.
 			PlayerPrefsX.SetBool("gyroDebug", value);
 			PlayerPrefs.Save();
-			OnPropertyChanged("gyroDebug");
+			OnPropertyChanged("GyroscopeDebug");
 			if (DebugUIController.Instance != null)
 			{
 				DebugUIController.Instance.ToggleMenu(value);
@@ -279,7 +279,7 @@ public class SROptions
 		{
 			PlayerPrefsX.SetBool("useDeviceFallbacks", value);
 			PlayerPrefs.Save();
-			OnPropertyChanged("Use Fallback Input");
+			OnPropertyChanged("useFallbackInput");
 			// The value is applied through SetFallbackEnabled after saving, not through the field
 			// that the getter writes.
 			TouchInputManager.SetFallbackEnabled(value);

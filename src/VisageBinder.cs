@@ -98,7 +98,7 @@ public class VisageBinder : Singleton<VisageBinder>
             {
                 Debug.LogError(target == null);
                 Debug.LogError($"No valid blendshape target named '{blendshapeName}'");
-                return;
+                continue;
             }
 
             var min = container.limits.x;
@@ -107,27 +107,27 @@ public class VisageBinder : Singleton<VisageBinder>
             if (min < 0 || min > 1)
             {
                 Debug.LogErrorFormat("min limit {0} for {1} is invalid", min, blendshapeName);
-                return;
+                continue;
             }
             if (max < 0 || max > 1)
             {
                 Debug.LogErrorFormat("max limit {0} for {1} is invalid", max, blendshapeName);
-                return;
+                continue;
             }
             if (container.weight < 0)
             {
                 Debug.LogErrorFormat("weight {0} for {1} is invalid", container.weight, blendshapeName);
-                return;
+                continue;
             }
             if (container.filterWindow < 1 || container.filterWindow > 16)
             {
                 Debug.LogErrorFormat("filter window {0} for {1} is invalid", container.filterWindow, blendshapeName);
-                return;
+                continue;
             }
             if (container.filterAmount < 0 || container.filterAmount > 1)
             {
                 Debug.LogErrorFormat("filter amount {0} for {1} is invalid", container.filterAmount, blendshapeName);
-                return;
+                continue;
             }
 
             ActionUnitBinding newBinding = tracker.gameObject.AddComponent<ActionUnitBinding>();

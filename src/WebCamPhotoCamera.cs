@@ -23,6 +23,8 @@ public class WebCamPhotoCamera : MonoBehaviour
     {
         Screen.sleepTimeout = -1;
         path = Application.persistentDataPath + "/photo.jpg";
+        devices = WebCamTexture.devices;
+        webCamTexture = new WebCamTexture();
     }
 
     IEnumerator ShowFeed()

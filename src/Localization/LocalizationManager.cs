@@ -25,7 +25,7 @@ namespace Localization
         public static readonly string[] AlternateFontLanguages = { "ARABIC", "BULGARIAN", "GREEK", "RUSSIAN", "TURKISH" };
         public static readonly string[] AlternateFontDisplayLanguages = { "عربى", "български", "Ελληνικά", "русский", "Türkçe" };
         public static readonly string[] SentenceCaseLanguages = { "ARABIC", "GREEK", "TURKISH", "POLISH", "NORWEGIAN", "ROMANIAN" };
-        Dictionary<string, string> localizedText;
+        Dictionary<string, string> localizedText = new Dictionary<string, string>();
 
 
         private string missingTextString = "Localized text not found";
@@ -78,12 +78,11 @@ namespace Localization
                 fileName = string.Format("{0}-TEST", fileName);
             }
 
-            localizedText = new Dictionary<string, string>();
-
             var jsonFile = Resources.Load<TextAsset>("JSON/" + fileName);
 
             if (jsonFile != null)
             {
+                localizedText = new Dictionary<string, string>();
                 string dataAsJson = jsonFile.text;
                 LocalizationData loadedData = JsonUtility.FromJson<LocalizationData>(dataAsJson);
 

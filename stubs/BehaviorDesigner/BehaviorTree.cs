@@ -1,5 +1,4 @@
-// Stand-in for BehaviorDesigner's Behavior/BehaviorTree components: holds variables and a flat list of tasks
-// (StandInTasks) run one after another, each started, updated until it stops running, then ended.
+// Stand-in for BehaviorDesigner's Behavior/BehaviorTree: variables, events and a flat task list (StandInTasks) run in order.
 using System;
 using System.Collections.Generic;
 using BehaviorDesigner.Runtime.Tasks;
@@ -7,20 +6,21 @@ using UnityEngine;
 
 namespace BehaviorDesigner.Runtime
 {
-    public abstract class Behavior : MonoBehaviour
+    public abstract class Behavior : MonoBehaviour, ISerializationCallbackReceiver
     {
         public bool StartWhenEnabled = true;
         public bool RestartWhenComplete;
         public bool ResetValuesOnRestart;
         public List<Task> StandInTasks = new List<Task>();
-        [SerializeField] private List<SharedVariable> variables = new List<SharedVariable>();
+        private List<SharedVariable> variables = new List<SharedVariable>();
 
         private readonly Dictionary<string, Delegate> events = new Dictionary<string, Delegate>();
-        private object[] initialValues;
-        private bool awoken, running, paused, taskStarted;
-        private int current;
+        [NonSerialized] private object[] initialValues;
+        [NonSerialized] private bool awoken, running, paused, taskStarted;
+        [NonSerialized] private int current;
+        private static Behavior copying;
 
-        public TaskStatus ExecutionStatus { get; private set; }
+        [field: NonSerialized] public TaskStatus ExecutionStatus { get; private set; }
 
         public SharedVariable GetVariable(string name) { return variables.Find(v => v.Name == name); }
         public List<SharedVariable> GetAllVariables() { return variables; }
@@ -86,12 +86,6 @@ namespace BehaviorDesigner.Runtime
         private void Awaken()
         {
             awoken = true;
-            // A clone that still shares its tasks with the original takes copies of its own.
-            if (StandInTasks.Exists(t => t.Owner != null && t.Owner != this))
-            {
-                StandInTasks = StandInTasks.ConvertAll(t => t.StandInCopy());
-                variables = variables.ConvertAll(v => v.StandInCopy());
-            }
             foreach (var task in StandInTasks)
             {
                 task.Owner = this;
@@ -109,6 +103,18 @@ namespace BehaviorDesigner.Runtime
         private void RestoreValues()
         {
             for (int i = 0; i < initialValues.Length && i < variables.Count; i++) variables[i].SetValue(initialValues[i]);
+        }
+
+        // Instantiate copies serialized fields only; the clone takes its own copies of the original's tasks and variables.
+        void ISerializationCallbackReceiver.OnBeforeSerialize() { copying = this; }
+
+        void ISerializationCallbackReceiver.OnAfterDeserialize()
+        {
+            var src = copying;
+            copying = null;
+            if (src is null || ReferenceEquals(src, this)) return;
+            StandInTasks = src.StandInTasks.ConvertAll(t => t.StandInCopy());
+            variables = src.variables.ConvertAll(v => v.StandInCopy());
         }
 
         protected void Start()

@@ -36,6 +36,7 @@ namespace BehaviorDesigner.Runtime.Tasks
         internal Task StandInCopy()
         {
             var copy = (Task)MemberwiseClone();
+            copy.Owner = null;
             foreach (var f in StandInSharedFields())
                 if (f.GetValue(this) is SharedVariable v) f.SetValue(copy, v.StandInCopy());
             return copy;

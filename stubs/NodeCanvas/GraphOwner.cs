@@ -1,5 +1,4 @@
-// Stand-in for NodeCanvas's GraphOwner/FSMOwner components: records the events sent to it, hands them to OnEvent
-// listeners, and runs a flat list of actions (StandInActions) one after another each Update.
+// Stand-in for NodeCanvas's GraphOwner/FSMOwner: records sent events, tells OnEvent listeners, runs StandInActions in order.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -8,9 +7,9 @@ namespace NodeCanvas.Framework
     public class GraphOwner : MonoBehaviour
     {
         public List<ActionTask> StandInActions = new List<ActionTask>();
-        public List<string> SentEvents = new List<string>();
+        [System.NonSerialized] public List<string> SentEvents = new List<string>();
         public event System.Action<string> OnEvent;
-        private int current;
+        [System.NonSerialized] private int current;
 
         public void SendEvent(string eventName)
         {

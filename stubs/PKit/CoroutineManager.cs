@@ -35,7 +35,6 @@ public class CoroutineManager : MonoBehaviour
     {
         readonly MonoBehaviour owner;
         IEnumerator routine;
-        Coroutine running;
         MonoBehaviour runner;
 
         public Item() { }
@@ -48,12 +47,13 @@ public class CoroutineManager : MonoBehaviour
             get => routine;
             set
             {
-                if (running != null && runner != null) runner.StopCoroutine(running);
-                running = null;
+                if (routine != null && runner != null) runner.StopCoroutine(routine);
                 routine = value;
                 if (value == null) return;
-                runner = ReferenceEquals(owner, null) ? Host : owner;
-                running = runner.StartCoroutine(value);
+                var r = runner = ReferenceEquals(owner, null) ? Host : owner;
+                r.StartCoroutine(value);
+                // A value set while this one ran its first step replaces it.
+                if (!ReferenceEquals(routine, value)) r.StopCoroutine(value);
             }
         }
     }

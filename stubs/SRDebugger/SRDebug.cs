@@ -1,5 +1,4 @@
-// Stand-in for SRDebugger's SRDebug entry point and debug service: a panel and docked console that only record
-// whether they are shown.
+// Stand-in for SRDebugger's SRDebug entry point and debug service: panel and docked console only record being shown.
 using SRDebugger.Services;
 
 public static class SRDebug

@@ -1,5 +1,4 @@
-// Stand-in for SRF's service locator and SRDebugger's system information service, which reports what this
-// machine's stand-in engine says about it.
+// Stand-in for SRF's service locator and SRDebugger's system information service (values from the stand-in engine).
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,4 @@
-// Stand-in for SRDebugger's small types named by the src fragment's interfaces (bug report, pin side, info entry,
-// option definition, frame buffer, console service).
-using System.Collections.Generic;
+// Stand-in for SRDebugger's small types named by the src fragment (bug report, pin side, info entry, option, buffer, console).
 
 namespace SRDebugger
 {

@@ -83,6 +83,10 @@ namespace Eltanix.AssetBundles
 
         #endregion
 
+        [Tooltip("The URL the asset bundles are downloaded from")]
+        [SerializeField]
+        private string m_downloadUrl = DOWNLOAD_URL;
+
         #region Public Properties
 
         /// <summary>
@@ -337,7 +341,7 @@ namespace Eltanix.AssetBundles
         {
             return String.Format(
                 "{0}/{1}/{2}/{3}",
-                DOWNLOAD_URL,
+                m_downloadUrl,
                 ASSET_BUNDLE_VERSION,
                 m_platformName,
                 asset);

@@ -72,16 +72,18 @@ namespace Eltanix.Boosters
             {
                 if (stats.GetStat("OMNITRIX_RECHARGE_RATE", out Stat rechargeRate))
                 {
-                    // Additive, so each Apply raises the rate again; the indexer throws
-                    // KeyNotFoundException for a type that has no entry.
-                    rechargeRate.Value += m_characterToOmnitrixRechargeRate[info.Type];
+                    // Additive, so each Apply raises the rate (and its cap) again; the indexer
+                    // throws KeyNotFoundException for a type that has no entry.
+                    float rate = m_characterToOmnitrixRechargeRate[info.Type];
+                    rechargeRate.Max += rate;
+                    rechargeRate.Value += rate;
                 }
 
                 if (stats.GetStat("BONUS_OMNITRIX_CHARGE", out Stat bonusCharge))
                 {
                     // Overwritten rather than added, so repeated applies leave the bonus
                     // unchanged.
-                    bonusCharge.Value = m_bonusChargePerOmnitrixToken;
+                    bonusCharge.Value = bonusCharge.Max = m_bonusChargePerOmnitrixToken;
                 }
             }
         }

@@ -264,29 +264,29 @@ namespace Eltanix.GameCenter
 
         // Weekly Warrior: Complete 25 Weekly Missions
         private static bool ShouldUnlockWeeklyWarrior(SaveData data) {
-            return data.GetNumWeeklyMissionsCompleted() == 25;
+            return data.GetNumWeeklyMissionsCompleted() >= 25;
         }
 
         private static int GetProgressForWeeklyWarrior(SaveData data) {
-            return Mathf.FloorToInt((data.GetNumWeeklyMissionsCompleted() / 25f) * GAME_CENTER_ACHIEVEMENT_COMPLETE);
+            return Mathf.Min(Mathf.FloorToInt((data.GetNumWeeklyMissionsCompleted() / 25f) * GAME_CENTER_ACHIEVEMENT_COMPLETE), GAME_CENTER_ACHIEVEMENT_COMPLETE);
         }
 
         // Every-day Hero: Complete 50 Daily Missions
         private static bool ShouldUnlockEverydayHero(SaveData data) {
-            return data.GetNumDailyMissionsCompleted() == 50;
+            return data.GetNumDailyMissionsCompleted() >= 50;
         }
 
         private static int GetProgressForEverydayHero(SaveData data) {
-            return Mathf.FloorToInt((data.GetNumDailyMissionsCompleted() / 50f) * GAME_CENTER_ACHIEVEMENT_COMPLETE);
+            return Mathf.Min(Mathf.FloorToInt((data.GetNumDailyMissionsCompleted() / 50f) * GAME_CENTER_ACHIEVEMENT_COMPLETE), GAME_CENTER_ACHIEVEMENT_COMPLETE);
         }
 
         // 100: Complete 100 Daily Missions
         private static bool ShouldUnlockEltanix0(SaveData data) {
-            return data.GetNumDailyMissionsCompleted() == 100;
+            return data.GetNumDailyMissionsCompleted() >= 100;
         }
 
         private static int GetProgressForEltanix0(SaveData data) {
-            return Mathf.FloorToInt((data.GetNumDailyMissionsCompleted() / 100f) * GAME_CENTER_ACHIEVEMENT_COMPLETE);
+            return Mathf.Min(Mathf.FloorToInt((data.GetNumDailyMissionsCompleted() / 100f) * GAME_CENTER_ACHIEVEMENT_COMPLETE), GAME_CENTER_ACHIEVEMENT_COMPLETE);
         }
     }
 }

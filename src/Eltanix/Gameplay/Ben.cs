@@ -29,7 +29,7 @@ namespace Eltanix.Gameplay
 
         private void OnHealthChanged(float newH, float oldH)
         {
-            if (Mathf.Approximately(0.0f, newH))
+            if (Mathf.Approximately(0.0f, newH) && !Mathf.Approximately(0.0f, oldH))
             {
                 Message msg = new Message(GameEvents.GAME_OVER_FAILURE);
                 Globals.EventDispatcher.DispatchEvent(msg);

@@ -126,7 +126,7 @@ namespace Eltanix.Gameplay
         void Update()
         {
             // check to see if we are on cool down
-            if (m_isOnCooldown)
+            if (m_isOnCooldown && m_currentAbility != null)
             {
                 ElapsedTime += Time.deltaTime;
             }

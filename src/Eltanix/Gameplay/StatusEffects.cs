@@ -77,11 +77,12 @@ namespace Eltanix.Gameplay
                 var data = m_effects[key];
                 data.Accumulator += Time.deltaTime;
 
-                while (data.Accumulator >= data.Effect.Asset.TickRate)
+                var tickRate = data.Effect.Asset.TickRate > 0 ? data.Effect.Asset.TickRate : Time.deltaTime;
+                while (tickRate > 0 && data.Accumulator >= tickRate)
                 {
                     data.Effect.OnUpdated(gameObject);
-                    data.Accumulator -= data.Effect.Asset.TickRate;
-                    data.Elapsed -= data.Effect.Asset.TickRate;
+                    data.Accumulator -= tickRate;
+                    data.Elapsed -= tickRate;
 
                     if (!data.Effect.Asset.IsPermanent && data.Elapsed <= 0)
                     {

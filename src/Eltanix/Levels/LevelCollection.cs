@@ -26,6 +26,7 @@ namespace Eltanix.Levels
         {
             var go = ScriptableObject.CreateInstance<LevelCollection>();
             go.m_levelList = levelList;
+            go.OnEnable();
 
             return go;
         }

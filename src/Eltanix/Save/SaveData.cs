@@ -21,6 +21,10 @@ namespace Eltanix.Save {
 	            m_data = new SaveData();
 	        }
 
+	        public SaveDataBuilder SaveVersion(string value) {
+	            m_data.m_saveVersion = value;
+	            return this;
+	        }
 	        public SaveDataBuilder NumOmnitrixTokens(int value) {
 	            m_data.m_numOmnitrixTokens = value;
 	            return this;
@@ -437,47 +441,41 @@ namespace Eltanix.Save {
 				var val = m_levelProgressValues[index];
 				m_levelProgress.Add(key, val);
 	        }
-	        m_purchasedBoosters.Clear();
 	        var numFoundBoosters = Mathf.Min(m_purchasedBoostersKeys.Count, m_purchasedBoostersValues.Count);
 	        for( int index = 0; index < numFoundBoosters; index++ ) {
 	            var key = m_purchasedBoostersKeys[index];
 	            var val = m_purchasedBoostersValues[index];
-	            m_purchasedBoosters.Add(key, val);
+	            m_purchasedBoosters[key] = val;
 	        }
-	        m_hasUsedBooster.Clear();
 	        var numFoundUsedBooster = Mathf.Min(m_hasUsedBoosterKeys.Count, m_hasUsedBoosterValues.Count);
 	        for( int index = 0; index < numFoundUsedBooster; index++ ) {
 	            var key = m_hasUsedBoosterKeys[index];
 	            var val = m_hasUsedBoosterValues[index];
-	            m_hasUsedBooster.Add(key, val);
+	            m_hasUsedBooster[key] = val;
 	        }
-	        m_alienFormToCharacterUnlocked.Clear();
 	        var numFoundAlienFormToCharacterUnlocked = Mathf.Min(m_alienFormToCharacterUnlockedKeys.Count, m_alienFormToCharacterUnlockedValues.Count);
 	        for( int index = 0; index < numFoundAlienFormToCharacterUnlocked; index++ ) {
 	            var key = m_alienFormToCharacterUnlockedKeys[index];
 	            var val = m_alienFormToCharacterUnlockedValues[index];
-	            m_alienFormToCharacterUnlocked.Add(key, val);
+	            m_alienFormToCharacterUnlocked[key] = val;
 	        }
-	        m_characterUpgrades.Clear();
 	        var numFoundCharacterUpgrades = Mathf.Min(m_characterUpgradesKeys.Count, m_characterUpgradesValues.Count);
 	        for( int index = 0; index < numFoundCharacterUpgrades; index++ ) {
 	            var key = m_characterUpgradesKeys[index];
 	            var val = m_characterUpgradesValues[index];
-	            m_characterUpgrades.Add(key, val);
+	            m_characterUpgrades[key] = val;
 	        }
-	        m_unlockedSelfieModeFilters.Clear();
 	        var numFoundFilters = Mathf.Min(m_unlockedSelfieModeFiltersKeys.Count, m_unlockedSelfieModeFiltersValues.Count);
 	        for( int index = 0; index < numFoundFilters; index++ ) {
 	            var key = m_unlockedSelfieModeFiltersKeys[index];
 	            var val = m_unlockedSelfieModeFiltersValues[index];
-	            m_unlockedSelfieModeFilters.Add(key, val);
+	            m_unlockedSelfieModeFilters[key] = val;
 	        }
-	        m_unlockedSelfieModeHeads.Clear();
 	        var numFoundHeads = Mathf.Min(m_unlockedSelfieModeHeadsKeys.Count, m_unlockedSelfieModeHeadsValues.Count);
 	        for( int index = 0; index < numFoundHeads; index++ ) {
 	            var key = m_unlockedSelfieModeHeadsKeys[index];
 	            var val = m_unlockedSelfieModeHeadsValues[index];
-	            m_unlockedSelfieModeHeads.Add(key, val);
+	            m_unlockedSelfieModeHeads[key] = val;
 	        }
 
 	        switch(m_saveVersion) {

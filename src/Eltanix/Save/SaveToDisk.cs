@@ -82,9 +82,15 @@ namespace Eltanix.Save
 
             var path = Path.Combine(Application.persistentDataPath, JSON_FILENAME);
 
-            return TryReadFile(path, out string json) &&
-                   TryParseJson(json, out data) &&
-                   TryValidateData(data);
+            if (TryReadFile(path, out string json) &&
+                TryParseJson(json, out data) &&
+                TryValidateData(data))
+            {
+                return true;
+            }
+
+            data = builder.Finish();
+            return false;
         }
 
         public bool Save(SaveData data)

@@ -144,6 +144,10 @@ namespace Eltanix.Save
         {
             var dataBuilder = new SaveData.SaveDataBuilder();
 
+            if (PlayerPrefs.HasKey(SAVE_VERSION))
+            {
+                dataBuilder.SaveVersion(PlayerPrefs.GetString(SAVE_VERSION));
+            }
             if (PlayerPrefs.HasKey(NUM_OMNITRIX_TOKENS))
             {
                 dataBuilder.NumOmnitrixTokens(PlayerPrefs.GetInt(NUM_OMNITRIX_TOKENS));
@@ -539,6 +543,9 @@ namespace Eltanix.Save
             }
             // Defaults
             data = dataBuilder.Finish();
+            // Runs the version migration, as a JSON load does
+            data.OnBeforeSerialize();
+            data.OnAfterDeserialize();
             return true;
         }
 

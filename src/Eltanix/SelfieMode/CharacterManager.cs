@@ -126,7 +126,7 @@ namespace Eltanix.SelfieMode
 
             SelfieModeHeads currentSelfieModeHead = m_availableSelfieModeHeads[CurrentIndex];
             GameObject currentSelfieModeHeadGO = m_selfieModeHeadToGameObject[currentSelfieModeHead];
-            currentSelfieModeHeadGO.SetActive(false);
+            currentSelfieModeHeadGO.SetActive(true);
         }
 
         public void HideCharacters()

@@ -51,7 +51,7 @@ namespace Eltanix.SelfieMode
         /// </summary>
         private float cometTimer;
         /// <summary>
-        /// Starburst sizeDelta as captured in Start, restored by Reset.
+        /// Starburst scale as captured in Start, restored by Reset.
         /// </summary>
         private Vector3 scaleCache;
 
@@ -71,8 +71,8 @@ namespace Eltanix.SelfieMode
         {
             starburstCG = starburst.GetComponent<CanvasGroup>();
             starburstRT = starburst.GetComponent<RectTransform>();
-            // Captured before any tween runs so Reset can put back the original size.
-            scaleCache = starburstRT.sizeDelta;
+            // Captured before any tween runs so Reset can put back the original scale.
+            scaleCache = starburstRT.localScale;
 
             starburstCG.alpha = 0;
         }
@@ -82,7 +82,7 @@ namespace Eltanix.SelfieMode
             // Returns the starburst and overlay to their Start and Awake state; Cleanup delegates
             // here.
             starburstCG.alpha = 0;
-            starburstRT.sizeDelta = scaleCache;
+            starburstRT.localScale = scaleCache;
 
             transformCG.alpha = 0;
             ToggleCanvasGroup(transformCG, false);

@@ -63,6 +63,7 @@ namespace Eltanix.Upgrades
       {
          AllUpgrades instance = ScriptableObject.CreateInstance<AllUpgrades>();
          instance.m_allUpgradesList = allUpgradesList;
+         instance.OnEnable();
          return instance;
       }
    }

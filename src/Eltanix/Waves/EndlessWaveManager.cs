@@ -43,7 +43,7 @@ namespace Eltanix.Waves
             {
                 m_currentCondition.OnRemoved();
 
-                ++m_currentWaveIndex;
+                m_currentWaveIndex = (m_currentWaveIndex + 1) % m_source.Waves.Count;
                 m_finiteWaveManager.Initialize(CurrentWave.Collection);
                 StartCoroutine(LoadLevel());
             }

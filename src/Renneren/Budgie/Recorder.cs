@@ -21,7 +21,7 @@ namespace Renneren.Budgie
 #if UNITY_ANDROID
 			platformRecorder = gameObject.AddComponent<RecorderAndroid>();
 #elif UNITY_IOS
-			platformRecorder = gameObject.AddComponent<RecorderIOS>();
+			platformRecorder = gameObject.AddComponent<RecorderIVCP>();
 #endif
 			if(platformRecorder != null)
 			{
@@ -103,6 +103,7 @@ namespace Renneren.Budgie
 			else
 			{
 				ThrowPlatformWarning();
+				HandlePreviewReady(null);
 			}
 
 			return success;
@@ -115,7 +116,13 @@ namespace Renneren.Budgie
 
 		public IPromise<bool> SaveVideo()
 		{
-			return platformRecorder.SaveVideo();
+			if(platformRecorder != null)
+			{
+				return platformRecorder.SaveVideo();
+			}
+
+			ThrowPlatformWarning();
+			return Promise<bool>.Resolved(false);
 		}
 
 		private void ThrowPlatformWarning()
@@ -125,7 +132,7 @@ namespace Renneren.Budgie
 
 		public string GetVideoFilePath()
 		{
-			return platformRecorder.GetVideoFilePath();
+			return platformRecorder != null ? platformRecorder.GetVideoFilePath() : null;
 		}
 	}
 }

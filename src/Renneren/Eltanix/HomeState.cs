@@ -27,7 +27,7 @@ namespace Renneren.Eltanix
 
             if(FindObjectOfType<SoundEventListener>() != null){
                 Messenger.Broadcast("MenuMusicStart");
-                Messenger.Broadcast<float>("MusicVolume", BoolToVol(PlayerPrefsX.GetBool("musicEnabled")));
+                Messenger.Broadcast<float>("MusicVolume", BoolToVol(PlayerPrefsX.GetBool("musicEnabled", true)));
                 Messenger.Broadcast<bool>("PauseAudio", false);
             }
         }

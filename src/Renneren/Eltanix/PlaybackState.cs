@@ -98,7 +98,7 @@ namespace Renneren.Eltanix
             playbackMediaPlayer.CloseVideo();
             playbackStarted = false;
 
-            if(PlayerPrefsX.GetBool("musicEnabled")){
+            if(PlayerPrefsX.GetBool("musicEnabled", true)){
                 Messenger.Broadcast<float>("MusicVolume", 100);
             }
             

@@ -147,7 +147,7 @@ namespace Renneren.Eltanix
 			var actionParams = GetAADataForAction(
 				pagename: "cn:alienexperience:transform",
 				channel: "transform",
-				interaction: "alienexperience:click:savetodevice",
+				interaction: "alienexperience:click:record",
 				gameLevel: null,
 				characterName: null,
 				eventinteraction: "eventinteraction"
@@ -164,7 +164,7 @@ namespace Renneren.Eltanix
 			var actionParams = GetAADataForAction(
 				pagename: "cn:alienexperience:transform",
 				channel: "transform",
-				interaction: "alienexperience:click:record",
+				interaction: "alienexperience:click:savetodevice",
 				gameLevel: null,
 				characterName: null,
 				eventinteraction: "eventinteraction"

@@ -150,6 +150,7 @@ namespace Renneren.Eltanix
                 }
                 ARM = adjustMatrix * transformationM;
                 ARUtils.SetTransformFromMatrix(anchor3D, ref ARM);
+                Translation = anchor3D.localPosition; Rotation = anchor3D.localEulerAngles; Scale = anchor3D.localScale;
 
                 float imageScale = ULSTrackerForUnity.Plugins.ULS_UnityGetScaleInImage();
 

@@ -275,8 +275,11 @@ namespace UnityEngine
         public float requestedFPS { get; set; }
         public bool isPlaying { get; private set; }
         public bool didUpdateThisFrame => isPlaying;
-        public int videoRotationAngle => 0;
-        public bool videoVerticallyMirrored => false;
+        // Stand-in settings: how this machine's camera delivers its frames (degrees clockwise, flipped upside down).
+        public static int StandInRotationAngle;
+        public static bool StandInVerticallyMirrored;
+        public int videoRotationAngle => isPlaying ? StandInRotationAngle : 0;
+        public bool videoVerticallyMirrored => isPlaying && StandInVerticallyMirrored;
 
         public void Play()
         {

@@ -41,6 +41,7 @@ namespace StandIn
             Runtime.RunCoroutines(0);
             Runtime.CallAll("LateUpdate");
             TweenUpdate?.Invoke();
+            Runtime.CallAll("OnGUI");
             Runtime.RunCoroutines(2);
             Runtime.RunDestroys();
             Input.StandInEndFrame();
@@ -143,7 +144,7 @@ namespace StandIn
             foreach (var mb in pendingStart.ToArray())
             {
                 pendingStart.Remove(mb);
-                if (mb.destroyed || mb.started || !mb.live) continue;
+                if (mb.destroyed || mb.started || !mb.live || Doomed(mb)) continue;
                 mb.started = true;
                 Call(mb, "Start");
             }
@@ -251,6 +252,9 @@ namespace StandIn
 
         // Destroying
         internal static void QueueDestroy(Object obj, float t) => destroys.Add((obj, Time.time + t));
+        // As in Unity, a behaviour whose destruction is due (itself or an object above it) gets no Start.
+        static bool Doomed(MonoBehaviour mb) => destroys.Exists(d => d.due <= Time.time && (ReferenceEquals(d.obj, mb)
+            || d.obj is GameObject g && mb.transform.IsChildOf(g.transform)));
 
         internal static void RunDestroys()
         {

@@ -71,8 +71,8 @@ namespace Eltanix.UI.HUD
                 // Finished cooldown
                 if (m_elapsedTime >= m_currentCooldownDuration)
                 {
-                    m_selectable.interactable = ShouldBeInteractable();
                     m_isOnCooldown = false;
+                    m_selectable.interactable = ShouldBeInteractable();
                 }
             }
         }

@@ -49,6 +49,12 @@ namespace Eltanix.UI.LocationSelect
             m_rotateToTarget = m_gameObjectToRotate.GetComponent<RotateToTarget>();
         }
 
+        private void Start()
+        {
+            // Shows the chapter the diorama faces once a rotation (swipe or arrow) completes
+            m_rotateToTarget.OnRotationComplete.AddListener(() => m_dioramaManager.ShowChapter(LastSelectedChapter.Instance.Value));
+        }
+
         private void Update()
         {
             bool isSwiping = (Input.touchCount > 0);
@@ -95,6 +101,9 @@ namespace Eltanix.UI.LocationSelect
                             Quaternion.Euler(Vector3.up * angleToRotate);
 
                         m_rotateToTarget.Rotate(startRotation, endRotation, m_duration);
+
+                        var lastSelected = LastSelectedChapter.Instance;
+                        lastSelected.Value = Globals.Chapters[((int)lastSelected.Value + (angleToRotate < 0 ? Globals.Chapters.Length - 1 : 1)) % Globals.Chapters.Length];
 
                         enabled = false;
                     }

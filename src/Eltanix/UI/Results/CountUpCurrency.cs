@@ -94,6 +94,7 @@ namespace Eltanix.UI.Results
                 bool countUpComplete = (m_elapsedTime >= m_countUpDuration);
                 if (countUpComplete == true)
                 {
+                    m_shouldStartCounting = false;
                     m_onCountUpComplete.Invoke();
                 }
             }

@@ -33,6 +33,11 @@ namespace Eltanix.UI.UpgradeShop
             PurchaseAssetInfo info = obj.GetComponent<PurchaseAssetInfo>();
             if (info)
             {
+                if (m_clone)
+                {
+                    Cleanup();
+                }
+
                 m_assetInfo = info;
                 m_clone = Instantiate(obj, m_upgradeParent.position, Quaternion.identity, m_upgradeParent);
                 Button button = m_clone.GetComponent<Button>();

@@ -1,0 +1,176 @@
+// Test helper: the wave shooter scene (shooterMain, build index 3) as the scene file joins it, from the real classes.
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Localization;
+using Renneren.AudioEvents;
+using Renneren.Eltanix;
+using Renneren.EventSystem;
+using StandIn;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public class ShooterScene
+{
+    public GameController game; public Player player; public EnemyManager enemies; public UIManager ui; public RadarManager radar;
+    public GyroLook gyro; public Camera cam; public EventSystem events; public CheatOverlayController cheats;
+    public WaveSet waves; public Animator arms; public SkyboxManager sky;
+
+    // A fresh world with the shooter's static state cleared (as at app start), the scene loaded and started.
+    public static ShooterScene Load(System.Action prefs = null)
+    {
+        World.Fresh();
+        ((IDictionary)typeof(Messenger).GetField("s_eventTable", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+        GameController.state = StateManager<GameController.State>.CreateNew();
+        Player.score = new PKit.MinMaxEventInt(0, 99999, 0);
+        EquipItem.floatAction = null; EnemySplineWalker.walkers.Clear(); TouchInputManager.useFallback = false;
+        DataCore.totalScore = 0; AkSoundEngine.StandInPostedEvents.Clear();
+        Screen.width = 1000; Screen.height = 500; Random.InitState(7); PlayerPrefs.SetString("LanguagePref", "ENGLISH");
+        prefs?.Invoke();
+        var s = new ShooterScene();
+        Scenes.Register("shooterMain", s.Build);
+        SceneManager.LoadScene(3);
+        EngineLoop.Frame();
+        return s;
+    }
+
+    static GameObject G(string n, GameObject p = null) { var g = new GameObject(n); if (p != null) g.transform.SetParent(p.transform); return g; }
+    static T A<T>(string n, GameObject p = null) where T : Component => G(n, p).AddComponent<T>();
+    static Text T(string n) { var t = A<Text>(n); t.font = new Font(); t.gameObject.AddComponent<RTLConverterDynamic>(); return t; }
+    static Text L(string n) { var t = T(n); t.text = n; t.gameObject.AddComponent<LocalizedText>(); return t; }
+
+    static Enemy EnemyPrefab<E>(string n, Enemy.EnemyType type) where E : Enemy
+    {
+        var root = Prefab.Create(n);
+        var pivot = G("Pivot", root); var body = G("Body", pivot); var smoke = G("Smoke", root);
+        body.layer = LayerMask.NameToLayer("Enemy");
+        var e = root.AddComponent<E>();
+        e.type = type; e.pivot = pivot.transform; e.anim = root.AddComponent<Animator>(); e.explosionPrefab = Prefab.Create("Explosion");
+        e.smoke = smoke.AddComponent<ParticleSystem>(); e.splineWalker = root.AddComponent<EnemySplineWalker>();
+        e.healthStatus = body.AddComponent<HealthStatus>(); e.healthStatus.takeDamageLayerMask = 1 << LayerMask.NameToLayer("Projectile");
+        e.renderer = body.AddComponent<MeshRenderer>(); e.renderer.material = new Material(Shader.Find("Enemy")); e.collider = body.AddComponent<SphereCollider>();
+        e.upperPosition = Vector3.up; e.lowerPosition = Vector3.down; e.actionDelay = new MinMaxFloat(0.5f, 1.5f, 1f);
+        return e;
+    }
+
+    public static Projectile ProjectilePrefab(string n)
+    {
+        var go = Prefab.Create(n); go.layer = LayerMask.NameToLayer("Projectile"); go.AddComponent<SphereCollider>();
+        var p = go.AddComponent<Projectile>(); p.damage = 0.5f;
+        p.particleSystems = new[] { G("Fire", go).AddComponent<ParticleSystem>(), G("Glow", go).AddComponent<ParticleSystem>() };
+        go.AddComponent<MoveForward>().enabled = false; go.AddComponent<DestroyBehavior>().enabled = false;
+        return p;
+    }
+
+    static Wave Wave(params EnemyBatch[] batches) => new Wave(8, new MinMaxFloat(1, 6, 3), 0.25f, 1) { batches = new List<EnemyBatch>(batches) };
+
+    void Build()
+    {
+        game = A<GameController>("GameController");
+        game.nextStateKey = KeyCode.N;
+        game.onEnterIntro = new UnityEvent(); game.onEnterStart = new UnityEvent(); game.onEnterPlay = new UnityEvent(); game.onEnterEnd = new UnityEvent();
+        A<AudioManagementHelper>("AudioManagementHelper");
+        A<SoundEventListener>("AudioManager");
+        A<LocalizationManager>("LocalizationManager");
+        events = A<EventSystem>("EventSystem");
+        cam = A<Camera>("Main Camera"); cam.tag = "MainCamera";
+        gyro = cam.gameObject.AddComponent<GyroLook>();
+
+        // The player: arms, the four heroes' models and launchers, the Cannonbolt power move.
+        var pgo = G("Player"); var pivot = G("ArmsPivot", pgo);
+        player = pgo.AddComponent<Player>();
+        player.armsPivot = pivot.transform;
+        player.cannonBoltAnimator = A<Animator>("Cannonbolt", pgo); player.cannonBoltRenderer = player.cannonBoltAnimator.gameObject.AddComponent<MeshRenderer>();
+        player.characterObjects = new GameObject[4]; player.projectileLaunchers = new ProjectileLauncher[4];
+        for (int i = 0; i < 4; i++) player.characterObjects[i] = G(((Player.Character)i).ToString(), pivot);
+        Transform Hand(string n) => G(n, pivot).transform;
+        var dh = A<ProjectileLauncherDiamondhead>("DiamondheadLauncher", pivot);
+        dh.leftHand = Hand("DhLeft"); dh.rightHand = Hand("DhRight"); dh.projectilePrefab = ProjectilePrefab("Shard");
+        var hb = A<ProjectileLauncherHeatblast>("HeatblastLauncher", pivot);
+        hb.leftHand = Hand("HbLeft"); hb.rightHand = Hand("HbRight"); hb.projectilePrefab = ProjectilePrefab("Fireball");
+        var sf = A<ProjectileLauncherStinkFly>("StinkflyLauncher", pivot);
+        sf.leftHand = Hand("SfLeft"); sf.rightHand = Hand("SfRight"); sf.projectilePrefab = ProjectilePrefab("Slimeball");
+        sf.projectile = A<Projectile_Persistent>("SlimeStream", sf.gameObject); sf.leftFX = G("LeftFX", pivot); sf.rightFX = G("RightFX", pivot); sf.fullChargeFX = G("FullFX", pivot);
+        var fa = A<ProjectileLauncherFourArms>("FourarmsLauncher", pivot);
+        fa.leftHand = Hand("FaLeft"); fa.rightHand = Hand("FaRight");
+        fa.projectile = A<Projectile_Persistent>("Thunderclap", fa.gameObject);
+        fa.sonicFX = A<FourArmsSonicFxManager>("SonicFX", pivot); fa.sonicFX._renderer = A<MeshRenderer>("SonicRing", fa.sonicFX.gameObject); fa.sonicFX._renderer.material = new Material(Shader.Find("Sonic"));
+        player.projectileLaunchers = new ProjectileLauncher[] { dh, hb, sf, fa };
+        arms = A<Animator>("Arms", pivot);
+        arms.gameObject.AddComponent<PlayerAnimatorManager>().anim = arms;
+
+        // Waves (their handler runs before the HUD's, as the results read the next wave): wave 1 sends two laser drones, then a punch drone; wave 2 a Zombozo base and an attack Zombozo.
+        waves = ScriptableObject.CreateInstance<WaveSet>();
+        waves.waves = new[] { Wave(new EnemyBatch { laserDrones = 2 }, new EnemyBatch { punchDrones = 1 }), Wave(new EnemyBatch { baseZombozos = 1, attackZombozos = 1 }) };
+        var spline = A<BezierSpline>("EnemySpline");
+        spline.points = new[] { new Vector3(-10, 0, 10), new Vector3(-5, 0, 12), new Vector3(5, 0, 12), new Vector3(10, 0, 10) };
+        enemies = A<EnemyManager>("EnemyManager");
+        enemies.waveSet = waves; enemies.enemyMovementSpline = spline;
+        enemies.laserDronePrefab = EnemyPrefab<Enemy>("LaserDrone", Enemy.EnemyType.LaserDrone);
+        enemies.punchDronePrefab = EnemyPrefab<Enemy>("PunchDrone", Enemy.EnemyType.PunchDrone);
+        enemies.attackZombozoPrefab = EnemyPrefab<Enemy>("AttackZombozo", Enemy.EnemyType.AttackZombozo);
+        enemies.baseZombozoPrefab = (EnemyBase)EnemyPrefab<EnemyBase>("BaseZombozo", Enemy.EnemyType.BaseZombozo);
+        enemies.omnitrixEnergyFXPrefab = Prefab.Create("OmnitrixEnergy").AddComponent<ParticleSystem>();
+
+        // The HUD, settings and results: one object per UI field, as the scene holds them.
+        ui = A<UIManager>("UI");
+        ui.enemiesDestroyedText = L("Enemies Destroyed"); ui.damageTakenText = L("Damage Taken"); ui.timeTakenText = L("Time Taken");
+        ui.waveNumText = T("WaveNum"); ui.waveNumTextUnlock = T("WaveNumUnlock");
+        foreach (var f in typeof(UIManager).GetFields())
+            if (f.GetValue(ui) == null && typeof(Component).IsAssignableFrom(f.FieldType)) f.SetValue(ui, f.FieldType == typeof(Transform) ? G(f.Name).transform : G(f.Name).AddComponent(f.FieldType));
+        ui.allPanels = new[] { G("HudPanel"), G("EndPanel") };
+        ui.lifeMeterFlicker.enabled = false;
+        var highlight = G("SelectionHighlight").transform;
+        ui.unlockPanel_alienSelectionButtons = new MoveTargetOnClick[4];
+        for (int i = 0; i < 4; i++)
+        {
+            var b = ui.unlockPanel_alienSelectionButtons[i] = A<MoveTargetOnClick>("Unlock" + i);
+            b.target = highlight; b.character = (Player.Character)i; b.transform.position = new Vector3(100 * i, 0, 0);
+        }
+        ui.powerButton.onClick.AddListener(player.ActivatePower);
+        ui.pauseButton.onClick.AddListener(ui.Pause); ui.settingsCloseButton.onClick.AddListener(game.UnPause);
+
+        // Radar with its marker and edge arrow prefabs.
+        radar = A<RadarManager>("Radar");
+        radar.radarBackgroundPanel = G("RadarBackground").transform; radar.edgeIndicatorPanel = G("EdgeIndicators").transform;
+        var dot = Prefab.Create("RadarDot"); dot.AddComponent<RectTransform>();
+        radar.enemyPanelPrefab = dot.AddComponent<EnemyRadarPanel>(); radar.enemyPanelPrefab.highlight = G("Highlight", dot);
+        var arrow = Prefab.Create("EdgeArrow");
+        radar.edgeIndicatorPrefab = arrow.AddComponent<IndicatorPanel>();
+        radar.edgeIndicatorPrefab.canvasGroup = arrow.AddComponent<CanvasGroup>(); radar.edgeIndicatorPrefab.anim = arrow.AddComponent<Animator>();
+
+        A<TouchInputManager>("TouchInput").cameraGyroLook = gyro;
+        sky = A<SkyboxManager>("Skybox"); sky.skyboxNames = new[] { "Skyboxes/Desert", "Skyboxes/City" }; sky.skyboxMat = new Material(Shader.Find("Skybox/Cubemap"));
+        cheats = A<CheatOverlayController>("CheatOverlay"); cheats.gameObject.AddComponent<CanvasGroup>();
+    }
+
+    // The phone held so that the camera looks along the world rotation given (GyroLook's parent is turned 90° about x).
+    public static void Aim(Quaternion world)
+    {
+        var local = Quaternion.Inverse(Quaternion.Euler(90, 0, 0)) * world;
+        Input.gyro.attitude = new Quaternion(local.x, local.y, -local.z, -local.w);
+    }
+
+    public static bool Posted(string sound) => AkSoundEngine.StandInPostedEvents.Any(p => p.Key == sound);
+
+    public void Step(float seconds) => EngineLoop.Run(seconds, 1f / 30f);
+    public void Next(float seconds) { Input.StandInPressKey(KeyCode.N); Step(seconds); }
+
+    // Runs until the game reaches the state (or the time is up).
+    public void RunUntil(GameController.State s, float seconds = 30f)
+    {
+        for (float t = 0; t < seconds && GameController.state.value != s; t += 1f / 30f) EngineLoop.Frame(1f / 30f);
+    }
+
+    // A hit as the engine would send it: a projectile's trigger enters the enemy's body.
+    public static void Hit(Enemy e, float damage)
+    {
+        var shot = Object.Instantiate(ProjectilePrefab("Shot")); shot.damage = damage;
+        e.healthStatus.SendMessage("OnTriggerEnter", shot.GetComponent<Collider>());
+        shot.SendMessage("OnTriggerEnter", e.collider);
+    }
+}
