@@ -1,14 +1,16 @@
 // The start: does Unity's part for an entry scene. It registers the entry scenes' builders, loads the scene named
 // on the command line, runs the stand-in frame loop and delivers input read from standard input:
-// `click <GameObject name>`, `key <KeyCode>`, `wait <seconds>`, `quit`. It stops at the time limit or Application.Quit.
+// `click <GameObject name>` (once it can be tapped), `key <KeyCode>`, `wait <seconds>`, `quit`. It stops at the time limit or Application.Quit.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using StandIn;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 public static class Program
 {
@@ -37,7 +39,7 @@ public static class Program
             string arg = parts.Length > 1 ? parts[1].Trim() : "";
             switch (parts[0])
             {
-                case "click": Click(arg); break;
+                case "click": while (!Clickable(GameObject.Find(arg)) && !Application.isQuitRequested && Time.unscaledTime < end) EngineLoop.Frame(FrameTime); Click(arg); break;
                 case "key": Input.StandInPressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg, true)); break;
                 case "wait": EngineLoop.Run(Math.Min(float.Parse(arg, CultureInfo.InvariantCulture), end - Time.unscaledTime), FrameTime); continue;
                 case "": continue;
@@ -47,6 +49,11 @@ public static class Program
         }
         while (!Application.isQuitRequested && Time.unscaledTime < end) EngineLoop.Frame(FrameTime);
     }
+
+    // A user taps once the object is shown and takes taps: active, its canvas groups interactable and raycast-blocking.
+    static bool Clickable(GameObject target)
+        => target != null && target.GetComponentsInParent<CanvasGroup>().All(g => g.interactable && g.blocksRaycasts)
+           && (target.GetComponent<Selectable>()?.interactable ?? true);
 
     // A tap on a UI object, as the event system would deliver it: down, up, click.
     public static void Click(string name)

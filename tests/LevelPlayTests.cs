@@ -21,37 +21,11 @@ using Eltanix.Utils;
 using BD = Eltanix.BehaviorDesign.Actions;
 using SaveBuilder = Eltanix.Save.SaveData.SaveDataBuilder;
 using Xunit;
+using static LevelPlayScene;
 
 // Level play (issue 6): levels, waves, enemies, transformation, attacks, abilities, health, HUD, radar.
 public class LevelPlayTests
 {
-
-    // CharacterStats keeps its stats in serialized key/value lists; a loaded prefab has them deserialized.
-    static void Stats(GameObject go, params (string key, float value)[] stats)
-    {
-        var s = go.GetComponent<CharacterStats>() ?? go.AddComponent<CharacterStats>();
-        foreach (var (key, value) in stats)
-        {
-            ((List<string>)s.Get("m_keys")).Add(key);
-            ((List<Stat>)s.Get("m_values")).Add(new Stat().Set("m_floatValue", value).Set("m_floatMaxValue", value));
-        }
-        s.OnAfterDeserialize();
-    }
-
-    static GameObject Child(GameObject parent, string name)
-    {
-        var go = new GameObject(name);
-        go.transform.SetParent(parent.transform, false);
-        return go;
-    }
-
-    static T Asset<T>(params (string field, object value)[] fields) where T : ScriptableObject
-    {
-        var a = ScriptableObject.CreateInstance<T>();
-        foreach (var (f, v) in fields) a.Set(f, v);
-        return a;
-    }
-
     static FiniteWave Wave(BaseTriggerAsset condition, string scene) => new FiniteWave().Set("m_condition", condition).Set("m_scene", scene);
     static FiniteWaveCollection Finite(params FiniteWave[] waves) => Asset<FiniteWaveCollection>(("m_waves", waves.ToList()));
 
@@ -78,11 +52,7 @@ public class LevelPlayTests
         bundles[name] = AssetBundle.LoadFromMemory(Encoding.UTF8.GetBytes(string.Join("\n", scenes.Select(s => "Assets/Levels/" + s + ".unity"))));
     }
 
-    static void NoExceptions() => Assert.DoesNotContain(LogRecorder.Lines, l => l.StartsWith("Exception"));
     static GameObject Tagged(string tag) => GameObject.FindGameObjectWithTag(tag);
-    static float HP(GameObject go) => go.GetComponent<Health>().Stat.Value;
-    static void Hit(GameObject go, float damage, Elements type = Elements.NORMAL, Object source = null)
-        => go.GetComponent<Health>().ApplyDamage(new DamageInfo { DamageAmount = damage, DamageType = type, DamageSource = source });
 
     static GameObject Spawner<T>(Transform prefab, float lane, float theta) where T : MonoBehaviour
     {
@@ -92,70 +62,8 @@ public class LevelPlayTests
         return go;
     }
 
-    // The player rig (tagged MainCamera): Omnitrix, reticle, attack and ability on the root, one child per alien form.
-    const int EnemyLayer = 8;
-
-    static GameObject PlayerPrefab(float cost = 0.25f, bool riskReward = false)
-    {
-        var p = Prefab.Create("Player");
-        p.tag = "MainCamera";
-        p.layer = 2;
-        p.AddComponent<SphereCollider>();
-        p.AddComponent<FindGameObjectInReticle>().Set("m_mask", (LayerMask)(1 << EnemyLayer));
-        p.AddComponent<Omnitrix>().Set("m_transformationCost", cost).Set("m_isRiskRewardMechanicEnabled", riskReward);
-        p.AddComponent<Attack>();
-        p.AddComponent<SpecialAbility>();
-        Form(p, AlienFormType.BEN, ("HEALTH", 100f)).AddComponent<Ben>();
-        return p;
-    }
-
-    static GameObject Form(GameObject player, AlienFormType type, params (string, float)[] stats)
-    {
-        var go = Child(player, type.ToString());
-        go.AddComponent<AlienFormInfo>().Set("m_type", type);
-        Stats(go, stats);
-        go.AddComponent<Health>();
-        go.AddComponent<Animator>();
-        go.SetActive(type == AlienFormType.BEN);
-        return go;
-    }
-
-    static GameObject EnemyPrefab(string name, params (string, float)[] stats)
-    {
-        var e = Prefab.Create(name);
-        e.tag = "Enemy";
-        e.layer = EnemyLayer;
-        e.AddComponent<BoxCollider>();
-        e.AddComponent<EnemyPositioning>();
-        Stats(e, stats);
-        e.AddComponent<Health>();
-        return e;
-    }
-
-    static T Shared<T>(string name) where T : SharedVariable, new() => new T { Name = name, IsShared = true };
-
     static PointerEventData Ev => new PointerEventData(null);
     static void Click(GameObject go) => ExecuteEvents.Execute(go, Ev, ExecuteEvents.pointerClickHandler);
-
-    static void Send(GameEvents e) => Globals.EventDispatcher.DispatchEvent(new Message(e));
-
-    static Sprite NewSprite() => Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero);
-
-    // An additive scene built as its file would hold it (Awake runs once the scene's fields are set).
-    static void HudScene(System.Action build)
-    {
-        string name = "LevelPlayHud" + System.Guid.NewGuid().ToString("N");
-        Scenes.Register(name, build);
-        SceneManager.LoadScene(name, LoadSceneMode.Additive);
-        EngineLoop.Run(0.1f);
-    }
-
-    static void TransformTo(GameObject player, AlienFormType type)
-    {
-        player.GetComponent<Omnitrix>().TransformToAlien(type);
-        Send(GameEvents.OMNITRIX_TRANSFORMATION_ENTER);
-        Send(GameEvents.OMNITRIX_TRANSFORMATION_EXIT);
-    }
 
     // An alien that punches: MeleeAttack with its falloff over the three lanes (full in the first, none past the third).
     static GameObject Brawler(GameObject prefab, AlienFormType type, params (string, float)[] stats)
@@ -164,13 +72,6 @@ public class LevelPlayTests
         form.AddComponent<MeleeAttack>().Set("m_attack", prefab.GetComponent<Attack>()).Set("m_clipsToPlay", new AudioClip[0]);
         form.GetComponent<DamageFalloff>().Set("m_findGameObjectInReticle", prefab.GetComponent<FindGameObjectInReticle>()).Set("m_damageFalloff", AnimationCurve.Linear(0f, 1f, 1f, 0f));
         return form;
-    }
-
-    static GameObject Enemy(GameObject prefab, float lane, float theta = 90f)
-    {
-        var e = PoolBoss.SpawnOutsidePool(prefab.transform, Vector3.zero, Quaternion.identity).gameObject;
-        e.GetComponent<EnemyPositioning>().SetPositionFrom(0f, lane, theta);
-        return e;
     }
 
     static LevelData Level(string main, WaveCollection waves, params string[] additive)

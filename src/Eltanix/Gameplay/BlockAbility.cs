@@ -49,9 +49,12 @@ namespace Eltanix.Gameplay
 
         private void OnSpecialAbilityButtonUp(Message msg)
         {
+            if (!IsOnCooldown)
+            {
+                m_health.AddEffect(m_effect);
+            }
             m_elapsedTime = m_blockDuration.Value;
             m_animator.SetBool("IsBlocking", true);
-            m_health.AddEffect(m_effect);
         }
 
         private void Update()

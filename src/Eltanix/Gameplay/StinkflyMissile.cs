@@ -29,6 +29,7 @@ namespace Eltanix.Gameplay
         {
             if (m_current.Target)
             {
+                m_current.enabled = false;
                 if ((m_current.Target.position - transform.position).magnitude <= m_targetRadius)
                 {
                     m_current = m_closeRange;

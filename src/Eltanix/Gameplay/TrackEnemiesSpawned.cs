@@ -46,7 +46,11 @@ namespace Eltanix.Gameplay
 
             public static DecrementOnDespawn Setup(GameObject owner, TrackEnemiesSpawned tracker)
             {
-                var comp = owner.AddComponent<DecrementOnDespawn>();
+                var comp = owner.GetComponent<DecrementOnDespawn>();
+                if (!comp)
+                {
+                    comp = owner.AddComponent<DecrementOnDespawn>();
+                }
                 comp.m_tracker = tracker;
 
                 return comp;

@@ -34,6 +34,11 @@ namespace Eltanix.Save
 		private void Awake()
 		{
 			m_sceneChanger = GetComponent<SceneChanger>();
+
+			if ( GetComponent<ISaveInterface>().Load( out SaveData saveData ) )
+			{
+				Globals.SaveData = saveData;
+			}
 		}
 
 		private void Start()
@@ -170,13 +175,11 @@ namespace Eltanix.Save
 			DateTime currentDateTime = DateTime.UtcNow.Date;
 
 			int currentDay = currentDateTime.DayOfYear;
-			int currentWeek = currentDay / 7;
 
 			int lastDayPlayed = Globals.SaveData.LastDayPlayed;
 			int lastWeekPlayed = Globals.SaveData.LastWeekPlayed;
 
 			Globals.SaveData.LastDayPlayed = currentDay;
-			Globals.SaveData.LastWeekPlayed = currentWeek;
 
 			string dailyMissionsXml = m_defaultDailyMissions.text;
 			string dailyMissionsPath = Path.Combine(Application.persistentDataPath, DAILY_MISSIONS_XML);
@@ -270,15 +273,17 @@ namespace Eltanix.Save
 				}
 			}
 
+			bool isWeeklyValid = TryDeserializeMissionCollection(weeklyMissionsXml, out MissionCollection weeklyMissions);
+			int currentWeek = isWeeklyValid ? Mathf.Max((currentDateTime - weeklyMissions.StartDate).Days / 7, 0) : lastWeekPlayed;
+			Globals.SaveData.LastWeekPlayed = currentWeek;
+
 			bool isNewWeek = currentWeek != lastWeekPlayed;
 			bool noWeeklyStored = Globals.SaveData.WeeklyMission == null;
 			bool shouldUpdateWeekly = isNewWeek || isWeeklyXmlDifferent || noWeeklyStored;		
 
-			if (shouldUpdateWeekly && TryDeserializeMissionCollection(weeklyMissionsXml, out MissionCollection weeklyMissions))
+			if (shouldUpdateWeekly && isWeeklyValid)
 			{
-				TimeSpan weeksFromStart = DateTime.UtcNow.Date - weeklyMissions.StartDate;
-				int totalWeeks = Mathf.Max(weeksFromStart.Days / 7, 0);
-				int currentWeekly = totalWeeks % weeklyMissions.Missions.Length;
+				int currentWeekly = currentWeek % weeklyMissions.Missions.Length;
 
 				Globals.SaveData.WeeklyMission = XmlMission.MakeFromXml(weeklyMissions.Missions[currentWeekly]);
 			}

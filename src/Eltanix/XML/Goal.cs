@@ -18,26 +18,26 @@ namespace Eltanix.XML
         /// for REACH_NUM_COMBO, enemies for every other type.
         /// </summary>
         [XmlElement(ElementName = "MISSION_TYPE")]
-        public readonly GoalType GoalType;
+        public GoalType GoalType;
         
         /// <summary>
         /// Target for all defeat goals, including per-enemy and per-character ones; null on goals
         /// built for token or combo types.
         /// </summary>
-        [XmlElement(ElementName = "NUM_ENEMIES_TO_DEFEAT", IsNullable = false)]
-        public readonly int? NumEnemiesToDefeat;
+        [XmlElement(ElementName = "NUM_ENEMIES_TO_DEFEAT")]
+        public int? NumEnemiesToDefeat;
         
-        [XmlElement(ElementName = "NUM_OMNITRIX_TOKENS_TO_COLLECT", IsNullable = false)]
-        public readonly int? NumOmnitrixTokensToCollect;
+        [XmlElement(ElementName = "NUM_OMNITRIX_TOKENS_TO_COLLECT")]
+        public int? NumOmnitrixTokensToCollect;
         
-        [XmlElement(ElementName = "COMBO_MULTIPLIER_TO_REACH", IsNullable = false)]
-        public readonly int? ComboMultiplierToReach;
+        [XmlElement(ElementName = "COMBO_MULTIPLIER_TO_REACH")]
+        public int? ComboMultiplierToReach;
         
         /// <summary>
         /// Stored unchanged from whatever the factory was given, including null.
         /// </summary>
         [XmlElement(ElementName = "REWARD")]
-        public readonly Reward Reward;
+        public Reward Reward;
 
         /// <summary>
         /// Parameterless constructor needed by XmlSerializer; it sets nothing, so GoalType keeps

@@ -9,10 +9,10 @@ namespace Eltanix.XML
     public class Mission
     {
         [XmlElement(ElementName = "GOAL")]
-        public readonly Goal Goal;
+        public Goal Goal;
         
         [XmlElement(ElementName = "REWARD")]
-        public readonly Reward Reward;
+        public Reward Reward;
 
         public Mission()
         {

@@ -11,11 +11,11 @@ namespace Eltanix.XML
     public class MissionCollection
     {
         [XmlElement(ElementName = "START_DATE", DataType = "date")]
-        public readonly DateTime StartDate;
+        public DateTime StartDate;
 
         [XmlArray("MISSIONS")]
         [XmlArrayItem(ElementName = "MISSION")]
-        public readonly Mission[] Missions;
+        public Mission[] Missions;
 
         public MissionCollection()
         {

@@ -13,16 +13,16 @@ namespace Eltanix.XML
     public class Reward
     {
         [XmlElement(ElementName = "REWARD_TYPE")]
-        public readonly RewardType RewardType;
+        public RewardType RewardType;
 
-        [XmlElement(ElementName = "BOOSTER_TYPE", IsNullable = false)]
-        public readonly BoosterType? BoosterType;
+        [XmlElement(ElementName = "BOOSTER_TYPE")]
+        public BoosterType? BoosterType;
 
-        [XmlElement(ElementName = "NUM_BOOSTERS", IsNullable = false)]
-        public readonly int? NumBoosters;
+        [XmlElement(ElementName = "NUM_BOOSTERS")]
+        public int? NumBoosters;
 
-        [XmlElement(ElementName = "NUM_OMNITRIX_TOKENS", IsNullable = false)]
-        public readonly int? NumOmnitrixTokens;
+        [XmlElement(ElementName = "NUM_OMNITRIX_TOKENS")]
+        public int? NumOmnitrixTokens;
 
         public Reward()
         {

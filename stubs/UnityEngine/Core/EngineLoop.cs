@@ -40,7 +40,8 @@ namespace StandIn
             Runtime.RunInvokes();
             Runtime.RunCoroutines(0);
             Runtime.CallAll("LateUpdate");
-            TweenUpdate?.Invoke();
+            foreach (Action update in TweenUpdate?.GetInvocationList() ?? new Delegate[0])
+                try { update(); } catch (Exception ex) { Debug.LogException(ex); }
             Runtime.CallAll("OnGUI");
             Runtime.RunCoroutines(2);
             Runtime.RunDestroys();

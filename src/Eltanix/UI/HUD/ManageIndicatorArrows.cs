@@ -98,7 +98,12 @@ namespace Eltanix.UI.HUD
             if (!m_indicatorArrows.ContainsKey(instanceID))
             {
                 var info = obj.GetComponent<EntityInfo>();
-                var prefab = m_enemyTypeToPrefab[info.Type];
+                GameObject prefab;
+                if (!m_enemyTypeToPrefab.TryGetValue(info.Type, out prefab))
+                {
+                    return;
+                }
+
                 var indicatorArrowObj = Instantiate(prefab, m_indicatorArrowParentTransform);
 
                 var setVisibility = indicatorArrowObj.GetComponent<SetIndicatorArrowVisibility>();
