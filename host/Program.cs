@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using StandIn;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -32,22 +33,25 @@ public static class Program
         SceneManager.sceneLoaded += (s, mode) => Console.WriteLine("Scene loaded: " + s.name + " (" + mode + ")");
         SceneManager.LoadScene(scene);
         float end = Time.unscaledTime + seconds;
+        bool Running() => !Application.isQuitRequested && Time.unscaledTime < end;
+        // A frame in real time, as on a device: web requests and other outside work take real time.
+        void Step() { EngineLoop.Frame(FrameTime); Thread.Sleep((int)(FrameTime * 1000)); }
         foreach (var line in commands)
         {
             var parts = line.Trim().Split(new[] { ' ' }, 2);
-            if (Application.isQuitRequested || Time.unscaledTime >= end || parts[0] == "quit") return;
+            if (!Running() || parts[0] == "quit") return;
             string arg = parts.Length > 1 ? parts[1].Trim() : "";
             switch (parts[0])
             {
-                case "click": while (!Clickable(GameObject.Find(arg)) && !Application.isQuitRequested && Time.unscaledTime < end) EngineLoop.Frame(FrameTime); Click(arg); break;
+                case "click": while (!Clickable(GameObject.Find(arg)) && Running()) Step(); Click(arg); break;
                 case "key": Input.StandInPressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg, true)); break;
-                case "wait": EngineLoop.Run(Math.Min(float.Parse(arg, CultureInfo.InvariantCulture), end - Time.unscaledTime), FrameTime); continue;
+                case "wait": for (float until = Time.unscaledTime + float.Parse(arg, CultureInfo.InvariantCulture); Running() && Time.unscaledTime < until;) Step(); continue;
                 case "": continue;
                 default: Console.WriteLine("Unknown command: " + line); continue;
             }
-            EngineLoop.Frame(FrameTime);
+            Step();
         }
-        while (!Application.isQuitRequested && Time.unscaledTime < end) EngineLoop.Frame(FrameTime);
+        while (Running()) Step();
     }
 
     // A user taps once the object is shown and takes taps: active, its canvas groups interactable and raycast-blocking.

@@ -30,10 +30,17 @@ public class ArFrontEndScene
         ((System.Collections.IDictionary)typeof(Messenger).GetField("s_eventTable", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
         AkSoundEngine.StandInPostedEvents.Clear();
         com.adobe.mobile.ADBMobile.StandInCalls.Clear();
-        var s = new ArFrontEndScene { extra = extra };
-        Scenes.Register("FaceTrackingPrototype", s.Build);
+        var s = Register(extra);
         SceneManager.LoadScene(1);
         EngineLoop.Frame();
+        return s;
+    }
+
+    // Registers the builder: every load of the scene builds it again.
+    public static ArFrontEndScene Register(System.Action<ArFrontEndScene> extra = null)
+    {
+        var s = new ArFrontEndScene { extra = extra };
+        Scenes.Register("FaceTrackingPrototype", s.Build);
         return s;
     }
 

@@ -23,6 +23,16 @@ public class ShooterScene
     // A fresh world with the shooter's static state cleared (as at app start), the scene loaded and started.
     public static ShooterScene Load(System.Action prefs = null)
     {
+        Fresh(prefs);
+        var s = Register();
+        SceneManager.LoadScene(3);
+        EngineLoop.Frame();
+        return s;
+    }
+
+    // The shooter's static state cleared, as at app start.
+    public static void Fresh(System.Action prefs = null)
+    {
         World.Fresh();
         ((IDictionary)typeof(Messenger).GetField("s_eventTable", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
         GameController.state = StateManager<GameController.State>.CreateNew();
@@ -31,10 +41,13 @@ public class ShooterScene
         DataCore.totalScore = 0; AkSoundEngine.StandInPostedEvents.Clear();
         Screen.width = 1000; Screen.height = 500; Random.InitState(7); PlayerPrefs.SetString("LanguagePref", "ENGLISH");
         prefs?.Invoke();
+    }
+
+    // Registers the builder: every load of the scene builds it again.
+    public static ShooterScene Register()
+    {
         var s = new ShooterScene();
         Scenes.Register("shooterMain", s.Build);
-        SceneManager.LoadScene(3);
-        EngineLoop.Frame();
         return s;
     }
 
@@ -133,6 +146,8 @@ public class ShooterScene
         }
         ui.powerButton.onClick.AddListener(player.ActivatePower);
         ui.pauseButton.onClick.AddListener(ui.Pause); ui.settingsCloseButton.onClick.AddListener(game.UnPause);
+        ui.instructionPanel_playButton.onClick.AddListener(game.AdvanceState);
+        ui.unlockPanel_playAgainButton_Win.onClick.AddListener(game.EnterStartState); ui.unlockPanel_playAgainButton_Lose.onClick.AddListener(game.EnterStartState);
 
         // Radar with its marker and edge arrow prefabs.
         radar = A<RadarManager>("Radar");
