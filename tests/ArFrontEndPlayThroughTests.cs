@@ -70,21 +70,25 @@ public class ArFrontEndPlayThroughTests
             Assert.Equal(Player.Character.Fourarms, Player.instance.character);
             Assert.Equal(3, Player.instance.enemiesDestroyed);
             Assert.True(Player.instance.health.value > 0);
+            // Two more waves, each with a hero the driver picks, told in a story and in the metrics table.
             driver.PlayXLevels(2);
             Until("Log: Finished 2 Levels Test");
-            foreach (var l in LogRecorder.Lines.Where(l => !l.Contains("Handling move")&& !l.Contains("unch")&& !l.Contains("Release Seq")).TakeLast(80)) Console.WriteLine(l);
-            foreach (var f in Directory.GetFiles(Path.Combine(Application.persistentDataPath, "CloudConnector"))) Console.WriteLine(File.ReadAllText(f));
+            string tables = Path.Combine(Application.persistentDataPath, "CloudConnector");
+            Assert.Equal(3, File.ReadAllLines(Path.Combine(tables, "Metrics.jsonl")).Length);
+            string story = (string)JObject.Parse(File.ReadAllText(Path.Combine(tables, "Story.jsonl")))["story"];
+            Assert.Equal(2, story.Split("Starting Wave").Length - 1);
+            Assert.Matches("Wave 1 in [0-9]+ on attempt 1 using (Diamondhead|Heatblast|Stinkfly)", story);
             NoErrors();
         }
         finally { Environment.SetEnvironmentVariable("HOME", home); }
     }
 
     [Fact]
-    public void WaveStartsAndEndsBecomeMetricsRowsWithAttemptsAndUnlocks()
+    public void WaveStartsAndEndsBecomeMetricsRowsAndAnalyticsWithTheUnlockEarned()
     {
         ShooterScene.Fresh(() => PlayerPrefs.SetInt("totalScore", 190));
         com.adobe.mobile.ADBMobile.StandInCalls.Clear();
-        var metrics = new GameObject("Metrics").AddComponent<RennerenMetrics>();
+        var metrics = new GameObject("Metrics").AddComponent<RennerenMetrics>(); // from the front end, kept across loads
         var s = ShooterScene.Register();
         SceneManager.LoadScene(3);
         EngineLoop.Frame();
@@ -93,9 +97,16 @@ public class ArFrontEndPlayThroughTests
         s.cheats.OnWinWaveButton(); s.Step(1f);
         s.game.AdvanceState(); s.Step(1f);
         s.player.health.SetToMin(); s.Step(1f);
-        foreach (var l in File.ReadAllLines(Path.Combine(Application.persistentDataPath, "CloudConnector", "Metrics.jsonl"))) Console.WriteLine(l);
-        foreach (var c in com.adobe.mobile.ADBMobile.StandInCalls) Console.WriteLine(c.Name + " " + string.Join(",", c.Data.Select(kv => kv.Key + "=" + kv.Value)));
-        Console.WriteLine(metrics.SessionID);
+        var rows = File.ReadAllLines(Path.Combine(Application.persistentDataPath, "CloudConnector", "Metrics.jsonl")).Select(JObject.Parse).ToList();
+        Assert.Equal(2, rows.Count);
+        Assert.Equal(new[] { "Diamondhead", "0", "1", "2", "3", "210", metrics.SessionID },
+            new[] { "Character", "Wave_ID", "Attempt", "Damage_Taken", "Time_Taken", "Total_Score", "Session_ID" }.Select(k => (string)rows[0][k]));
+        // A lost wave names the last wave won.
+        Assert.Equal(new[] { "0", "5" }, new[] { "Wave_ID", "Damage_Taken" }.Select(k => (string)rows[1][k]));
+        var calls = com.adobe.mobile.ADBMobile.StandInCalls;
+        Assert.Equal(new[] { "eventgamestart", "eventlevelstart", "eventlevelcomplete", "alienexperience:character unlocked", "eventlevelstart", "eventlevelfail" }, calls.Select(c => c.Name));
+        Assert.Equal("Heatblast", calls[3].Data["charactername"]);
+        Assert.Equal("1", calls[4].Data["gamelevel"]);
         NoErrors();
     }
 }

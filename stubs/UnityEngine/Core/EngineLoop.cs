@@ -68,6 +68,7 @@ namespace StandIn
             Runtime.Clear();
             Time.Reset();
             SceneManager.Reset();
+            Scenes.builders.Clear();
             Resetting?.Invoke();
         }
     }
