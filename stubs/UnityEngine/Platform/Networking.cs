@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Networking (UnityWebRequest, download handlers) and WWW: real requests through HttpClient or file IO on a background task.
+// Stand-in for UnityEngine.Networking (UnityWebRequest, download handlers) and WWW: real requests through HttpClient on a background task; local files are read at once.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -67,7 +67,7 @@ namespace UnityEngine.Networking
         {
             if (op != null) throw new InvalidOperationException("UnityWebRequest has already been sent; its request cannot be retried");
             op = new UnityWebRequestAsyncOperation { webRequest = this };
-            Task.Run(Fetch);
+            if (url != null && (url.StartsWith("file:") || url.StartsWith("/"))) _ = Fetch(); else Task.Run(Fetch);
             return op;
         }
 
