@@ -14,14 +14,6 @@ public class BezierSpline : MonoBehaviour
 	public bool Loop
 	{
 		get { return loop; }
-		set
-		{
-			loop = value;
-			if (value && points != null && points.Length > 0)
-			{
-				points[points.Length - 1] = points[0];
-			}
-		}
 	}
 
 	public int CurveCount

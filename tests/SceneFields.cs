@@ -8,12 +8,8 @@ public static class SceneFields
     // Sets a serialized field (public or [SerializeField] private, in the class or a base class) by name.
     public static T Set<T>(this T target, string field, object value)
     {
-        for (var type = target.GetType(); type != null; type = type.BaseType)
-        {
-            var info = type.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-            if (info != null) { info.SetValue(target, value); return target; }
-        }
-        throw new ArgumentException(target.GetType().Name + " has no field " + field);
+        EntryScenes.Set(target, field, value);
+        return target;
     }
 
     // Reads a field by name (for results a component keeps privately).

@@ -8,22 +8,17 @@ namespace BehaviorDesigner.Runtime
 {
     public abstract class Behavior : MonoBehaviour, ISerializationCallbackReceiver
     {
-        public bool StartWhenEnabled = true;
-        public bool RestartWhenComplete;
         public bool ResetValuesOnRestart;
         public List<Task> StandInTasks = new List<Task>();
         private List<SharedVariable> variables = new List<SharedVariable>();
 
-        private readonly Dictionary<string, Delegate> events = new Dictionary<string, Delegate>();
+        private readonly Dictionary<string, System.Action> events = new Dictionary<string, System.Action>();
         [NonSerialized] private object[] initialValues;
-        [NonSerialized] private bool awoken, running, paused, taskStarted;
+        [NonSerialized] private bool awoken, running, taskStarted;
         [NonSerialized] private int current;
         private static Behavior copying;
 
-        [field: NonSerialized] public TaskStatus ExecutionStatus { get; private set; }
-
         public SharedVariable GetVariable(string name) { return variables.Find(v => v.Name == name); }
-        public List<SharedVariable> GetAllVariables() { return variables; }
 
         public void SetVariable(string name, SharedVariable item)
         {
@@ -33,54 +28,32 @@ namespace BehaviorDesigner.Runtime
             if (i >= 0) variables[i] = item; else variables.Add(item);
         }
 
-        public void SetVariableValue(string name, object value) { GetVariable(name)?.SetValue(value); }
-
-        public void RegisterEvent(string name, System.Action handler) { AddHandler(name, handler); }
-        public void RegisterEvent<T>(string name, System.Action<T> handler) { AddHandler(name, handler); }
-        public void UnregisterEvent(string name, System.Action handler) { RemoveHandler(name, handler); }
-        public void UnregisterEvent<T>(string name, System.Action<T> handler) { RemoveHandler(name, handler); }
+        public void RegisterEvent(string name, System.Action handler)
+        {
+            events.TryGetValue(name, out var d);
+            events[name] = d + handler;
+        }
 
         public void SendEvent(string name)
         {
-            if (events.TryGetValue(name, out var d) && d is System.Action a) a();
-        }
-
-        public void SendEvent<T>(string name, T arg)
-        {
-            if (events.TryGetValue(name, out var d) && d is System.Action<T> a) a(arg);
-        }
-
-        private void AddHandler(string name, Delegate handler)
-        {
-            events.TryGetValue(name, out var d);
-            events[name] = Delegate.Combine(d, handler);
-        }
-
-        private void RemoveHandler(string name, Delegate handler)
-        {
-            if (events.TryGetValue(name, out var d)) events[name] = Delegate.Remove(d, handler);
+            if (events.TryGetValue(name, out var d)) d();
         }
 
         public void EnableBehavior()
         {
             if (running) return;
             running = true;
-            if (paused) { paused = false; return; }
             if (!awoken) Awaken();
             else if (ResetValuesOnRestart) RestoreValues();
             current = 0;
             taskStarted = false;
-            ExecutionStatus = TaskStatus.Running;
         }
 
-        public void DisableBehavior(bool pause = false)
+        public void DisableBehavior()
         {
-            if (!running && !paused) return;
+            if (!running) return;
             running = false;
-            paused = pause;
-            if (pause) return;
             if (taskStarted) { taskStarted = false; StandInTasks[current].OnEnd(); }
-            ExecutionStatus = TaskStatus.Inactive;
         }
 
         private void Awaken()
@@ -119,12 +92,12 @@ namespace BehaviorDesigner.Runtime
 
         protected void Start()
         {
-            if (StartWhenEnabled) EnableBehavior();
+            EnableBehavior();
         }
 
         protected void OnEnable()
         {
-            if (awoken && StartWhenEnabled) EnableBehavior();
+            if (awoken) EnableBehavior();
         }
 
         protected void OnDisable()
@@ -134,28 +107,16 @@ namespace BehaviorDesigner.Runtime
 
         protected void Update()
         {
-            var status = TaskStatus.Success;
             while (running && current < StandInTasks.Count)
             {
                 var task = StandInTasks[current];
                 if (!taskStarted) { taskStarted = true; task.OnStart(); }
-                status = task.OnUpdate();
-                if (status == TaskStatus.Running || !taskStarted) return;
+                if (task.OnUpdate() == TaskStatus.Running || !taskStarted) return;
                 taskStarted = false;
                 task.OnEnd();
                 current++;
             }
-            if (!running) return;
-            if (RestartWhenComplete)
-            {
-                if (ResetValuesOnRestart) RestoreValues();
-                current = 0;
-            }
-            else
-            {
-                running = false;
-                ExecutionStatus = status;
-            }
+            running = false;
         }
 
         protected void OnCollisionEnter(Collision collision) { foreach (var t in StandInTasks) t.OnCollisionEnter(collision); }

@@ -36,10 +36,10 @@ namespace DG.Tweening.Core
 
     internal static class EaseCurve
     {
-        // Enum order after Linear is families of In/Out/InOut (Sine, Quad, Cubic, Quart, Quint, Expo, Circ, Elastic, Back, Bounce).
+        // Enum order after Linear is families of In/Out/InOut (Sine, Quad, Cubic, Quart, Quint, Expo, Circ).
         internal static float Evaluate(Ease ease, float t)
         {
-            if (ease <= Ease.Linear || ease > Ease.InOutBounce) return t;
+            if (ease <= Ease.Linear) return t;
             int family = ((int)ease - 2) / 3, kind = ((int)ease - 2) % 3;
             if (kind == 0) return In(family, t);
             if (kind == 1) return 1f - In(family, 1f - t);
@@ -56,20 +56,8 @@ namespace DG.Tweening.Core
                 case 3: return t * t * t * t;
                 case 4: return t * t * t * t * t;
                 case 5: return t <= 0f ? 0f : MathF.Pow(2f, 10f * (t - 1f));
-                case 6: return 1f - MathF.Sqrt(1f - t * t);
-                case 7: return t <= 0f || t >= 1f ? t : -MathF.Pow(2f, 10f * t - 10f) * MathF.Sin((t * 10f - 10.75f) * 2f * MathF.PI / 3f);
-                case 8: return t * t * (2.70158f * t - 1.70158f);
-                default: return 1f - OutBounce(1f - t);
+                default: return 1f - MathF.Sqrt(1f - t * t);
             }
-        }
-
-        static float OutBounce(float t)
-        {
-            const float n = 7.5625f, d = 2.75f;
-            if (t < 1f / d) return n * t * t;
-            if (t < 2f / d) { t -= 1.5f / d; return n * t * t + 0.75f; }
-            if (t < 2.5f / d) { t -= 2.25f / d; return n * t * t + 0.9375f; }
-            t -= 2.625f / d; return n * t * t + 0.984375f;
         }
     }
 }

@@ -17,7 +17,6 @@ namespace DG.Tweening
         internal LoopType loopType;
         internal Ease ease = Ease.OutQuad;
         internal bool isIndependentUpdate, active = true, started, completed;
-        internal Sequence sequence;
         internal TweenCallback onStart, onUpdate, onStepComplete, onComplete;
 
         internal Tween() { DOTween.Add(this); }
@@ -68,8 +67,6 @@ namespace DG.Tweening
             if (complete && loops >= 0 && !completed) Goto(FullDuration);
             active = false;
         }
-
-        public bool IsActive() => active;
     }
 
     public abstract class Tweener : Tween
@@ -94,23 +91,16 @@ namespace DG.Tweening
 
         public Sequence Append(Tween t) { lastStart = duration; return Insert(duration, t); }
         public Sequence Join(Tween t) => Insert(lastStart, t);
-        public Sequence Insert(float at, Tween t)
+        Sequence Insert(float at, Tween t)
         {
             DOTween.Remove(t);
-            t.sequence = this;
             items.Add((at, t, null));
             duration = System.Math.Max(duration, at + t.FullDuration);
             return this;
         }
 
         public Sequence AppendInterval(float interval) { lastStart = duration; duration += interval; return this; }
-        public Sequence AppendCallback(TweenCallback callback) { lastStart = duration; return InsertCallback(duration, callback); }
-        public Sequence InsertCallback(float at, TweenCallback callback)
-        {
-            items.Add((at, null, callback));
-            duration = System.Math.Max(duration, at);
-            return this;
-        }
+        public Sequence AppendCallback(TweenCallback callback) { lastStart = duration; items.Add((duration, null, callback)); return this; }
 
         internal override void ApplyLoop(int loop, float loopTime)
         {

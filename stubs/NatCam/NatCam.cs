@@ -20,18 +20,11 @@ namespace NatCamU.Core
     public class DeviceCamera
     {
         public static readonly List<Facing> StandInCameras = new List<Facing>();
-        public readonly int Index;
         public readonly Facing Facing;
-        public bool IsFrontFacing => Facing == Facing.Front;
-        public Vector2 PreviewResolution = new Vector2(640, 480);
-        DeviceCamera(int index, Facing facing) { Index = index; Facing = facing; }
+        DeviceCamera(Facing facing) { Facing = facing; }
 
-        public static List<DeviceCamera> Cameras
-        {
-            get { var list = new List<DeviceCamera>(); for (int i = 0; i < StandInCameras.Count; i++) list.Add(new DeviceCamera(i, StandInCameras[i])); return list; }
-        }
+        public static List<DeviceCamera> Cameras => StandInCameras.ConvertAll(f => new DeviceCamera(f));
         public static DeviceCamera FrontCamera => Cameras.Find(c => c.Facing == Facing.Front);
-        public static DeviceCamera RearCamera => Cameras.Find(c => c.Facing == Facing.Rear);
 
         public static implicit operator bool(DeviceCamera c) => (object)c != null;
     }
@@ -39,35 +32,10 @@ namespace NatCamU.Core
     public static class NatCam
     {
         public static DeviceCamera Camera;
-        public static Texture2D Preview { get; private set; }
-        public static bool IsPlaying { get; private set; }
-        public static event Action OnStart;
-        public static event Action OnFrame;
 
         static NatCam() { StandIn.EngineLoop.Resetting += Release; }
 
-        public static void Play()
-        {
-            if (!Camera) return;
-            if (!Preview) Preview = new Texture2D((int)Camera.PreviewResolution.x, (int)Camera.PreviewResolution.y);
-            IsPlaying = true;
-            StandIn.EngineLoop.TweenUpdate -= Tick;
-            StandIn.EngineLoop.TweenUpdate += Tick;
-            OnStart?.Invoke();
-        }
-
-        public static void Pause() { IsPlaying = false; StandIn.EngineLoop.TweenUpdate -= Tick; }
-
-        public static void Release()
-        {
-            Pause();
-            Camera = null;
-            Preview = null;
-            OnStart = null;
-            OnFrame = null;
-        }
-
-        static void Tick() { if (IsPlaying) OnFrame?.Invoke(); }
+        public static void Release() { Camera = null; }
     }
 
     public class NatCamBehaviour : MonoBehaviour
@@ -78,13 +46,6 @@ namespace NatCamU.Core
         {
             var cams = DeviceCamera.Cameras;
             NatCam.Camera = cams.Find(c => c.Facing == facing) ?? (cams.Count > 0 ? cams[0] : null);
-            if (!NatCam.Camera) return;
-            NatCam.OnStart += OnStart;
-            NatCam.OnFrame += OnFrame;
-            NatCam.Play();
         }
-
-        public virtual void OnStart() { }
-        public virtual void OnFrame() { }
     }
 }

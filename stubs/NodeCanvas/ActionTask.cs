@@ -1,5 +1,4 @@
 // Stand-in for NodeCanvas's ActionTask, Status and BBParameter<T>: an action run tick by tick through ExecuteAction.
-using UnityEngine;
 
 namespace NodeCanvas.Framework
 {
@@ -13,29 +12,20 @@ namespace NodeCanvas.Framework
     public abstract class ActionTask
     {
         private Status status = Status.Resting;
-
-        public Component agent { get; private set; }
-        public bool isRunning { get; private set; }
-        public float elapsedTime { get; private set; }
+        private bool isRunning;
 
         protected virtual void OnExecute() { }
         protected virtual void OnUpdate() { }
 
-        public Status ExecuteAction(Component agent)
+        public Status ExecuteAction()
         {
             if (!isRunning)
             {
-                this.agent = agent;
                 isRunning = true;
-                elapsedTime = 0;
                 status = Status.Running;
                 OnExecute();
             }
-            else
-            {
-                elapsedTime += Time.deltaTime;
-                OnUpdate();
-            }
+            else OnUpdate();
             return isRunning ? Status.Running : status;
         }
 

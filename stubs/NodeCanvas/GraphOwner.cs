@@ -1,4 +1,4 @@
-// Stand-in for NodeCanvas's GraphOwner/FSMOwner: records sent events, tells OnEvent listeners, runs StandInActions in order.
+// Stand-in for NodeCanvas's GraphOwner/FSMOwner: records sent events, runs StandInActions in order.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -8,18 +8,16 @@ namespace NodeCanvas.Framework
     {
         public List<ActionTask> StandInActions = new List<ActionTask>();
         [System.NonSerialized] public List<string> SentEvents = new List<string>();
-        public event System.Action<string> OnEvent;
         [System.NonSerialized] private int current;
 
         public void SendEvent(string eventName)
         {
             SentEvents.Add(eventName);
-            OnEvent?.Invoke(eventName);
         }
 
         protected void Update()
         {
-            while (current < StandInActions.Count && StandInActions[current].ExecuteAction(this) != Status.Running) current++;
+            while (current < StandInActions.Count && StandInActions[current].ExecuteAction() != Status.Running) current++;
         }
     }
 }

@@ -23,12 +23,6 @@ public class StateManager<T> where T : struct, Enum
         return m;
     }
 
-    StateValue Entry(T v)
-    {
-        if (!values.TryGetValue(v, out var e)) values[v] = e = new StateValue();
-        return e;
-    }
-
     // Setting the value it already holds does nothing.
     public T value
     {
@@ -36,10 +30,10 @@ public class StateManager<T> where T : struct, Enum
         set
         {
             if (hasValue && EqualityComparer<T>.Default.Equals(current, value)) return;
-            if (hasValue) Entry(current).Exit();
+            if (hasValue) values[current].Exit();
             current = value;
             hasValue = true;
-            Entry(value).Enter();
+            values[value].Enter();
             OnChanged?.Invoke(value);
         }
     }

@@ -12,7 +12,6 @@ namespace RSG
         IPromise Then(Action onResolved);
         IPromise ThenSequence(Func<IEnumerable<Func<IPromise>>> chain);
         IPromise Catch(Action<Exception> onRejected);
-        IPromise Finally(Func<IPromise> onComplete);
         void Done(Action onResolved);
     }
 
@@ -59,10 +58,6 @@ namespace RSG
             else handlers.Add((resolved, rejected));
         }
 
-        // Settles `result` as `next` settles.
-        static void Forward(IPromise next, Promise result)
-            => next.Then(result.Resolve).Catch(result.Reject);
-
         public IPromise Then(Func<IPromise> onResolved)
         {
             var result = new Promise();
@@ -70,7 +65,7 @@ namespace RSG
             {
                 IPromise next;
                 try { next = onResolved(); } catch (Exception e) { result.Reject(e); return; }
-                Forward(next, result);
+                next.Then(result.Resolve).Catch(result.Reject);
             }, result.Reject);
             return result;
         }
@@ -104,19 +99,6 @@ namespace RSG
                 try { onRejected(e); } catch (Exception e2) { result.Reject(e2); return; }
                 result.Resolve();
             });
-            return result;
-        }
-
-        public IPromise Finally(Func<IPromise> onComplete)
-        {
-            var result = new Promise();
-            void Run()
-            {
-                IPromise next;
-                try { next = onComplete(); } catch (Exception e) { result.Reject(e); return; }
-                Forward(next, result);
-            }
-            Subscribe(Run, e => Run());
             return result;
         }
 

@@ -7,17 +7,14 @@ namespace RSG
     public struct TimeData
     {
         public float elapsedTime;
-        public float deltaTime;
-        public int elapsedUpdates;
     }
 
     public class PromiseTimer
     {
-        class Wait { public float start; public int startUpdates; public Func<TimeData, bool> predicate; public Promise promise; }
+        class Wait { public float start; public Func<TimeData, bool> predicate; public Promise promise; }
 
         readonly List<Wait> waits = new List<Wait>();
         float curTime;
-        int curUpdates;
 
         public IPromise WaitFor(float seconds) => WaitUntil(t => t.elapsedTime >= seconds);
 
@@ -25,7 +22,7 @@ namespace RSG
 
         public IPromise WaitUntil(Func<TimeData, bool> predicate)
         {
-            var w = new Wait { start = curTime, startUpdates = curUpdates, predicate = predicate, promise = new Promise() };
+            var w = new Wait { start = curTime, predicate = predicate, promise = new Promise() };
             waits.Add(w);
             return w.promise;
         }
@@ -33,11 +30,10 @@ namespace RSG
         public void Update(float deltaTime)
         {
             curTime += deltaTime;
-            curUpdates++;
             foreach (var w in waits.ToArray())
             {
                 bool done;
-                try { done = w.predicate(new TimeData { elapsedTime = curTime - w.start, deltaTime = deltaTime, elapsedUpdates = curUpdates - w.startUpdates }); }
+                try { done = w.predicate(new TimeData { elapsedTime = curTime - w.start }); }
                 catch (Exception e) { waits.Remove(w); w.promise.Reject(e); continue; }
                 if (done) { waits.Remove(w); w.promise.Resolve(); }
             }

@@ -14,7 +14,6 @@ namespace ULSTrackerForUnity
         public static float[] StandInPose;
         public static float StandInScaleInImage = 1f;
         public static Texture StandInPreview;
-        public static int StandInPreviewRotation;
 
         static bool _running, _previewStarted;
 
@@ -40,7 +39,7 @@ namespace ULSTrackerForUnity
         {
             if (!_running) return;
             if (StandInPreview == null) StandInPreview = new Texture2D(640, 480);
-            if (!_previewStarted) { _previewStarted = true; OnPreviewStart?.Invoke(StandInPreview, StandInPreviewRotation); }
+            if (!_previewStarted) { _previewStarted = true; OnPreviewStart?.Invoke(StandInPreview, 0); }
             else OnPreviewUpdate?.Invoke(StandInPreview);
         }
 

@@ -1,13 +1,9 @@
-// Stand-in for the community TextureScale helper: resizes a Texture2D's pixels in place (bilinear or nearest point).
+// Stand-in for the community TextureScale helper: resizes a Texture2D's pixels in place (bilinear).
 using UnityEngine;
 
 public static class TextureScale
 {
-    public static void Bilinear(Texture2D tex, int newWidth, int newHeight) => Scale(tex, newWidth, newHeight, true);
-
-    public static void Point(Texture2D tex, int newWidth, int newHeight) => Scale(tex, newWidth, newHeight, false);
-
-    static void Scale(Texture2D tex, int nw, int nh, bool bilinear)
+    public static void Bilinear(Texture2D tex, int nw, int nh)
     {
         Color[] src = tex.GetPixels();
         int w = tex.width, h = tex.height;
@@ -17,7 +13,6 @@ public static class TextureScale
             for (int x = 0; x < nw; x++)
             {
                 float fx = x * rx, fy = y * ry;
-                if (!bilinear) { dst[y * nw + x] = src[Mathf.RoundToInt(fy) * w + Mathf.RoundToInt(fx)]; continue; }
                 int x0 = (int)fx, y0 = (int)fy, x1 = Mathf.Min(x0 + 1, w - 1), y1 = Mathf.Min(y0 + 1, h - 1);
                 float tx = fx - x0, ty = fy - y0;
                 dst[y * nw + x] = Color.Lerp(Color.Lerp(src[y0 * w + x0], src[y0 * w + x1], tx), Color.Lerp(src[y1 * w + x0], src[y1 * w + x1], tx), ty);

@@ -5,25 +5,13 @@ using UnityEngine;
 
 public enum AkCallbackType { AK_EndOfEvent = 0x0001 }
 
-public class AkCallbackInfo { }
-
-public class AkEventCallbackMsg
-{
-    public AkCallbackType type;
-    public GameObject sender;
-    public AkCallbackInfo info;
-}
+public class AkEventCallbackMsg { }
 
 public static class AkCallbackManager
 {
     public delegate void EventCallback(object in_cookie, AkCallbackType in_type, object in_info);
 
-    public class AkEventCallbackInfo : AkCallbackInfo
-    {
-        public uint eventID;
-        public uint playingID;
-        public GameObject gameObj;
-    }
+    public class AkEventCallbackInfo { }
 }
 
 public static class AkSoundEngine
@@ -48,8 +36,7 @@ public static class AkSoundEngine
         StandInPostedEvents.Add(new KeyValuePair<string, GameObject>(eventName, gameObject));
         if (callback != null && (flags & (uint)AkCallbackType.AK_EndOfEvent) != 0)
         {
-            var info = new AkCallbackManager.AkEventCallbackInfo { eventID = (uint)eventName.GetHashCode(), playingID = id, gameObj = gameObject };
-            _pending.Add(() => callback(cookie, AkCallbackType.AK_EndOfEvent, info));
+            _pending.Add(() => callback(cookie, AkCallbackType.AK_EndOfEvent, new AkCallbackManager.AkEventCallbackInfo()));
             StandIn.EngineLoop.TweenUpdate -= Deliver;
             StandIn.EngineLoop.TweenUpdate += Deliver;
         }

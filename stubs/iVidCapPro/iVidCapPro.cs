@@ -21,12 +21,9 @@ public class iVidCapPro : MonoBehaviour
     public iVidCapProVideo[] videoCameras;
     public iVidCapProAudio saveAudio;
     public bool debug;
-    public string StandInSessionName;
-    public int StandInWidth, StandInHeight, StandInFrameRate;
-    public CaptureAudio StandInAudio;
-    public readonly List<string> StandInAudioFiles = new List<string>();
-
     SessionCompleteDelegate _sessionComplete;
+    string _sessionName;
+    int _frameRate;
     bool _recording;
     float _startTime;
 
@@ -37,12 +34,8 @@ public class iVidCapPro : MonoBehaviour
     public SessionStatusCode BeginRecordingSession(string name, int width, int height, int frameRate, CaptureAudio audio, CaptureFramerateLock framerateLock)
     {
         if (_recording || string.IsNullOrEmpty(name) || width <= 0 || height <= 0 || frameRate <= 0) return SessionStatusCode.Failed;
-        StandInSessionName = name;
-        StandInWidth = width;
-        StandInHeight = height;
-        StandInFrameRate = frameRate;
-        StandInAudio = audio;
-        StandInAudioFiles.Clear();
+        _sessionName = name;
+        _frameRate = frameRate;
         _startTime = Time.time;
         _recording = true;
         return SessionStatusCode.Success;
@@ -56,11 +49,10 @@ public class iVidCapPro : MonoBehaviour
         framesRecorded = 0;
         if (!_recording) return SessionStatusCode.Failed;
         _recording = false;
-        framesRecorded = Mathf.FloorToInt((Time.time - _startTime) * StandInFrameRate);
-        foreach (var f in new[] { audioFile1, audioFile2 }) if (!string.IsNullOrEmpty(f)) StandInAudioFiles.Add(f);
+        framesRecorded = Mathf.FloorToInt((Time.time - _startTime) * _frameRate);
         Directory.CreateDirectory(Application.persistentDataPath);
-        File.WriteAllBytes(Path.Combine(Application.persistentDataPath, StandInSessionName + ".mov"), new byte[0]);
-        if (disposition == VideoDisposition.Library) iVidCapProEdit.StandInPhotoAlbum.Add(StandInSessionName + ".mov");
+        File.WriteAllBytes(Path.Combine(Application.persistentDataPath, _sessionName + ".mov"), new byte[0]);
+        if (disposition == VideoDisposition.Library) iVidCapProEdit.StandInPhotoAlbum.Add(_sessionName + ".mov");
         _sessionComplete?.Invoke();
         return SessionStatusCode.Success;
     }

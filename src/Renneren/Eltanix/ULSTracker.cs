@@ -150,7 +150,9 @@ namespace Renneren.Eltanix
                 }
                 ARM = adjustMatrix * transformationM;
                 ARUtils.SetTransformFromMatrix(anchor3D, ref ARM);
-                Translation = anchor3D.localPosition; Rotation = anchor3D.localEulerAngles; Scale = anchor3D.localScale;
+                Translation = anchor3D.localPosition;
+                Rotation = anchor3D.localEulerAngles;
+                Scale = anchor3D.localScale;
 
                 float imageScale = ULSTrackerForUnity.Plugins.ULS_UnityGetScaleInImage();
 

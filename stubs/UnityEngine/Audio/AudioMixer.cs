@@ -1,11 +1,9 @@
-// Stand-in for UnityEngine.Audio's AudioMixer, AudioMixerGroup and AudioMixerSnapshot: exposed floats stored, snapshot transitions recorded.
+// Stand-in for UnityEngine.Audio's AudioMixer, AudioMixerGroup and AudioMixerSnapshot: exposed floats stored.
 using System;
 using System.Collections.Generic;
 
 namespace UnityEngine.Audio
 {
-    public enum AudioMixerUpdateMode { Normal, UnscaledTime }
-
     public class AudioMixer : Object
     {
         readonly Dictionary<string, float> m_Floats = new Dictionary<string, float>();
@@ -21,10 +19,6 @@ namespace UnityEngine.Audio
         public List<AudioMixerSnapshot> StandInSnapshots { get; } = new List<AudioMixerSnapshot>();
         // Stand-in setting: the exposed parameter names; when empty every name is accepted.
         public HashSet<string> StandInExposedParameters { get; } = new HashSet<string>();
-        public AudioMixerSnapshot StandInCurrentSnapshot { get; internal set; }
-
-        public AudioMixerGroup outputAudioMixerGroup { get; set; }
-        public AudioMixerUpdateMode updateMode { get; set; }
 
         bool Exposed(string name) => !string.IsNullOrEmpty(name) && (StandInExposedParameters.Count == 0 || StandInExposedParameters.Contains(name));
         public bool SetFloat(string name, float value) { if (!Exposed(name)) return false; m_Floats[name] = value; return true; }
@@ -33,20 +27,6 @@ namespace UnityEngine.Audio
             if (!Exposed(name)) { value = 0f; return false; }
             m_Floats.TryGetValue(name, out value);
             return true;
-        }
-        public bool ClearFloat(string name) { if (!Exposed(name)) return false; m_Floats.Remove(name); return true; }
-
-        public AudioMixerGroup[] FindMatchingGroups(string subPath)
-        {
-            if (string.IsNullOrEmpty(subPath)) return StandInGroups.ToArray();
-            return StandInGroups.FindAll(g => g.name.IndexOf(subPath, StringComparison.OrdinalIgnoreCase) >= 0).ToArray();
-        }
-        public AudioMixerSnapshot FindSnapshot(string name) => StandInSnapshots.Find(s => s.name == name);
-        public void TransitionToSnapshots(AudioMixerSnapshot[] snapshots, float[] weights, float timeToReach)
-        {
-            int best = 0;
-            for (int i = 1; i < snapshots.Length; i++) if (weights[i] > weights[best]) best = i;
-            if (snapshots.Length > 0) StandInCurrentSnapshot = snapshots[best];
         }
     }
 
@@ -58,6 +38,5 @@ namespace UnityEngine.Audio
     public class AudioMixerSnapshot : Object
     {
         public AudioMixer audioMixer { get; internal set; }
-        public void TransitionTo(float timeToReach) { if (audioMixer != null) audioMixer.StandInCurrentSnapshot = this; }
     }
 }

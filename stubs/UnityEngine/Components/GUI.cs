@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's immediate-mode GUI types (GUI, GUIStyle, GUISkin, GUIContent) and Font with its glyph API; nothing is drawn.
+// Stand-in for UnityEngine's immediate-mode GUI types (GUI, GUIStyle, GUISkin) and Font with its glyph API; nothing is drawn.
 using System;
 using System.Collections.Generic;
 
@@ -24,16 +24,10 @@ namespace UnityEngine
     public class Font : Object
     {
         readonly HashSet<(char, int, FontStyle)> m_InTexture = new HashSet<(char, int, FontStyle)>();
-        public static event Action<Font> textureRebuilt;
 
         public Font() { }
-        public Font(string name) { this.name = name; }
 
-        public Material material { get; set; }
-        public bool dynamic => true;
         public int fontSize { get; set; } = 16;
-        public int ascent => (int)Math.Round(fontSize * 0.8);
-        public int lineHeight => (int)Math.Round(fontSize * 1.15);
         public CharacterInfo[] characterInfo { get; set; } = new CharacterInfo[0];
 
         // Glyph metrics of the stand-in: a fixed proportion of the size (no font file is read).
@@ -46,8 +40,6 @@ namespace UnityEngine
         }
 
         public bool HasCharacter(char c) => !char.IsControl(c);
-        public void RequestCharactersInTexture(string characters) { RequestCharactersInTexture(characters, 0, FontStyle.Normal); }
-        public void RequestCharactersInTexture(string characters, int size) { RequestCharactersInTexture(characters, size, FontStyle.Normal); }
         public void RequestCharactersInTexture(string characters, int size, FontStyle style)
         {
             if (characters == null) return;
@@ -57,31 +49,11 @@ namespace UnityEngine
                 if (HasCharacter(c) && m_InTexture.Add((c, s, style))) infos.Add(Glyph(c, s, style));
             characterInfo = infos.ToArray();
         }
-        public bool GetCharacterInfo(char ch, out CharacterInfo info) => GetCharacterInfo(ch, out info, 0, FontStyle.Normal);
-        public bool GetCharacterInfo(char ch, out CharacterInfo info, int size) => GetCharacterInfo(ch, out info, size, FontStyle.Normal);
-        public bool GetCharacterInfo(char ch, out CharacterInfo info, int size, FontStyle style)
-        {
-            int s = size > 0 ? size : fontSize;
-            if (!m_InTexture.Contains((ch, s, style))) { info = new CharacterInfo(); return false; }
-            info = Glyph(ch, s, style);
-            return true;
-        }
-        // Stand-in trigger: clears the glyph texture as Unity does when it rebuilds it, and tells listeners.
-        public void StandInRebuildTexture() { m_InTexture.Clear(); characterInfo = new CharacterInfo[0]; textureRebuilt?.Invoke(this); }
     }
 
     public class GUIStyleState
     {
         public Color textColor = Color.black;
-        public Texture2D background;
-    }
-
-    public class GUIContent
-    {
-        public string text = "", tooltip = "";
-        public Texture image;
-        public GUIContent() { }
-        public GUIContent(string text) { this.text = text ?? ""; }
     }
 
     public class GUIStyle
@@ -89,19 +61,13 @@ namespace UnityEngine
         public GUIStyle() { }
 
         public string name { get; set; } = "";
-        public Font font { get; set; }
         public int fontSize { get; set; }
-        public FontStyle fontStyle { get; set; }
         public TextAnchor alignment { get; set; }
-        public bool wordWrap { get; set; }
-        public bool richText { get; set; } = true;
         public GUIStyleState normal { get; set; } = new GUIStyleState();
     }
 
     public class GUISkin : ScriptableObject
     {
-        public Font font { get; set; }
-        public GUIStyle label { get; set; } = new GUIStyle { name = "label", wordWrap = true };
         public GUIStyle[] customStyles { get; set; } = { new GUIStyle { name = "custom" } };
     }
 
@@ -109,12 +75,7 @@ namespace UnityEngine
     {
         static GUISkin s_Skin;
         public static GUISkin skin { get { return s_Skin ?? (s_Skin = new GUISkin { name = "GameSkin" }); } set { s_Skin = value; } }
-        public static Color color { get; set; } = Color.white;
-        public static bool enabled { get; set; } = true;
 
-        public static void Label(Rect position, string text) { }
         public static void Label(Rect position, string text, GUIStyle style) { }
-        public static void Label(Rect position, GUIContent content) { }
-        public static void Label(Rect position, GUIContent content, GUIStyle style) { }
     }
 }

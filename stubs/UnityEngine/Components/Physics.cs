@@ -18,8 +18,6 @@ namespace UnityEngine
         internal virtual bool CastRay(Vector3 o, Vector3 d, float grow, out float t, out Vector3 normal) => Physics.RayBox(bounds, o, d, grow, out t, out normal);
         internal virtual Vector3 Closest(Vector3 p) => bounds.ClosestPoint(p);
         internal virtual Vector3 SurfacePoint(Vector3 hitPoint, Vector3 normal, float grow) => hitPoint - normal * grow;
-
-        public Vector3 ClosestPoint(Vector3 position) => Closest(position);
     }
 
     public class BoxCollider : Collider
@@ -49,64 +47,12 @@ namespace UnityEngine
         internal override Vector3 Closest(Vector3 p) { Vector3 c = C, v = p - c; float r = R; return v.magnitude <= r ? p : c + v.normalized * r; }
     }
 
-    public class CapsuleCollider : Collider
-    {
-        public Vector3 center { get; set; }
-        public float radius { get; set; } = 0.5f;
-        public float height { get; set; } = 2f;
-        public int direction { get; set; } = 1;
-
-        void Segment(out Vector3 a, out Vector3 b, out float r)
-        {
-            Vector3 s = transform.lossyScale, axis = Vector3.zero; axis[direction] = 1f;
-            float along = Math.Abs(s[direction]), across = Math.Max(Math.Abs(s[(direction + 1) % 3]), Math.Abs(s[(direction + 2) % 3]));
-            r = radius * across;
-            float half = Math.Max(0f, height * along * 0.5f - r);
-            Vector3 c = transform.TransformPoint(center), dir = transform.rotation * axis;
-            a = c - dir * half; b = c + dir * half;
-        }
-        public override Bounds bounds
-        {
-            get
-            {
-                Vector3 a, b; float r; Segment(out a, out b, out r);
-                var bb = new Bounds(a, Vector3.one * (2f * r)); bb.Encapsulate(new Bounds(b, Vector3.one * (2f * r)));
-                return bb;
-            }
-        }
-        internal override bool CastRay(Vector3 o, Vector3 d, float grow, out float t, out Vector3 normal)
-        {
-            Vector3 a, b; float r; Segment(out a, out b, out r);
-            return Physics.RayCapsule(a, b, r + grow, o, d, out t, out normal);
-        }
-        internal override Vector3 Closest(Vector3 p)
-        {
-            Vector3 a, b; float r; Segment(out a, out b, out r);
-            Vector3 q = Physics.ClosestOnSegment(a, b, p), v = p - q;
-            return v.magnitude <= r ? p : q + v.normalized * r;
-        }
-    }
-
-    public class MeshCollider : Collider
-    {
-        public Mesh sharedMesh { get; set; }
-        public bool convex { get; set; }
-        public override Bounds bounds => sharedMesh != null ? sharedMesh.WorldBounds(transform) : base.bounds;
-    }
-
     public class Rigidbody : Component
     {
         public Vector3 velocity { get; set; }
         public Vector3 angularVelocity { get; set; }
         public float mass { get; set; } = 1f;
-        public float drag { get; set; }
-        public float angularDrag { get; set; } = 0.05f;
-        public bool useGravity { get; set; } = true;
         public bool isKinematic { get; set; }
-        public Vector3 position { get { return transform.position; } set { transform.position = value; } }
-        public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
-
-        public void MovePosition(Vector3 p) { transform.position = p; }
 
         static Vector3 Change(Vector3 f, ForceMode mode, float mass)
         {
@@ -118,15 +64,12 @@ namespace UnityEngine
                 default: return f;
             }
         }
-        public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
         public void AddForce(Vector3 force, ForceMode mode) { if (!isKinematic) velocity += Change(force, mode, mass); }
-        public void AddForce(float x, float y, float z, ForceMode mode = ForceMode.Force) { AddForce(new Vector3(x, y, z), mode); }
     }
 
     public static class Physics
     {
         public const int IgnoreRaycastLayer = 4, DefaultRaycastLayers = ~IgnoreRaycastLayer, AllLayers = -1;
-        public static Vector3 gravity { get; set; } = new Vector3(0f, -9.81f, 0f);
         public static bool queriesHitTriggers { get; set; } = true;
         static IEnumerable<Collider> Candidates(int mask, QueryTriggerInteraction q)
         {
@@ -157,41 +100,15 @@ namespace UnityEngine
         static bool First(List<RaycastHit> l, out RaycastHit hit) { hit = l.Count > 0 ? l[0] : new RaycastHit(); return l.Count > 0; }
         static int Fill(List<RaycastHit> l, RaycastHit[] results) { int n = Math.Min(l.Count, results.Length); for (int i = 0; i < n; i++) results[i] = l[i]; return n; }
 
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
-            => Cast(origin, 0f, direction, maxDistance, layerMask, q).Count > 0;
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
             => First(Cast(origin, 0f, direction, maxDistance, layerMask, q), out hitInfo);
-        public static bool Raycast(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
-            => Raycast(ray.origin, ray.direction, maxDistance, layerMask, q);
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
             => Raycast(ray.origin, ray.direction, out hitInfo, maxDistance, layerMask, q);
-        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
-            => Cast(origin, 0f, direction, maxDistance, layerMask, q).ToArray();
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
-            => RaycastAll(ray.origin, ray.direction, maxDistance, layerMask, q);
-        public static int RaycastNonAlloc(Vector3 origin, Vector3 direction, RaycastHit[] results, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
-            => Fill(Cast(origin, 0f, direction, maxDistance, layerMask, q), results);
-        public static int RaycastNonAlloc(Ray ray, RaycastHit[] results, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
-            => RaycastNonAlloc(ray.origin, ray.direction, results, maxDistance, layerMask, q);
-        public static bool Linecast(Vector3 start, Vector3 end, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
-            => Raycast(start, end - start, (end - start).magnitude, layerMask, q);
-        public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hitInfo, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
-            => Raycast(start, end - start, out hitInfo, (end - start).magnitude, layerMask, q);
 
         public static bool SphereCast(Vector3 origin, float radius, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
             => First(Cast(origin, radius, direction, maxDistance, layerMask, q), out hitInfo);
-        public static bool SphereCast(Ray ray, float radius, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
-            => Cast(ray.origin, radius, ray.direction, maxDistance, layerMask, q).Count > 0;
-        public static bool SphereCast(Ray ray, float radius, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
-            => SphereCast(ray.origin, radius, ray.direction, out hitInfo, maxDistance, layerMask, q);
-        public static RaycastHit[] SphereCastAll(Vector3 origin, float radius, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
-            => Cast(origin, radius, direction, maxDistance, layerMask, q).ToArray();
-        public static RaycastHit[] SphereCastAll(Ray ray, float radius, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
-            => SphereCastAll(ray.origin, radius, ray.direction, maxDistance, layerMask, q);
         public static int SphereCastNonAlloc(Vector3 origin, float radius, Vector3 direction, RaycastHit[] results, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
             => Fill(Cast(origin, radius, direction, maxDistance, layerMask, q), results);
-        public static int SphereCastNonAlloc(Ray ray, float radius, RaycastHit[] results, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
-            => SphereCastNonAlloc(ray.origin, radius, ray.direction, results, maxDistance, layerMask, q);
 
         static List<Collider> Overlap(Vector3 p, float radius, int mask, QueryTriggerInteraction q)
         {
@@ -199,8 +116,6 @@ namespace UnityEngine
             foreach (var c in Candidates(mask, q)) if ((c.Closest(p) - p).sqrMagnitude <= radius * radius) l.Add(c);
             return l;
         }
-        public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = AllLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
-            => Overlap(position, radius, layerMask, q).ToArray();
         public static int OverlapSphereNonAlloc(Vector3 position, float radius, Collider[] results, int layerMask = AllLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
         {
             var l = Overlap(position, radius, layerMask, q); int n = Math.Min(l.Count, results.Length);
@@ -238,35 +153,6 @@ namespace UnityEngine
             if (axis < 0 || tmin < 0f) return false;
             t = tmin; n[axis] = d[axis] > 0f ? -1f : 1f;
             return true;
-        }
-        internal static bool RayCapsule(Vector3 a, Vector3 b, float r, Vector3 o, Vector3 d, out float t, out Vector3 n)
-        {
-            t = 0f; n = Vector3.zero;
-            if ((ClosestOnSegment(a, b, o) - o).sqrMagnitude <= r * r) return false;
-            Vector3 ba = b - a, oa = o - a;
-            float baba = Vector3.Dot(ba, ba), bard = Vector3.Dot(ba, d), baoa = Vector3.Dot(ba, oa), rdoa = Vector3.Dot(d, oa), oaoa = Vector3.Dot(oa, oa);
-            float A = baba - bard * bard, B = baba * rdoa - baoa * bard, C = baba * oaoa - baoa * baoa - r * r * baba;
-            float best = float.PositiveInfinity;
-            if (A > 1e-9f)
-            {
-                float h = B * B - A * C;
-                if (h >= 0f)
-                {
-                    float tc = (-B - (float)Math.Sqrt(h)) / A, y = baoa + tc * bard;
-                    if (tc >= 0f && y > 0f && y < baba) best = tc;
-                }
-            }
-            float ts; Vector3 ns;
-            if (RaySphere(a, r, o, d, out ts, out ns) && ts < best) best = ts;
-            if (RaySphere(b, r, o, d, out ts, out ns) && ts < best) best = ts;
-            if (float.IsPositiveInfinity(best)) return false;
-            t = best; Vector3 p = o + d * t; n = (p - ClosestOnSegment(a, b, p)).normalized;
-            return true;
-        }
-        internal static Vector3 ClosestOnSegment(Vector3 a, Vector3 b, Vector3 p)
-        {
-            Vector3 ab = b - a; float l = Vector3.Dot(ab, ab);
-            return l < 1e-12f ? a : a + ab * Mathf.Clamp01(Vector3.Dot(p - a, ab) / l);
         }
     }
 }

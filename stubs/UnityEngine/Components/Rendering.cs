@@ -10,15 +10,10 @@ namespace UnityEngine
         [NonSerialized] Renderer m_InstancedBy; // set once this renderer made its own material instances
 
         public bool enabled { get; set; } = true;
-        public bool isVisible => enabled && gameObject != null && gameObject.activeInHierarchy;
-        public int sortingOrder { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
         public virtual Bounds bounds => new Bounds(transform.position, transform.lossyScale);
 
         public Material sharedMaterial { get { return m_Shared.Length > 0 ? m_Shared[0] : null; } set { var a = m_Shared.Length == 0 ? new Material[1] : (Material[])m_Shared.Clone(); a[0] = value; m_Shared = a; m_InstancedBy = null; } }
-        public Material[] sharedMaterials { get { return (Material[])m_Shared.Clone(); } set { m_Shared = (Material[])(value ?? new Material[0]).Clone(); m_InstancedBy = null; } }
         public Material material { get { Instance(); return sharedMaterial; } set { sharedMaterial = value; m_InstancedBy = this; } }
-        public Material[] materials { get { Instance(); return sharedMaterials; } set { sharedMaterials = value; m_InstancedBy = this; } }
 
         void Instance()
         {
@@ -48,12 +43,10 @@ namespace UnityEngine
     public class Mesh : Object
     {
         public Vector3[] vertices { get; set; } = new Vector3[0];
-        public int[] triangles { get; set; } = new int[0];
         // Stand-in setting: blend-shape names stand for the model data the mesh would hold.
         public List<string> StandInBlendShapeNames { get; set; } = new List<string>();
         public int blendShapeCount => StandInBlendShapeNames.Count;
         public string GetBlendShapeName(int index) => StandInBlendShapeNames[index];
-        public int GetBlendShapeIndex(string name) => StandInBlendShapeNames.IndexOf(name);
         Bounds? m_Bounds;
         public Bounds bounds { get { return m_Bounds ?? CalcBounds(); } set { m_Bounds = value; } }
         Bounds CalcBounds()
@@ -62,10 +55,6 @@ namespace UnityEngine
             var b = new Bounds(vertices[0], Vector3.zero);
             foreach (var v in vertices) b.Encapsulate(v);
             return b;
-        }
-        internal void CopyFrom(Mesh m)
-        {
-            vertices = (Vector3[])m.vertices.Clone(); triangles = (int[])m.triangles.Clone(); StandInBlendShapeNames = new List<string>(m.StandInBlendShapeNames); m_Bounds = m.m_Bounds;
         }
         internal Bounds WorldBounds(Transform t)
         {
@@ -80,24 +69,11 @@ namespace UnityEngine
     {
         Mesh m_Mesh; [NonSerialized] MeshFilter m_InstancedBy;
         public Mesh sharedMesh { get { return m_Mesh; } set { m_Mesh = value; m_InstancedBy = null; } }
-        public Mesh mesh
-        {
-            get
-            {
-                if (!ReferenceEquals(m_InstancedBy, this)) { var m = new Mesh(); if (m_Mesh != null) { m.CopyFrom(m_Mesh); m.name = m_Mesh.name + " Instance"; } m_Mesh = m; m_InstancedBy = this; }
-                return m_Mesh;
-            }
-            set { m_Mesh = value; m_InstancedBy = this; }
-        }
     }
 
     public class SpriteRenderer : Renderer
     {
         public Sprite sprite { get; set; }
-        public Color color { get; set; } = Color.white;
-        public bool flipX { get; set; }
-        public bool flipY { get; set; }
-        public Vector2 size { get; set; }
         public override Bounds bounds
         {
             get
@@ -112,30 +88,12 @@ namespace UnityEngine
     public class LineRenderer : Renderer
     {
         Vector3[] m_Positions = new Vector3[0];
-        public int positionCount { get { return m_Positions.Length; } set { Array.Resize(ref m_Positions, value); } }
-        public void SetPosition(int index, Vector3 p) { m_Positions[index] = p; }
-        public Vector3 GetPosition(int index) => m_Positions[index];
         public void SetPositions(Vector3[] p) { m_Positions = (Vector3[])p.Clone(); }
-        public bool useWorldSpace { get; set; } = true;
-        public bool loop { get; set; }
-        public Color startColor { get; set; } = Color.white;
-        public Color endColor { get; set; } = Color.white;
-        public float startWidth { get; set; } = 1f;
-        public float endWidth { get; set; } = 1f;
-        public float widthMultiplier { get; set; } = 1f;
     }
 
     public class TextMesh : Component
     {
-        public string text { get; set; } = "";
         public Color color { get; set; } = Color.white;
-        public Font font { get; set; }
-        public int fontSize { get; set; }
-        public FontStyle fontStyle { get; set; }
-        public float characterSize { get; set; } = 1f;
-        public float lineSpacing { get; set; } = 1f;
-        public TextAnchor anchor { get; set; }
-        public bool richText { get; set; } = true;
     }
 
     public class Shader : Object
@@ -175,45 +133,20 @@ namespace UnityEngine
         }
 
         public Shader shader { get; set; }
-        public int renderQueue { get { return m_RenderQueue; } set { m_RenderQueue = value; } }
-        public string[] shaderKeywords { get { var a = new string[m_Keywords.Count]; m_Keywords.CopyTo(a); return a; } set { m_Keywords.Clear(); foreach (var k in value) m_Keywords.Add(k); } }
 
         public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
         public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
         public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
-        public Vector2 mainTextureScale { get { return GetTextureScale("_MainTex"); } set { SetTextureScale("_MainTex", value); } }
 
         T Get<T>(int id, T def) { object o; return m_Props.TryGetValue(id, out o) && o is T t ? t : def; }
-        public bool HasProperty(string name) => m_Props.ContainsKey(Shader.PropertyToID(name));
-        public bool HasProperty(int id) => m_Props.ContainsKey(id);
 
         public void SetFloat(string name, float v) { m_Props[Shader.PropertyToID(name)] = v; }
-        public void SetFloat(int id, float v) { m_Props[id] = v; }
         public float GetFloat(string name) => Get(Shader.PropertyToID(name), 0f);
-        public float GetFloat(int id) => Get(id, 0f);
-        public void SetInt(string name, int v) { SetFloat(name, v); }
-        public void SetInt(int id, int v) { SetFloat(id, v); }
-        public int GetInt(string name) => (int)GetFloat(name);
-        public int GetInt(int id) => (int)GetFloat(id);
         public void SetColor(string name, Color v) { m_Props[Shader.PropertyToID(name)] = v; }
-        public void SetColor(int id, Color v) { m_Props[id] = v; }
         public Color GetColor(string name) => Get(Shader.PropertyToID(name), new Color(0, 0, 0, 0));
-        public Color GetColor(int id) => Get(id, new Color(0, 0, 0, 0));
-        public void SetVector(string name, Vector4 v) { m_Props[Shader.PropertyToID(name)] = v; }
-        public void SetVector(int id, Vector4 v) { m_Props[id] = v; }
-        public Vector4 GetVector(string name) => Get(Shader.PropertyToID(name), Vector4.zero);
-        public Vector4 GetVector(int id) => Get(id, Vector4.zero);
         public void SetTexture(string name, Texture v) { m_Props[Shader.PropertyToID(name)] = v; }
-        public void SetTexture(int id, Texture v) { m_Props[id] = v; }
         public Texture GetTexture(string name) => Get<Texture>(Shader.PropertyToID(name), null);
-        public Texture GetTexture(int id) => Get<Texture>(id, null);
         public void SetTextureOffset(string name, Vector2 v) { m_Props[Shader.PropertyToID(name + "_ST.offset")] = v; }
         public Vector2 GetTextureOffset(string name) => Get(Shader.PropertyToID(name + "_ST.offset"), Vector2.zero);
-        public void SetTextureScale(string name, Vector2 v) { m_Props[Shader.PropertyToID(name + "_ST.scale")] = v; }
-        public Vector2 GetTextureScale(string name) => Get(Shader.PropertyToID(name + "_ST.scale"), Vector2.one);
-
-        public void EnableKeyword(string k) { m_Keywords.Add(k); }
-        public void DisableKeyword(string k) { m_Keywords.Remove(k); }
-        public bool IsKeywordEnabled(string k) => m_Keywords.Contains(k);
     }
 }

@@ -15,7 +15,6 @@ namespace UnityEngine
     public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7, R16 = 9, DXT1 = 10, DXT5 = 12, RGBA4444 = 13, BGRA32 = 14, RHalf = 15, RGHalf = 16, RGBAHalf = 17, RFloat = 18, RGFloat = 19, RGBAFloat = 20, ETC_RGB4 = 34, ETC2_RGBA8 = 47, ASTC_RGB_4x4 = 48 }
     public enum RenderTextureFormat { ARGB32 = 0, Depth = 1, ARGBHalf = 2, Shadowmap = 3, RGB565 = 4, ARGB4444 = 5, ARGB1555 = 6, Default = 7, ARGB2101010 = 8, DefaultHDR = 9, ARGBFloat = 11, RGFloat = 12, RGHalf = 13, RFloat = 14, RHalf = 15, R8 = 16 }
     public enum RenderTextureReadWrite { Default, Linear, sRGB }
-    public enum FilterMode { Point, Bilinear, Trilinear }
     public enum TextureWrapMode { Repeat, Clamp, Mirror, MirrorOnce }
 
     public class Texture : Object
@@ -24,9 +23,7 @@ namespace UnityEngine
         public virtual int width { get { return m_Width; } set { m_Width = value; } }
         public virtual int height { get { return m_Height; } set { m_Height = value; } }
         public TextureWrapMode wrapMode { get; set; }
-        public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
         public virtual TextureDimension dimension => TextureDimension.Tex2D;
-        public Vector2 texelSize => new Vector2(width > 0 ? 1f / width : 0f, height > 0 ? 1f / height : 0f);
     }
 
     public class Texture2D : Texture
@@ -44,19 +41,12 @@ namespace UnityEngine
 
         public TextureFormat format { get; private set; }
         public int mipmapCount { get; private set; }
-        public static Texture2D whiteTexture => Filled(Color.white);
-        public static Texture2D blackTexture => Filled(new Color(0, 0, 0, 0));
-        static Texture2D Filled(Color c) { var t = new Texture2D(4, 4); for (int i = 0; i < 16; i++) t.m_Pixels[i] = c; return t; }
 
         public Color GetPixel(int x, int y) => m_Pixels[Wrap(y, m_Height) * m_Width + Wrap(x, m_Width)];
         int Wrap(int v, int n) => wrapMode == TextureWrapMode.Repeat ? ((v % n) + n) % n : Math.Max(0, Math.Min(n - 1, v));
         public void SetPixel(int x, int y, Color c) { if (x >= 0 && y >= 0 && x < m_Width && y < m_Height) m_Pixels[y * m_Width + x] = c; }
         public Color[] GetPixels() => (Color[])m_Pixels.Clone();
-        public Color[] GetPixels(int miplevel) => GetPixels();
-        public Color[] GetPixels(int x, int y, int w, int h) => GetPixels(x, y, w, h, 0);
-        public Color[] GetPixels(int x, int y, int w, int h, int miplevel) => CopyBlock(m_Pixels, m_Width, x, y, w, h);
         public void SetPixels(Color[] colors) { SetPixels(0, 0, m_Width, m_Height, colors); }
-        public void SetPixels(Color[] colors, int miplevel) { SetPixels(colors); }
         public void SetPixels(int x, int y, int w, int h, Color[] colors) { SetPixels(x, y, w, h, colors, 0); }
         public void SetPixels(int x, int y, int w, int h, Color[] colors, int miplevel)
         {
@@ -64,7 +54,6 @@ namespace UnityEngine
             for (int j = 0; j < h; j++) for (int i = 0; i < w; i++) SetPixel(x + i, y + j, colors[j * w + i]);
         }
         public Color32[] GetPixels32() { var r = new Color32[m_Pixels.Length]; for (int i = 0; i < r.Length; i++) r[i] = m_Pixels[i]; return r; }
-        public Color32[] GetPixels32(int miplevel) => GetPixels32();
         public void SetPixels32(Color32[] colors) { SetPixels32(colors, 0); }
         public void SetPixels32(Color32[] colors, int miplevel)
         {
@@ -72,10 +61,7 @@ namespace UnityEngine
             for (int i = 0; i < m_Pixels.Length; i++) m_Pixels[i] = colors[i];
         }
         public void Apply() { }
-        public void Apply(bool updateMipmaps) { }
-        public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }
         public bool Resize(int w, int h) { m_Width = w; m_Height = h; m_Pixels = new Color[w * h]; return true; }
-        public bool Resize(int w, int h, TextureFormat format, bool hasMipMap) { this.format = format; return Resize(w, h); }
 
         public void ReadPixels(Rect source, int destX, int destY) { ReadPixels(source, destX, destY, true); }
         public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps)
@@ -101,7 +87,6 @@ namespace UnityEngine
         public byte[] EncodeToPNG() => Png.Encode(GetPixels32(), m_Width, m_Height);
         // A JPEG encoder is not needed by any job: the JPG call writes the same pixels as PNG bytes.
         public byte[] EncodeToJPG() => EncodeToPNG();
-        public byte[] EncodeToJPG(int quality) => EncodeToPNG();
         public bool LoadImage(byte[] data) => LoadImage(data, false);
         public bool LoadImage(byte[] data, bool markNonReadable)
         {
@@ -187,12 +172,9 @@ namespace UnityEngine
 
     public class RenderTexture : Texture
     {
-        static readonly List<RenderTexture> s_Free = new List<RenderTexture>();
         internal Color[] m_Pixels;
         bool m_Created;
 
-        public RenderTexture(int width, int height, int depth) : this(width, height, depth, RenderTextureFormat.Default) { }
-        public RenderTexture(int width, int height, int depth, RenderTextureFormat format) : this(width, height, depth, format, RenderTextureReadWrite.Default) { }
         public RenderTexture(int width, int height, int depth, RenderTextureFormat format, RenderTextureReadWrite readWrite)
         { m_Width = width; m_Height = height; this.depth = depth; this.format = format; m_Pixels = new Color[width * height]; }
 
@@ -203,18 +185,7 @@ namespace UnityEngine
         public override int height { get { return m_Height; } set { m_Height = value; m_Pixels = new Color[m_Width * m_Height]; } }
         public bool Create() { m_Created = true; return true; }
         public void Release() { m_Created = false; }
-        public bool IsCreated() => m_Created;
         internal void Fill(Color c) { for (int i = 0; i < m_Pixels.Length; i++) m_Pixels[i] = c; }
-
-        public static RenderTexture GetTemporary(int width, int height) => GetTemporary(width, height, 0, RenderTextureFormat.Default);
-        public static RenderTexture GetTemporary(int width, int height, int depth) => GetTemporary(width, height, depth, RenderTextureFormat.Default);
-        public static RenderTexture GetTemporary(int width, int height, int depth, RenderTextureFormat format)
-        {
-            int i = s_Free.FindIndex(r => r != null && r.width == width && r.height == height && r.depth == depth && r.format == format);
-            if (i < 0) return new RenderTexture(width, height, depth, format);
-            var rt = s_Free[i]; s_Free.RemoveAt(i); return rt;
-        }
-        public static void ReleaseTemporary(RenderTexture rt) { if (rt != null && !s_Free.Contains(rt)) s_Free.Add(rt); }
     }
 
     public class Cubemap : Texture
@@ -228,7 +199,6 @@ namespace UnityEngine
     {
         public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
-        public Rect textureRect => rect;
         public Vector2 pivot { get; private set; }
         public float pixelsPerUnit { get; private set; } = 100f;
         public Bounds bounds => new Bounds(new Vector3((rect.width / 2f - pivot.x) / pixelsPerUnit, (rect.height / 2f - pivot.y) / pixelsPerUnit, 0f), new Vector3(rect.width / pixelsPerUnit, rect.height / pixelsPerUnit, 0f));
@@ -259,9 +229,6 @@ namespace UnityEngine
         Color[] m_Frame = new Color[16 * 16];
 
         public WebCamTexture() : this("", 0, 0, 0) { }
-        public WebCamTexture(string deviceName) : this(deviceName, 0, 0, 0) { }
-        public WebCamTexture(int requestedWidth, int requestedHeight) : this("", requestedWidth, requestedHeight, 0) { }
-        public WebCamTexture(int requestedWidth, int requestedHeight, int requestedFPS) : this("", requestedWidth, requestedHeight, requestedFPS) { }
         public WebCamTexture(string deviceName, int requestedWidth, int requestedHeight) : this(deviceName, requestedWidth, requestedHeight, 0) { }
         public WebCamTexture(string deviceName, int requestedWidth, int requestedHeight, int requestedFPS)
         {
@@ -274,7 +241,6 @@ namespace UnityEngine
         public int requestedHeight { get; set; }
         public float requestedFPS { get; set; }
         public bool isPlaying { get; private set; }
-        public bool didUpdateThisFrame => isPlaying;
         // Stand-in settings: how this machine's camera delivers its frames (degrees clockwise, flipped upside down).
         public static int StandInRotationAngle;
         public static bool StandInVerticallyMirrored;
@@ -290,19 +256,9 @@ namespace UnityEngine
             for (int i = 0; i < m_Frame.Length; i++) m_Frame[i] = Color.black;
             isPlaying = true;
         }
-        public void Pause() { isPlaying = false; }
         public void Stop() { isPlaying = false; }
 
-        public Color GetPixel(int x, int y) => m_Frame[y * m_Width + x];
-        public Color[] GetPixels() => (Color[])m_Frame.Clone();
         public Color[] GetPixels(int x, int y, int w, int h) => Texture2D.CopyBlock(m_Frame, m_Width, x, y, w, h);
-        public Color32[] GetPixels32() => GetPixels32(null);
-        public Color32[] GetPixels32(Color32[] colors)
-        {
-            if (colors == null || colors.Length != m_Frame.Length) colors = new Color32[m_Frame.Length];
-            for (int i = 0; i < colors.Length; i++) colors[i] = m_Frame[i];
-            return colors;
-        }
     }
 
     public static class RenderSettings

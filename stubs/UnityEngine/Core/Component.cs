@@ -46,32 +46,26 @@ namespace UnityEngine
                     if (!mb.started && !Runtime.pendingStart.Contains(mb)) Runtime.pendingStart.Add(mb);
                 }
             }
-            else if (!should && live)
-            {
-                live = false;
-                OnStandInDisable();
-                if (this is MonoBehaviour) Runtime.Call(this, "OnDisable");
-            }
+            else if (!should && live) Disable();
             if (!active && this is MonoBehaviour m) Runtime.StopCoroutines(m, null);
         }
 
+        internal void Disable()
+        {
+            live = false;
+            OnStandInDisable();
+            if (this is MonoBehaviour) Runtime.Call(this, "OnDisable");
+        }
+
         public T GetComponent<T>() => go.GetComponent<T>();
-        public Component GetComponent(Type type) => go.GetComponent(type);
         public T[] GetComponents<T>() => go.GetComponents<T>();
         public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
-        public T GetComponentInChildren<T>(bool includeInactive) => go.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>() => go.GetComponentsInChildren<T>();
         public T[] GetComponentsInChildren<T>(bool includeInactive) => go.GetComponentsInChildren<T>(includeInactive);
         public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
-        public T GetComponentInParent<T>(bool includeInactive) => go.GetComponentInParent<T>(includeInactive);
         public T[] GetComponentsInParent<T>(bool includeInactive = false) => go.GetComponentsInParent<T>(includeInactive);
 
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => go.SendMessage(methodName, value, options);
-        public void SendMessage(string methodName, SendMessageOptions options) => go.SendMessage(methodName, options);
-        public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => go.BroadcastMessage(methodName, parameter, options);
-        public void BroadcastMessage(string methodName, SendMessageOptions options) => go.BroadcastMessage(methodName, options);
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => go.SendMessageUpwards(methodName, value, options);
-        public void SendMessageUpwards(string methodName, SendMessageOptions options) => go.SendMessageUpwards(methodName, options);
     }
 
     public class Behaviour : Component
@@ -85,7 +79,6 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         internal bool started;
-        public bool useGUILayout { get; set; } = true;
 
         public static void print(object message) => Debug.Log(message);
 
@@ -97,27 +90,11 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + name + "' is inactive!");
                 return null;
             }
-            return Runtime.Start(this, routine, null);
-        }
-        public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
-        public Coroutine StartCoroutine(string methodName, object value)
-        {
-            var m = Runtime.FindMethod(GetType(), methodName, value != null ? 1 : 0) ?? Runtime.FindMethod(GetType(), methodName, 1 - (value != null ? 1 : 0));
-            if (m == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
-            var e = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 1 ? new[] { value } : null);
-            if (!go.Live || destroyed) { Debug.LogError("Coroutine couldn't be started because the the game object '" + name + "' is inactive!"); return null; }
-            return Runtime.Start(this, e, methodName);
+            return Runtime.Start(this, routine);
         }
         public void StopCoroutine(IEnumerator routine) { if (routine != null) Runtime.StopCoroutines(this, c => c.Routine == routine); }
         public void StopCoroutine(Coroutine routine) { if (routine != null) Runtime.StopCoroutines(this, c => c == routine); }
-        public void StopCoroutine(string methodName) => Runtime.StopCoroutines(this, c => c.MethodName == methodName);
-        public void StopAllCoroutines() => Runtime.StopCoroutines(this, null);
 
-        public void Invoke(string methodName, float time) => Runtime.invokes.Add(new Runtime.InvokeEntry { target = this, method = methodName, due = Time.time + time, repeat = -1f });
-        public void InvokeRepeating(string methodName, float time, float repeatRate) => Runtime.invokes.Add(new Runtime.InvokeEntry { target = this, method = methodName, due = Time.time + time, repeat = repeatRate });
-        public void CancelInvoke() => Runtime.invokes.RemoveAll(i => i.target == (object)this);
-        public void CancelInvoke(string methodName) => Runtime.invokes.RemoveAll(i => i.target == (object)this && i.method == methodName);
-        public bool IsInvoking() => Runtime.invokes.Exists(i => i.target == (object)this);
-        public bool IsInvoking(string methodName) => Runtime.invokes.Exists(i => i.target == (object)this && i.method == methodName);
+        public void Invoke(string methodName, float time) => Runtime.invokes.Add(new Runtime.InvokeEntry { target = this, method = methodName, due = Time.time + time });
     }
 }

@@ -11,7 +11,6 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal IEnumerator Routine;
-        internal string MethodName;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal object waitFor;
         internal int waitFrame;
@@ -37,7 +36,7 @@ namespace UnityEngine
 
     public class WaitForSecondsRealtime : CustomYieldInstruction
     {
-        public float waitTime { get; set; }
+        readonly float waitTime;
         float until = -1f;
         public WaitForSecondsRealtime(float time) { waitTime = time; }
         public override bool keepWaiting
@@ -52,13 +51,6 @@ namespace UnityEngine
         }
     }
 
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting => !predicate();
-    }
-
     public sealed class WaitWhile : CustomYieldInstruction
     {
         readonly Func<bool> predicate;
@@ -68,22 +60,12 @@ namespace UnityEngine
 
     public class AsyncOperation : YieldInstruction
     {
-        Action<AsyncOperation> onDone;
         public bool isDone { get; internal set; }
         public float progress { get; internal set; }
-        public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
-        public event Action<AsyncOperation> completed
-        {
-            add { if (isDone) value(this); else onDone += value; }
-            remove { onDone -= value; }
-        }
         internal void Complete()
         {
             progress = 1f;
             isDone = true;
-            var d = onDone; onDone = null;
-            d?.Invoke(this);
         }
     }
 }

@@ -22,26 +22,18 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => StandIn.LogRecorder.Write("Log", message);
-        public static void Log(object message, Object context) => Log(message);
         public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
-        public static void LogFormat(Object context, string format, params object[] args) => LogFormat(format, args);
         public static void LogWarning(object message) => StandIn.LogRecorder.Write("Warning", message);
-        public static void LogWarning(object message, Object context) => LogWarning(message);
         public static void LogWarningFormat(string format, params object[] args) => LogWarning(string.Format(format, args));
-        public static void LogWarningFormat(Object context, string format, params object[] args) => LogWarningFormat(format, args);
         public static void LogError(object message) => StandIn.LogRecorder.Write("Error", message);
         public static void LogError(object message, Object context) => LogError(message);
         public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(format, args));
-        public static void LogErrorFormat(Object context, string format, params object[] args) => LogErrorFormat(format, args);
         public static void LogException(Exception exception) => StandIn.LogRecorder.Write("Exception", exception);
-        public static void LogException(Exception exception, Object context) => LogException(exception);
     }
 }
 
 namespace UnityEngine.Assertions
 {
-    public static class Assert
-    {
-        public static void IsTrue(bool condition, string message = null) { if (!condition) Debug.LogError("Assertion failed. " + message); }
-    }
+    // Only the namespace is used (by using directives).
+    public static class Assert { }
 }

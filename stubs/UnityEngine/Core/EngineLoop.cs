@@ -22,7 +22,6 @@ namespace StandIn
             Time.scaledDelta = dt * Time.timeScale;
             Time.time += Time.scaledDelta;
             Time.unscaledTime += dt;
-            Time.timeSinceLevelLoad += Time.scaledDelta;
             SceneManager.ProcessPending();
             Runtime.RunStarts();
             Time.inFixed = true;
@@ -85,7 +84,7 @@ namespace StandIn
 
     internal static class Runtime
     {
-        internal sealed class InvokeEntry { internal MonoBehaviour target; internal string method; internal float due, repeat; }
+        internal sealed class InvokeEntry { internal MonoBehaviour target; internal string method; internal float due; }
 
         internal static readonly List<GameObject> gameObjects = new List<GameObject>();
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
@@ -124,7 +123,7 @@ namespace StandIn
                 var ps = m.GetParameters();
                 object[] args = ps.Length == 0 ? null : new[] { arg ?? (ps[0].ParameterType.IsValueType ? Activator.CreateInstance(ps[0].ParameterType) : null) };
                 var r = m.Invoke(target, args);
-                if (r is IEnumerator e && target is MonoBehaviour mb && Object.Alive(mb) && mb.gameObject.Live) Start(mb, e, name);
+                if (r is IEnumerator e && target is MonoBehaviour mb && Object.Alive(mb) && mb.gameObject.Live) Start(mb, e);
             }
             catch (TargetInvocationException ex) { Debug.LogException(ex.InnerException ?? ex); }
             catch (ArgumentException ex) { Debug.LogException(ex); }
@@ -176,9 +175,9 @@ namespace StandIn
         }
 
         // Coroutines
-        internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string method)
+        internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
         {
-            var co = new Coroutine { owner = owner, Routine = routine, MethodName = method };
+            var co = new Coroutine { owner = owner, Routine = routine };
             co.stack.Push(routine);
             coroutines.Add(co);
             Step(co);
@@ -247,7 +246,7 @@ namespace StandIn
                 if (!invokes.Contains(inv)) continue;
                 if (!Object.Alive(inv.target)) { invokes.Remove(inv); continue; }
                 if (Time.time < inv.due) continue;
-                if (inv.repeat > 0f) inv.due += inv.repeat; else invokes.Remove(inv);
+                invokes.Remove(inv);
                 Call(inv.target, inv.method);
             }
         }
@@ -293,13 +292,7 @@ namespace StandIn
 
         static void DestroyComponents(Component[] cs)
         {
-            foreach (var c in cs)
-                if (c.live)
-                {
-                    c.live = false;
-                    c.OnStandInDisable();
-                    if (c is MonoBehaviour) Call(c, "OnDisable");
-                }
+            foreach (var c in cs) if (c.live) c.Disable();
             foreach (var c in cs)
             {
                 if (c.destroyed) continue;

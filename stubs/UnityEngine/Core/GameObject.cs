@@ -129,11 +129,8 @@ namespace UnityEngine
 
         const SendMessageOptions Require = SendMessageOptions.RequireReceiver;
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = Require) => Send(new[] { this }, methodName, value, options);
-        public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
         public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = Require) => Send(Down(false), methodName, parameter, options);
         public void BroadcastMessage(string methodName, SendMessageOptions options) => BroadcastMessage(methodName, null, options);
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = Require) => Send(Up(false), methodName, value, options);
-        public void SendMessageUpwards(string methodName, SendMessageOptions options) => SendMessageUpwards(methodName, null, options);
 
         void Send(IEnumerable<GameObject> targets, string method, object arg, SendMessageOptions options)
         {

@@ -34,14 +34,8 @@ namespace UnityEngine.SceneManagement
         internal Scene(SceneData d) { this.d = d; }
         public int handle => d?.handle ?? 0;
         public string name => d?.name;
-        public string path => d?.path;
         public int buildIndex => d?.buildIndex ?? -1;
         public bool isLoaded => d != null && d.isLoaded;
-        public int rootCount => d == null ? 0 : Runtime.Roots(d).Count;
-        public bool IsValid() => d != null;
-        public GameObject[] GetRootGameObjects() => d == null ? new GameObject[0] : Runtime.Roots(d).ToArray();
-        public static bool operator ==(Scene a, Scene b) => a.d == b.d;
-        public static bool operator !=(Scene a, Scene b) => a.d != b.d;
         public override bool Equals(object other) => other is Scene s && s.d == d;
         public override int GetHashCode() => handle;
     }
@@ -49,9 +43,7 @@ namespace UnityEngine.SceneManagement
     public static class SceneUtility
     {
         public static string GetScenePathByBuildIndex(int buildIndex)
-            => buildIndex >= 0 && buildIndex < SceneManager.BuildList.Length ? SceneManager.PathOf(SceneManager.BuildList[buildIndex]) : "";
-        public static int GetBuildIndexByScenePath(string scenePath) => Array.IndexOf(SceneManager.BuildList, Path.GetFileNameWithoutExtension(scenePath));
-    }
+            => buildIndex >= 0 && buildIndex < SceneManager.BuildList.Length ? SceneManager.PathOf(SceneManager.BuildList[buildIndex]) : "";    }
 
     public static class SceneManager
     {
@@ -64,7 +56,6 @@ namespace UnityEngine.SceneManagement
         internal static SceneData DontDestroyScene;
 
         public static event Action<Scene, LoadSceneMode> sceneLoaded;
-        public static event Action<Scene> sceneUnloaded;
         public static event Action<Scene, Scene> activeSceneChanged;
 
         static SceneManager() => Reset();
@@ -80,12 +71,9 @@ namespace UnityEngine.SceneManagement
         internal static SceneData TargetScene => loading ?? active;
         internal static string PathOf(string name) => "Assets/Scenes/" + name + ".unity";
 
-        public static int sceneCount => loaded.Count;
         public static int sceneCountInBuildSettings => BuildList.Length;
         public static Scene GetActiveScene() => new Scene(active);
-        public static Scene GetSceneAt(int index) => new Scene(loaded[index]);
         public static Scene GetSceneByName(string name) => new Scene(loaded.FirstOrDefault(s => s.name == name || s.path == name));
-        public static Scene GetSceneByBuildIndex(int buildIndex) => new Scene(loaded.FirstOrDefault(s => s.buildIndex == buildIndex));
 
         public static bool SetActiveScene(Scene scene)
         {
@@ -108,10 +96,7 @@ namespace UnityEngine.SceneManagement
         public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode) => Queue(NameOf(sceneBuildIndex), mode, false);
         public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(sceneName, LoadSceneMode.Single);
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode) => Queue(NameOf(sceneName), mode, true);
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) => LoadSceneAsync(sceneBuildIndex, LoadSceneMode.Single);
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode) => Queue(NameOf(sceneBuildIndex), mode, true);
         public static AsyncOperation UnloadSceneAsync(string sceneName) => UnloadSceneAsync(GetSceneByName(NameOf(sceneName)));
-        public static AsyncOperation UnloadSceneAsync(int sceneBuildIndex) => UnloadSceneAsync(GetSceneByBuildIndex(sceneBuildIndex));
         public static AsyncOperation UnloadSceneAsync(Scene scene)
         {
             if (!scene.isLoaded) return null;
@@ -136,14 +121,13 @@ namespace UnityEngine.SceneManagement
             return p.op;
         }
 
-        // Called at the start of each frame: plain loads complete at once, an async one takes a frame to reach 0.9 and completes when allowed.
+        // Called at the start of each frame: plain loads complete at once, an async one takes a frame to reach 0.9 and completes in the next.
         internal static void ProcessPending()
         {
             while (pending.Count > 0)
             {
                 var p = pending[0];
                 if (p.async && !p.started) { p.started = true; p.op.progress = 0.9f; return; }
-                if (p.async && p.unload == null && !p.op.allowSceneActivation) return;
                 pending.RemoveAt(0);
                 if (p.unload != null) Unload(p.unload); else Load(p.name, p.mode);
                 p.op?.Complete();
@@ -158,7 +142,7 @@ namespace UnityEngine.SceneManagement
                 foreach (var s in loaded.ToArray()) Unload(s, false);
             var scene = new SceneData { name = name, path = PathOf(name), buildIndex = Array.IndexOf(BuildList, name) };
             loaded.Add(scene);
-            if (mode == LoadSceneMode.Single) { active = scene; Time.timeSinceLevelLoad = 0f; }
+            if (mode == LoadSceneMode.Single) active = scene;
             loading = scene;
             Runtime.deferring++;
             try { if (Scenes.builders.TryGetValue(name, out var build)) build(); }
@@ -176,7 +160,6 @@ namespace UnityEngine.SceneManagement
             foreach (var g in Runtime.Roots(s)) if (!g.destroyed) Runtime.DestroyNow(g);
             s.isLoaded = false;
             loaded.Remove(s);
-            sceneUnloaded?.Invoke(new Scene(s));
             if (pickActive && active == s && loaded.Count > 0)
             {
                 active = loaded[0];

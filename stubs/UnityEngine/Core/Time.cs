@@ -13,11 +13,10 @@ namespace UnityEngine
         public static int frameCount { get; internal set; }
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float realtimeSinceStartup => unscaledTime;
-        public static float timeSinceLevelLoad { get; internal set; }
 
         internal static void Reset()
         {
-            time = unscaledTime = timeSinceLevelLoad = scaledDelta = unscaledDelta = fixedTimeValue = 0f;
+            time = unscaledTime = scaledDelta = unscaledDelta = fixedTimeValue = 0f;
             frameCount = 0; timeScale = 1f; fixedDeltaTime = 0.02f; inFixed = false;
         }
     }

@@ -37,19 +37,5 @@ namespace UnityEngine.EventSystems
             foreach (var h in handlers) functor(h, eventData);
             return handlers.Count > 0;
         }
-
-        public static GameObject GetEventHandler<T>(GameObject root) where T : IEventSystemHandler
-        {
-            for (var t = root != null ? root.transform : null; t != null; t = t.parent)
-                if (Handlers<T>(t.gameObject).Count > 0) return t.gameObject;
-            return null;
-        }
-
-        public static GameObject ExecuteHierarchy<T>(GameObject root, BaseEventData eventData, EventFunction<T> callbackFunction) where T : IEventSystemHandler
-        {
-            var go = GetEventHandler<T>(root);
-            if (go != null) Execute(go, eventData, callbackFunction);
-            return go;
-        }
     }
 }

@@ -23,12 +23,5 @@ namespace UnityEngine
         public static implicit operator LayerMask(int i) => new LayerMask { m_Mask = i };
 
         public static int NameToLayer(string name) => string.IsNullOrEmpty(name) ? -1 : Array.IndexOf(StandInLayerNames, name);
-        public static string LayerToName(int layer) => layer >= 0 && layer < 32 ? StandInLayerNames[layer] ?? "" : "";
-        public static int GetMask(params string[] names)
-        {
-            int m = 0;
-            foreach (var s in names) { int l = NameToLayer(s); if (l != -1) m |= 1 << l; }
-            return m;
-        }
     }
 }

@@ -9,7 +9,6 @@ namespace UnityEngine
         static int seedValue;
 
         public static void InitState(int seed) { seedValue = seed; rng = new System.Random(seed); }
-        [Obsolete] public static int seed { get { return seedValue; } set { InitState(value); } }
 
         public static float value => (float)(rng.Next(0, 16777217) / 16777216.0);
         public static float Range(float min, float max) => min + (max - min) * value;
@@ -23,8 +22,5 @@ namespace UnityEngine
                 return new Vector3(s * (float)Math.Cos(t), s * (float)Math.Sin(t), z);
             }
         }
-        public static Vector3 insideUnitSphere => onUnitSphere * (float)Math.Pow(value, 1.0 / 3.0);
-        public static Vector2 insideUnitCircle { get { float t = Range(0f, 2f * Mathf.PI), r = (float)Math.Sqrt(value); return new Vector2(r * (float)Math.Cos(t), r * (float)Math.Sin(t)); } }
-        public static Quaternion rotation => Quaternion.AngleAxis(Range(0f, 360f), onUnitSphere);
     }
 }

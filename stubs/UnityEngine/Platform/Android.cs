@@ -7,13 +7,9 @@ namespace UnityEngine
 {
     public class AndroidJavaObject : IDisposable
     {
-        public AndroidJavaObject(string className, params object[] args) { }
         internal AndroidJavaObject() { }
         public T Call<T>(string methodName, params object[] args) => default;
-        public void Call(string methodName, params object[] args) { }
-        public T CallStatic<T>(string methodName, params object[] args) => default;
         public void CallStatic(string methodName, params object[] args) { }
-        public T Get<T>(string fieldName) => default;
         public T GetStatic<T>(string fieldName) => default;
         public void Dispose() { }
     }

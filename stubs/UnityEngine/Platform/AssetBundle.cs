@@ -1,8 +1,7 @@
 // Stand-in for UnityEngine's AssetBundle, AssetBundleRequest, AssetBundleManifest and Caching.
 // Stand-in bundle file format (our own): UTF-8 text, one entry per line; blank lines and lines starting with '#' are skipped.
 // An entry ending in ".unity" is a scene path (GetAllScenePaths); any other entry is an asset name. The asset named
-// "AssetBundleManifest" loads as an AssetBundleManifest listing the bundle's other asset names as bundle names;
-// other assets load as a TextAsset holding their name.
+// "AssetBundleManifest" loads as an AssetBundleManifest; other assets load as a TextAsset holding their name.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,16 +10,11 @@ using System.Text;
 
 namespace UnityEngine
 {
-    public class AssetBundleManifest : Object
-    {
-        internal string[] bundles = new string[0];
-        public string[] GetAllAssetBundles() => (string[])bundles.Clone();
-    }
+    public class AssetBundleManifest : Object { }
 
     public class AssetBundleRequest : AsyncOperation
     {
         public Object asset { get; internal set; }
-        public Object[] allAssets { get; internal set; } = new Object[0];
     }
 
     public class AssetBundle : Object
@@ -28,9 +22,6 @@ namespace UnityEngine
         string[] scenes = new string[0], assets = new string[0];
         bool unloaded;
 
-        public bool isStreamedSceneAssetBundle => scenes.Length > 0;
-
-        public static AssetBundle LoadFromFile(string path) => File.Exists(path) ? LoadFromMemory(File.ReadAllBytes(path)) : null;
         public static AssetBundle LoadFromMemory(byte[] binary)
         {
             if (binary == null || binary.Length == 0) return null;
@@ -40,12 +31,11 @@ namespace UnityEngine
         static bool IsScene(string entry) => entry.EndsWith(".unity", StringComparison.OrdinalIgnoreCase);
 
         public string[] GetAllScenePaths() => unloaded ? new string[0] : (string[])scenes.Clone();
-        public string[] GetAllAssetNames() => unloaded ? new string[0] : (string[])assets.Clone();
 
         public Object LoadAsset(string name)
         {
             if (unloaded || !assets.Contains(name)) return null;
-            if (name == "AssetBundleManifest") return new AssetBundleManifest { name = name, bundles = assets.Where(a => a != name).ToArray() };
+            if (name == "AssetBundleManifest") return new AssetBundleManifest { name = name };
             return new TextAsset(name) { name = name };
         }
         public AssetBundleRequest LoadAssetAsync(string name) => Done(LoadAsset(name) is Object a && a != null ? new[] { a } : new Object[0]);
@@ -54,7 +44,7 @@ namespace UnityEngine
 
         static AssetBundleRequest Done(Object[] all)
         {
-            var r = new AssetBundleRequest { asset = all.FirstOrDefault(), allAssets = all };
+            var r = new AssetBundleRequest { asset = all.FirstOrDefault() };
             r.Complete();
             return r;
         }
@@ -67,6 +57,5 @@ namespace UnityEngine
         static readonly HashSet<(string, uint)> cached = new HashSet<(string, uint)>();
         internal static void StandInMarkCached(string url, uint version) { lock (cached) cached.Add((url, version)); }
         public static bool IsVersionCached(string url, int version) { lock (cached) return cached.Contains((url, (uint)version)); }
-        public static bool ClearCache() { lock (cached) cached.Clear(); return true; }
     }
 }

@@ -1,5 +1,4 @@
 // Stand-in for UnityEngine's Input: keys, mouse, touches and gyro come from values the host or a test sets; presses and touches last one frame.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -20,9 +19,6 @@ namespace UnityEngine
     {
         public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
-        public float deltaTime { get; set; }
-        public int tapCount { get; set; }
         public TouchPhase phase { get; set; }
     }
 
@@ -30,11 +26,6 @@ namespace UnityEngine
     {
         public bool enabled { get; set; }
         public Quaternion attitude { get; set; } = Quaternion.identity;
-        public Vector3 rotationRate { get; set; }
-        public Vector3 rotationRateUnbiased { get; set; }
-        public Vector3 gravity { get; set; }
-        public Vector3 userAcceleration { get; set; }
-        public float updateInterval { get; set; }
     }
 
     public static class Input
@@ -45,35 +36,14 @@ namespace UnityEngine
 
         public static Gyroscope gyro { get; private set; } = new Gyroscope();
         public static Vector3 mousePosition { get; private set; }
-        public static Vector3 acceleration { get; set; }
         public static DeviceOrientation deviceOrientation { get; set; }
-        public static bool touchSupported { get; set; } = true;
-        public static bool multiTouchEnabled { get; set; } = true;
 
         public static bool GetKey(KeyCode key) => held.Contains(key);
         public static bool GetKeyDown(KeyCode key) => down.Contains(key);
         public static bool GetKeyUp(KeyCode key) => up.Contains(key);
-        public static bool GetKey(string name) => GetKey(Key(name));
-        public static bool GetKeyDown(string name) => GetKeyDown(Key(name));
-        public static bool GetKeyUp(string name) => GetKeyUp(Key(name));
         public static bool GetMouseButton(int button) => GetKey(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonDown(int button) => GetKeyDown(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonUp(int button) => GetKeyUp(KeyCode.Mouse0 + button);
-
-        static KeyCode Key(string name)
-        {
-            switch (name.ToLowerInvariant())
-            {
-                case "left": return KeyCode.LeftArrow;
-                case "right": return KeyCode.RightArrow;
-                case "up": return KeyCode.UpArrow;
-                case "down": return KeyCode.DownArrow;
-                case "enter": return KeyCode.Return;
-            }
-            if (name.Length == 1 && char.IsDigit(name[0])) return KeyCode.Alpha0 + (name[0] - '0');
-            if (Enum.TryParse(name, true, out KeyCode k)) return k;
-            throw new ArgumentException("Input Key named: " + name + " is unknown");
-        }
 
         public static int touchCount => frameTouches.Length;
         public static Touch[] touches => (Touch[])frameTouches.Clone();
@@ -82,7 +52,7 @@ namespace UnityEngine
         // Stand-in hooks. A pressed key is down (and held) this frame, released at the end of it, and "up" in the next frame.
         public static void StandInPressKey(KeyCode key)
         {
-            if (held.Add(key)) down.Add(key);
+            StandInHoldKey(key);
             releaseNext.Add(key);
         }
         // Holds a key down over frames until StandInReleaseKey.
@@ -113,7 +83,7 @@ namespace UnityEngine
             held.Clear(); down.Clear(); up.Clear(); releaseNext.Clear();
             frameTouches = new Touch[0];
             gyro = new Gyroscope();
-            mousePosition = Vector3.zero; acceleration = Vector3.zero; deviceOrientation = DeviceOrientation.Unknown;
+            mousePosition = Vector3.zero; deviceOrientation = DeviceOrientation.Unknown;
         }
     }
 }

@@ -30,12 +30,6 @@ namespace UnityEngine
             return JsonConvert.DeserializeObject(json, type, settings);
         }
 
-        public static void FromJsonOverwrite(string json, object objectToOverwrite)
-        {
-            if (string.IsNullOrEmpty(json)) return;
-            JsonConvert.PopulateObject(json, objectToOverwrite, settings);
-        }
-
         // Which types Unity's serializer writes: primitives, enums, strings, Unity structs, [Serializable] classes/structs,
         // and one-level arrays or List<T> of those. Dictionaries, interfaces, Object references and other framework types are skipped.
         internal static bool Serializable(Type t)

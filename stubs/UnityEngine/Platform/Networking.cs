@@ -38,7 +38,6 @@ namespace UnityEngine.Networking
         public enum Result { InProgress, Success, ConnectionError, ProtocolError, DataProcessingError }
 
         static readonly HttpClient client = new HttpClient { Timeout = Timeout.InfiniteTimeSpan };
-        readonly Dictionary<string, string> headers = new Dictionary<string, string>();
         UnityWebRequestAsyncOperation op;
 
         public string url { get; set; }
@@ -49,9 +48,8 @@ namespace UnityEngine.Networking
         public string error { get; private set; }
         public Result result { get; private set; }
         public bool isDone => result != Result.InProgress;
-        public bool isNetworkError => result == Result.ConnectionError;
-        public bool isHttpError => result == Result.ProtocolError;
-        public bool isError => isNetworkError;
+        public bool isError => result == Result.ConnectionError;
+        bool IsLocal => url != null && (url.StartsWith("file:") || url.StartsWith("/"));
 
         public UnityWebRequest(string url) { this.url = url; }
 
@@ -60,14 +58,12 @@ namespace UnityEngine.Networking
             => new UnityWebRequest(uri) { downloadHandler = new DownloadHandlerAssetBundle(uri, crc), bundleVersion = version };
         internal uint? bundleVersion;
 
-        public void SetRequestHeader(string name, string value) { headers[name] = value; }
-
         public AsyncOperation Send() => SendWebRequest();
         public UnityWebRequestAsyncOperation SendWebRequest()
         {
             if (op != null) throw new InvalidOperationException("UnityWebRequest has already been sent; its request cannot be retried");
             op = new UnityWebRequestAsyncOperation { webRequest = this };
-            if (url != null && (url.StartsWith("file:") || url.StartsWith("/"))) _ = Fetch(); else Task.Run(Fetch);
+            if (IsLocal) _ = Fetch(); else Task.Run(Fetch);
             return op;
         }
 
@@ -77,7 +73,7 @@ namespace UnityEngine.Networking
             try
             {
                 if (string.IsNullOrEmpty(url)) throw new InvalidOperationException("Cannot resolve destination host");
-                if (url.StartsWith("file:") || url.StartsWith("/"))
+                if (IsLocal)
                 {
                     string path = "/" + (url.StartsWith("file:") ? url.Substring(5) : url).TrimStart('/');
                     if (!File.Exists(path)) throw new IOException("Cannot connect to destination host");
@@ -89,7 +85,6 @@ namespace UnityEngine.Networking
                     var uri = new Uri(url);
                     if (uri.Scheme != "http" && uri.Scheme != "https") throw new NotSupportedException("Cannot connect to destination host");
                     using var msg = new HttpRequestMessage(new HttpMethod(method), uri);
-                    foreach (var h in headers) msg.Headers.TryAddWithoutValidation(h.Key, h.Value);
                     using var cts = timeout > 0 ? new CancellationTokenSource(TimeSpan.FromSeconds(timeout)) : new CancellationTokenSource();
                     using var resp = await client.SendAsync(msg, cts.Token);
                     code = (long)resp.StatusCode;
@@ -121,13 +116,11 @@ namespace UnityEngine
     {
         readonly UnityWebRequest request;
         public WWW(string url) { request = UnityWebRequest.Get(url); request.SendWebRequest(); }
-        public string url => request.url;
         public bool isDone => request.isDone;
         public override bool keepWaiting => !isDone;
         public string error => isDone ? request.error : null;
         public byte[] bytes => isDone ? request.downloadHandler.data ?? new byte[0] : new byte[0];
         public string text => isDone ? request.downloadHandler.text ?? "" : "";
-        public float progress => isDone ? 1f : 0f;
         public void Dispose() { }
     }
 }

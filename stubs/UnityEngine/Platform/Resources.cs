@@ -10,11 +10,9 @@ namespace UnityEngine
     public class TextAsset : Object
     {
         byte[] data;
-        public TextAsset() : this("") { }
         public TextAsset(string text) { data = Encoding.UTF8.GetBytes(text ?? ""); }
         internal TextAsset(byte[] bytes) { data = bytes; }
         public string text => new StreamReader(new MemoryStream(data), Encoding.UTF8, true).ReadToEnd();
-        public byte[] bytes => data;
         public override string ToString() => text;
     }
 

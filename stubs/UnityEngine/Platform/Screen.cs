@@ -16,14 +16,8 @@ namespace UnityEngine
     {
         public static int width { get; set; } = 1080;
         public static int height { get; set; } = 1920;
-        public static float dpi { get; set; } = 420f;
         public static ScreenOrientation orientation { get; set; } = ScreenOrientation.Portrait;
-        public static bool autorotateToPortrait { get; set; } = true;
-        public static bool autorotateToPortraitUpsideDown { get; set; } = true;
-        public static bool autorotateToLandscapeLeft { get; set; } = true;
-        public static bool autorotateToLandscapeRight { get; set; } = true;
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
-        public static bool fullScreen { get; set; } = true;
     }
 
     // No UnityEngine.DeviceType here: the game has its own global DeviceType, and deviceType is only printed.
@@ -34,10 +28,6 @@ namespace UnityEngine
         public static string deviceType { get; set; } = "Desktop";
         public static int systemMemorySize { get; set; } = 4096;
         public static bool supportsGyroscope { get; set; }
-        public static string operatingSystem { get; set; } = Environment.OSVersion.ToString();
-        public static string deviceUniqueIdentifier { get; set; } = "standin-" + Environment.MachineName;
-        public static string graphicsDeviceName { get; set; } = "Null Device";
-        public static string processorType { get; set; } = "StandIn CPU";
     }
 
     public static class Handheld

@@ -44,6 +44,12 @@ namespace Eltanix.UI.LocationSelect
             get { return m_isModified; }
         }
 
+        // After a turn of the diorama: the next chapter for a positive angle, else the previous one
+        public void Turn(float angle)
+        {
+            Value = Globals.Chapters[((int)m_chapter + (angle < 0 ? Globals.Chapters.Length - 1 : 1)) % Globals.Chapters.Length];
+        }
+
         private void Awake()
         {
             m_isModified = false;

@@ -48,9 +48,7 @@ namespace Eltanix.UI.LocationSelect
                 m_rotateToTarget.Rotate(oldOrientation, newOrientation, m_duration);
             }
 
-            // The diorama now faces the next chapter (a positive turn) or the previous one
-            var lastSelected = LastSelectedChapter.Instance;
-            lastSelected.Value = Globals.Chapters[((int)lastSelected.Value + (m_eulerAngles.y < 0 ? Globals.Chapters.Length - 1 : 1)) % Globals.Chapters.Length];
+            LastSelectedChapter.Instance.Turn(m_eulerAngles.y);
         }
     }
 }

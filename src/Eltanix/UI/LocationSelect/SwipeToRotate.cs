@@ -102,8 +102,7 @@ namespace Eltanix.UI.LocationSelect
 
                         m_rotateToTarget.Rotate(startRotation, endRotation, m_duration);
 
-                        var lastSelected = LastSelectedChapter.Instance;
-                        lastSelected.Value = Globals.Chapters[((int)lastSelected.Value + (angleToRotate < 0 ? Globals.Chapters.Length - 1 : 1)) % Globals.Chapters.Length];
+                        LastSelectedChapter.Instance.Turn(angleToRotate);
 
                         enabled = false;
                     }
