@@ -65,10 +65,6 @@ public class ArFrontEndDevicesTests
     public void ConfigToolsListTheBindingsAndOffsetsSizeTheHeadAndTheUlsFaceBlends()
     {
         RennerenUIManager ui = null; GameManager game = null; getOffsets offsets = null; RawImage frame = null; Component face = null;
-        ULSTrackerForUnity.Plugins.StandInTrackerAvailable = true;
-        ULSTrackerForUnity.Plugins.StandInPose = null;
-        var points = ULSTrackerForUnity.Plugins.StandInPoints = new float[132];
-        points[58] = 5f;
         var s = ArFrontEndScene.Load(x =>
         {
             PlayerPrefs.SetString("deviceLayout", "tablet");
@@ -99,6 +95,10 @@ public class ArFrontEndDevicesTests
                 .Set("_anchor3d", ArFrontEndScene.G("Anchor")).Set("_anchor2d", ArFrontEndScene.G("Anchor2d"));
             ArFrontEndScene.G("Helmet", (GameObject)face.Get("_anchor3d"));
         });
+        // The face's init refuses the key (there is none here); the test does what the plug-in does after a good one.
+        ULSTrackerForUnity.Plugins.OnPreviewStart(new Texture2D(640, 480), 0);
+        ULSTrackerForUnity.Plugins.StandInPoints = new float[132];
+        ULSTrackerForUnity.Plugins.StandInPoints[58] = 5f;
         game.PreviousCharacter();
         EngineLoop.Run(0.2f);
         Assert.True(s.chars.characterFacePrefabs[3].activeSelf && !s.chars.characterFacePrefabs[0].activeSelf);
@@ -130,8 +130,6 @@ public class ArFrontEndDevicesTests
         Assert.Equal(new Vector2(320, 240), frame.rectTransform.sizeDelta);
         Assert.Equal(new Vector3(640, 480, 1), face.transform.localScale);
         Assert.Equal(50f, s.chars.characterRendererAssists[0].smr.GetBlendShapeWeight(1));
-        ULSTrackerForUnity.Plugins.StandInTrackerAvailable = false;
-        ULSTrackerForUnity.Plugins.StandInPoints = null;
         NoExceptions();
     }
 

@@ -256,10 +256,6 @@ public class ArFrontEndTests
     public void TrackedFaceMovesTheHeadAndBlendShapesAndFiresTheFaceEffect()
     {
         Renneren.Eltanix.ULSTracker uls = null; MovementULS head = null; DiamondheadEffectTrigger spikes = null;
-        ULSTrackerForUnity.Plugins.StandInTrackerAvailable = true;
-        ULSTrackerForUnity.Plugins.StandInPose = new float[] { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 1, 2, 3, 1 };
-        var points = ULSTrackerForUnity.Plugins.StandInPoints = new float[132];
-        points[59] = 10f;
         var s = ArFrontEndScene.Load(x =>
         {
             ArFrontEndScene.A<Camera>("Main Camera").tag = "MainCamera";
@@ -280,6 +276,11 @@ public class ArFrontEndTests
             spikes.rend = x.chars.characterRendererAssists[0].smr;
             spikes.transformEffect = x.record.transformController;
         });
+        // The tracker's init refuses the key (there is none here); the test does what the plug-in does after a good one.
+        ULSTrackerForUnity.Plugins.OnPreviewStart(new Texture2D(640, 480), 0);
+        ULSTrackerForUnity.Plugins.StandInPose = new float[] { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 1, 2, 3, 1 };
+        ULSTrackerForUnity.Plugins.StandInPoints = new float[132];
+        ULSTrackerForUnity.Plugins.StandInPoints[59] = 10f;
         Program.Click("HomeTransformButton");
         s.tracker.ActionUnits = new[] { new Visage.ActionUnitData { Name = "au_left_inner_brow_raiser", Value = 0.5f } };
         EngineLoop.Run(0.5f);
@@ -299,7 +300,6 @@ public class ArFrontEndTests
         Assert.Equal(TrackStatus.Recovering, uls.TrackerStatus);
         Assert.False(s.chars.characterFacePrefabs[0].activeSelf);
         Assert.False(spikes.screenEffect.GetBool("Active"));
-        ULSTrackerForUnity.Plugins.StandInTrackerAvailable = false;
         NoExceptions();
     }
 

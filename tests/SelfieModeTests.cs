@@ -39,6 +39,7 @@ public class SelfieModeTests
         public TransformEffect transform;
         public FilterManager filters;
         public Renderer previewQuad;
+        public Texture2D preview;
         public Sprite[] sprites = new Sprite[20];
         public SkinnedMeshRenderer Rend(H h) => heads[h].GetComponent<SkinnedMeshRenderer>();
         public Animator Anim(H h) => heads[h].GetComponent<Animator>();
@@ -76,9 +77,6 @@ public class SelfieModeTests
         Screen.width = 8; Screen.height = 6;
         Globals.SaveData = new SaveData.SaveDataBuilder().IsHeadUnlocked(H.GREY_MATTER, true).Finish();
         save?.Invoke(Globals.SaveData);
-        Plugins.StandInTrackerAvailable = tracker;
-        Plugins.StandInPreview = new Texture2D(640, 480);
-        Plugins.StandInScaleInImage = 1f;
         Plugins.StandInPose = new float[] { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 1, 2, 30, 1 };
         Jaw(0);
         var s = new S();
@@ -205,6 +203,8 @@ public class SelfieModeTests
         });
         SceneManager.LoadScene("Selfie");
         EngineLoop.Frame();
+        // The tracker's init refuses the key (there is none here); the test does what the plug-in does after a good one.
+        if (tracker) Plugins.OnPreviewStart(s.preview = new Texture2D(640, 480), 0);
         return s;
     }
 
@@ -263,8 +263,8 @@ public class SelfieModeTests
         Jaw(5);
         EngineLoop.Run(0.2f);
 
-        Assert.Contains("Log: Tracker initialization succeeded", LogRecorder.Lines);
-        Assert.Same(Plugins.StandInPreview, s.previewQuad.material.mainTexture);
+        Assert.Contains("Log: Failed to initialize tracker.", LogRecorder.Lines);
+        Assert.Same(s.preview, s.previewQuad.material.mainTexture);
         Assert.Equal(2f * Mathf.Atan(640f / (2f * 5120f)) * Mathf.Rad2Deg, s.ar.fieldOfView, 3);
         Assert.Equal(320f * (6f / 8f) * (480f / 640f), s.main.orthographicSize, 3);
         Assert.Equal(H.FOUR_ARMS, CharacterManager.Instance.CurrentSelfieModeHead);

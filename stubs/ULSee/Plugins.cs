@@ -1,4 +1,4 @@
-// Stand-in for the ULSee face-tracker plug-in (ULSTrackerForUnity): no tracker device here; a test enables it and sets points, pose and preview.
+// Stand-in for the ULSee face-tracker plug-in (ULSTrackerForUnity): its init checks the licence key and always refuses (there is no key here); points and pose are what a test sets, the face's scale in the image is 1.
 using System;
 using UnityEngine;
 
@@ -9,39 +9,14 @@ namespace ULSTrackerForUnity
         public static Action<Texture, int> OnPreviewStart;
         public static Action<Texture> OnPreviewUpdate;
 
-        public static bool StandInTrackerAvailable;
         public static float[] StandInPoints;
         public static float[] StandInPose;
-        public static float StandInScaleInImage = 1f;
-        public static Texture StandInPreview;
 
-        static bool _running, _previewStarted;
+        static Plugins() { StandIn.EngineLoop.Resetting += () => { OnPreviewStart = null; OnPreviewUpdate = null; StandInPoints = StandInPose = null; }; }
 
-        static Plugins() { StandIn.EngineLoop.Resetting += ULS_UnityTrackerTerminate; }
+        public static int ULS_UnityTrackerInit() => -1;
 
-        public static int ULS_UnityTrackerInit()
-        {
-            if (!StandInTrackerAvailable) return -1;
-            _running = true;
-            _previewStarted = false;
-            StandIn.EngineLoop.TweenUpdate -= Tick;
-            StandIn.EngineLoop.TweenUpdate += Tick;
-            return 0;
-        }
-
-        public static void ULS_UnityTrackerTerminate()
-        {
-            _running = _previewStarted = false;
-            StandIn.EngineLoop.TweenUpdate -= Tick;
-        }
-
-        static void Tick()
-        {
-            if (!_running) return;
-            if (StandInPreview == null) StandInPreview = new Texture2D(640, 480);
-            if (!_previewStarted) { _previewStarted = true; OnPreviewStart?.Invoke(StandInPreview, 0); }
-            else OnPreviewUpdate?.Invoke(StandInPreview);
-        }
+        public static void ULS_UnityTrackerTerminate() { }
 
         public static void ULS_UnityCalibration(float[] intrinsic, int width, int height, float[] fovx, float[] fovy)
         {
@@ -51,7 +26,7 @@ namespace ULSTrackerForUnity
 
         public static int ULS_UnityGetPoints(float[] points)
         {
-            if (!_previewStarted || StandInPoints == null) return 0;
+            if (StandInPoints == null) return 0;
             Array.Copy(StandInPoints, points, Math.Min(points.Length, StandInPoints.Length));
             return StandInPoints.Length / 2;
         }
@@ -61,6 +36,6 @@ namespace ULSTrackerForUnity
             for (int i = 0; i < 16 && i < matrix.Length; i++) matrix[i] = StandInPose != null ? StandInPose[i] : (i % 5 == 0 ? 1f : 0f);
         }
 
-        public static float ULS_UnityGetScaleInImage() => StandInScaleInImage;
+        public static float ULS_UnityGetScaleInImage() => 1f;
     }
 }
