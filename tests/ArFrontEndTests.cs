@@ -277,6 +277,7 @@ public class ArFrontEndTests
             spikes.transformEffect = x.record.transformController;
         });
         // The tracker's init refuses the key (there is none here); the test does what the plug-in does after a good one.
+        Assert.Equal(TrackStatus.Off, uls.TrackerStatus);
         ULSTrackerForUnity.Plugins.OnPreviewStart(new Texture2D(640, 480), 0);
         ULSTrackerForUnity.Plugins.StandInPose = new float[] { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 1, 2, 3, 1 };
         ULSTrackerForUnity.Plugins.StandInPoints = new float[132];

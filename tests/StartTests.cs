@@ -16,6 +16,7 @@ using Eltanix.XML;
 using NatCamU.Core;
 using StandIn;
 using UnityEngine;
+using UnityEngine.Android;
 using UnityEngine.SceneManagement;
 using Xunit;
 
@@ -154,24 +155,30 @@ public class StartTests
         Assert.Equal(0f, manager.termsCG.alpha);
     }
 
+    // The user allows every permission asked for, or refuses them where the device has granted the camera (write refused) or write (camera refused).
     [Fact]
-    public void GateWithFrontCameraGyroAndNewAndroidLoadsTheMainScene()
+    public void GateWithFrontCameraGyroAndNewAndroidLoadsTheMainSceneAndARefusedPermissionTheFallback()
     {
-        World.Fresh();
         DeviceCamera.StandInCameras.AddRange(new[] { Facing.Rear, Facing.Front });
         SystemInfo.supportsGyroscope = true;
         AndroidJNI.StandInStaticIntFields["android/os/Build$VERSION.SDK_INT"] = 26;
         try
         {
-            var manager = StartGate();
-            RunUntil(() => manager.termsCG.interactable);
-            Program.Click("AcceptButton");
-            Assert.True(manager.permissionsCG.interactable);
-            Program.Click("AllowButton");
-            RunUntil(() => SceneManager.GetActiveScene().name != "init");
-            Assert.Equal("FaceTrackingPrototype", SceneManager.GetActiveScene().name);
-            Assert.True(PlayerPrefsX.GetBool("passedPermissions"));
-            Assert.False(PlayerPrefsX.GetBool("useDeviceFallbacks", true));
+            foreach (var granted in new[] { null, "android.permission.CAMERA", Renneren.Tools.ICanHaz.ExternalWritePermission })
+            {
+                World.Fresh();
+                if (granted != null) { Permission.StandInGranted.Add(granted); Permission.StandInDeny = true; }
+                var manager = StartGate();
+                RunUntil(() => manager.termsCG.interactable);
+                Program.Click("AcceptButton");
+                Assert.True(manager.permissionsCG.interactable);
+                Program.Click("AllowButton");
+                RunUntil(() => SceneManager.GetActiveScene().name != "init");
+                Assert.Equal(granted == null ? "FaceTrackingPrototype" : "FaceTrackingSimple", SceneManager.GetActiveScene().name);
+                Assert.Equal(granted == null, PlayerPrefsX.GetBool("passedPermissions"));
+                Assert.Equal(granted != null, PlayerPrefsX.GetBool("useDeviceFallbacks", true));
+                Assert.Equal(granted == "android.permission.CAMERA", LogRecorder.Lines.Contains("Log: FAILED TO GET WRITE PERMISSION"));
+            }
         }
         finally
         {
@@ -181,11 +188,13 @@ public class StartTests
         }
     }
 
+    // Where write permission is not yet granted the gate asks for it and, allowed, loads itself again.
     static DeviceManager StartGate()
     {
         Guardian.spawned = false;
         EntryScenes.Register();
         SceneManager.LoadScene("init");
+        EngineLoop.Frame(1f / 30f);
         EngineLoop.Frame(1f / 30f);
         return UnityEngine.Object.FindObjectOfType<DeviceManager>();
     }

@@ -1,4 +1,5 @@
 using System;
+using UnityEngine.Android;
 
 namespace Renneren.Tools
 {
@@ -11,12 +12,21 @@ namespace Renneren.Tools
 
         public bool HazIt(string permission)
         {
-            return true;
+            return Permission.HasUserAuthorizedPermission(permission);
         }
 
         public void CanIHaz(string permission)
         {
-            if (OnPermissionRequestResult != null) OnPermissionRequestResult(true);
+            var callbacks = new PermissionCallbacks();
+            callbacks.PermissionGranted += p => Answer(true);
+            callbacks.PermissionDenied += p => Answer(false);
+            callbacks.PermissionDeniedAndDontAskAgain += p => Answer(false);
+            Permission.RequestUserPermission(permission, callbacks);
+        }
+
+        void Answer(bool granted)
+        {
+            if (OnPermissionRequestResult != null) OnPermissionRequestResult(granted);
         }
     }
 }
