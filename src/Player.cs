@@ -122,7 +122,6 @@ using PKit;
 				// The pointer is cleared so that a later hit during this sequence still sends
 				// PlayerDamage.
 				pointerDown = false;
-				currentSequence.value = CannonboltSequence();
 				break;
 			case State.TakeDamage:
 				currentSequence.value = TakeDamageSequence();		

@@ -12,14 +12,11 @@ public class PlayerAnimatorManager : MonoBehaviour {
         Messenger.AddListener("PlayerCannonbolt", HandlePlayerHandsDown);
         Messenger.AddListener("PlayerRevert", HandlePlayerHandsUp);
 
-        if(PKit.Singleton<Player>.instance.character == Player.Character.Stinkfly)
             Messenger.AddListener("PlayerAttackEnd", HandlePlayerAttackEnd);
-        if(PKit.Singleton<Player>.instance.character == Player.Character.Fourarms)
         {
             Messenger.AddListener("PlayerSonic", HandlePlayerSonic);
             Messenger.AddListener("EnterFourarmsChargeLoop", HandleFourarmsChargeLoop);
         }
-        if(PKit.Singleton<Player>.instance.character == Player.Character.Heatblast)
         {
             Messenger.AddListener("HeatblastAttackCharge", HandleHeatblastAttackCharge);
             Messenger.AddListener("HeatblastAttackRelease", HandleHeatblastAttackRelease);

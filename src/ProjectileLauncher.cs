@@ -46,11 +46,11 @@ public class ProjectileLauncher : EquipItem {
         if(damage > 0) newProjectile.damage = damage;
     }
 
-    void OnEnable() {
+    protected virtual void OnEnable() {
         PKit.Singleton<Player>.instance.state.OnChanged += HandlePlayerStateChanged;
     }
 
-    void OnDisable() {
+    protected virtual void OnDisable() {
         PKit.Singleton<Player>.instance.state.OnChanged -= HandlePlayerStateChanged;
         
         if(GameController.isQuitting) return;

@@ -26,7 +26,18 @@ public class ProjectileLauncherFourArms : ProjectileLauncher
         projectile.gameObject.SetActive(false);
         charge.OnValueChanged += HandleChargeUpdated;
         charge.SetToMin();
+    }
+
+    protected override void OnEnable()
+    {
+        base.OnEnable();
         GameController.state.OnChanged += HandleGameStateChanged;
+    }
+
+    protected override void OnDisable()
+    {
+        base.OnDisable();
+        GameController.state.OnChanged -= HandleGameStateChanged;
     }
 
     void HandleGameStateChanged(GameController.State newState)

@@ -19,6 +19,11 @@ public class SkyboxManager : MonoBehaviour
 		GameController.state.OnChanged += HandleGameStateChanged;
 	}
 
+	void OnDisable()
+	{
+		GameController.state.OnChanged -= HandleGameStateChanged;
+	}
+
 	private void HandleGameStateChanged(GameController.State state)
 	{
 		switch (state)

@@ -73,10 +73,10 @@ public class ShooterTests
     [Fact]
     public void HeroesAttackTakeDamageAndPowerMove()
     {
-        var s = Load(() => { PlayerPrefs.SetInt("currentCharacter", 1); PlayerPrefs.SetInt("totalScore", 2000); });
-        Assert.Equal(Player.Character.Heatblast, s.player.character);
+        var s = Load(() => { PlayerPrefs.SetInt("currentCharacter", 2); PlayerPrefs.SetInt("totalScore", 2000); });
+        Assert.Equal(Player.Character.Stinkfly, s.player.character);
         var l = s.player.projectileLaunchers;
-        Assert.True(s.player.characterObjects[1].activeSelf && l[1].gameObject.activeSelf && !l[0].gameObject.activeSelf);
+        Assert.True(s.player.characterObjects[2].activeSelf && l[2].gameObject.activeSelf && !l[0].gameObject.activeSelf);
         s.enemies.laserDronePrefab.actionDelay = new MinMaxFloat(60, 70, 60);
         s.Next(1f);
         for (int hero = 0; hero < 4; hero++)
@@ -92,7 +92,8 @@ public class ShooterTests
             if (hero == 3) Assert.True(l[3].GetComponentInChildren<Projectile_Persistent>().gameObject.activeSelf && Object.FindObjectOfType<FourArmsSonicFxManager>()._renderer.gameObject.activeSelf);
             s.Step(2f);
         }
-        Assert.True(s.arms.GetBool("AttackRightCharge") && s.arms.GetBool("AttackRightRelease"));
+        // The heroes switched to play their own arm animations: Heatblast's charge and release, Four Arms' charge loop and sonic clap.
+        Assert.True(s.arms.GetBool("AttackRightCharge") && s.arms.GetBool("AttackRightRelease") && s.arms.GetBool("Charging") && s.arms.GetBool("Sonic"));
         // A hit lowers health, shakes the phone and plays the damage animation.
         int vibrations = Handheld.StandInVibrateCount;
         s.player.TakeDamage(1f);
@@ -100,7 +101,10 @@ public class ShooterTests
         // Full power: Cannonbolt rolls over the active enemies.
         Input.StandInPressKey(KeyCode.E); s.Step(1.2f);
         Assert.True(s.ui.powerButton.interactable);
+        AkSoundEngine.StandInPostedEvents.Clear();
         s.ui.powerButton.onClick.Invoke();
+        // One press: the Omnitrix sound from the button and from the transformation, Cannonbolt once.
+        Assert.Equal(2, AkSoundEngine.StandInPostedEvents.Count(p => p.Key == "OmniTransform")); Assert.Single(AkSoundEngine.StandInPostedEvents, p => p.Key == "Cannonbolt");
         Assert.Equal(Player.State.Special, s.player.state.value); Assert.Equal(0f, s.player.power.value);
         Assert.True(s.player.cannonBoltAnimator.GetBool("Activate") && s.arms.GetBool("HandsDown"));
         s.Step(6.5f);
@@ -166,6 +170,22 @@ public class ShooterTests
         Assert.Equal(1f, s.ui.losePanelFader.GetComponent<CanvasGroup>().alpha); Assert.Equal(0f, s.ui.winPanelFader.GetComponent<CanvasGroup>().alpha);
         Assert.EndsWith(" 1", s.ui.waveNumText.text);
         Assert.EndsWith(" 1", s.ui.enemiesDestroyedText.text); Assert.EndsWith(" 5", s.ui.damageTakenText.text); Assert.Matches(" 0:0[0-9]$", s.ui.timeTakenText.text);
+        NoErrors();
+    }
+
+    [Fact]
+    public void ReloadLeavesOneRoundHandlerEach()
+    {
+        var s = Load(() => { PlayerPrefs.SetInt("currentCharacter", 3); PlayerPrefs.SetInt("totalScore", 2000); });
+        EngineLoop.SendToAll("OnApplicationFocus", true); s.Step(0.1f);
+        int Logged(string text) => LogRecorder.Lines.Count(l => l.Contains(text));
+        // After the reload a round start loads one skybox, and a round ending while Four Arms holds a charge throws one punch.
+        s.Next(0.5f);
+        Assert.Equal(1, Logged("SKYBOXMANAGER || Loading"));
+        s.ui.SelectCharacter(0); s.ui.SelectCharacter(3);
+        Input.StandInSetMouse(new Vector3(800, 200), true); s.Step(0.3f);
+        s.game.EnterEndState(); s.Step(0.5f);
+        Assert.Equal(1, Logged("Beginning of punch"));
         NoErrors();
     }
 
