@@ -182,6 +182,7 @@ public class ShooterTests
         // After the reload a round start loads one skybox, and a round ending while Four Arms holds a charge throws one punch.
         s.Next(0.5f);
         Assert.Equal(1, Logged("SKYBOXMANAGER || Loading"));
+        // Switched away and back, Four Arms still answers the round's end.
         s.ui.SelectCharacter(0); s.ui.SelectCharacter(3);
         Input.StandInSetMouse(new Vector3(800, 200), true); s.Step(0.3f);
         s.game.EnterEndState(); s.Step(0.5f);
