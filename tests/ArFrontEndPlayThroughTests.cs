@@ -71,6 +71,10 @@ public class ArFrontEndPlayThroughTests
             Assert.Equal(3, Player.instance.enemiesDestroyed);
             Assert.True(Player.instance.health.value > 0);
             // Two more waves, each with a hero the driver picks, told in a story and in the metrics table.
+            // The driver takes the newly loaded scene's player and buttons: shots fired in every level.
+            int fired = 0; var firedPerLevel = new System.Collections.Generic.List<int>();
+            Renneren.EventSystem.Messenger.AddListener("Release", () => fired++, true);
+            GameController.state.OnChanged += st => { if (st == GameController.State.End) { firedPerLevel.Add(fired); fired = 0; } };
             driver.PlayXLevels(2);
             Until("Log: Finished 2 Levels Test");
             string tables = Path.Combine(Application.persistentDataPath, "CloudConnector");
@@ -78,6 +82,8 @@ public class ArFrontEndPlayThroughTests
             string story = (string)JObject.Parse(File.ReadAllText(Path.Combine(tables, "Story.jsonl")))["story"];
             Assert.Equal(2, story.Split("Starting Wave").Length - 1);
             Assert.Matches("Wave 1 in [0-9]+ on attempt 1 using (Diamondhead|Heatblast|Stinkfly)", story);
+            Assert.Equal(2, firedPerLevel.Count);
+            Assert.DoesNotContain(0, firedPerLevel);
             NoErrors();
         }
         finally { Environment.SetEnvironmentVariable("HOME", home); }

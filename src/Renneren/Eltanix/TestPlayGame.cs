@@ -438,6 +438,7 @@ namespace Renneren.Eltanix
 
     IEnumerator CoWaitForScene(int scene, Promise promise)
     {
+      yield return null;
       while (SceneManager.GetActiveScene().buildIndex != scene)
       {
         yield return new WaitForEndOfFrame();
