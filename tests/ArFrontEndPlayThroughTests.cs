@@ -52,7 +52,7 @@ public class ArFrontEndPlayThroughTests
     {
         ShooterScene.Fresh(() => { PlayerPrefs.SetInt("totalScore", 2000); PlayerPrefsX.SetBool("useDeviceFallbacks", true); });
         ArFrontEndScene.Register(TestInterface);
-        ShooterScene.Register();
+        var shooter = ShooterScene.Register();
         string home = Environment.GetEnvironmentVariable("HOME");
         Environment.SetEnvironmentVariable("HOME", Application.persistentDataPath);
         string pictures = Directory.CreateDirectory(Path.Combine(Application.persistentDataPath, "Pictures", "Ben10Screenshots")).FullName;
@@ -75,6 +75,8 @@ public class ArFrontEndPlayThroughTests
             int fired = 0; var firedPerLevel = new System.Collections.Generic.List<int>();
             Renneren.EventSystem.Messenger.AddListener("Release", () => fired++, true);
             GameController.state.OnChanged += st => { if (st == GameController.State.End) { firedPerLevel.Add(fired); fired = 0; } };
+            // A wave's end screen that can't be pressed (no next button): the driver still goes on through the unlock screen.
+            GameController.state.OnChanged += st => { if (st == GameController.State.End) shooter.ui.endPanel_nextButton = null; };
             driver.PlayXLevels(2);
             Until("Log: Finished 2 Levels Test");
             string tables = Path.Combine(Application.persistentDataPath, "CloudConnector");

@@ -12,6 +12,7 @@ namespace RSG
         IPromise Then(Action onResolved);
         IPromise ThenSequence(Func<IEnumerable<Func<IPromise>>> chain);
         IPromise Catch(Action<Exception> onRejected);
+        IPromise Finally(Func<IPromise> onComplete);
         void Done(Action onResolved);
     }
 
@@ -101,6 +102,9 @@ namespace RSG
             });
             return result;
         }
+
+        // Runs the function once the promise settles, resolved or rejected; the result follows the function's promise.
+        public IPromise Finally(Func<IPromise> onComplete) => Catch(e => { }).Then(onComplete);
 
         // Ends a chain: runs the action on resolve; a rejection that reaches here goes nowhere.
         public void Done(Action onResolved) => Subscribe(onResolved, e => { });

@@ -638,7 +638,7 @@ namespace Renneren.Eltanix
         case GameController.State.End:
           return ClickThroughWaveEndScreen()
             .Then(() => waitTimer.WaitFor(1.0f))
-            .Then(ClickThroughUnlockScreen);
+            .Finally(ClickThroughUnlockScreen);
 
         default:
           return Promise.Rejected(new Exception("Couldn't get to Play State"));
