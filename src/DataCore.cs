@@ -13,7 +13,7 @@ public static class DataCore
 {
 	public static int totalScore = 0;
 
-	public static MinMaxInt diamondHeadUnlocked = new MinMaxInt(0,1,0);
+	public static MinMaxInt diamondHeadUnlocked = new MinMaxInt(0,1,1);
 	public static MinMaxInt heatBlastUnlocked = new MinMaxInt(0,200,0);
 	public static MinMaxInt stinkFlyUnlocked = new MinMaxInt(0,900,0);
 	public static MinMaxInt fourArmsUnlocked = new MinMaxInt(0,1600,0);

@@ -37,6 +37,20 @@ public class ArFrontEndTests
     }
 
     [Fact]
+    public void PlayFromHomeOnANewAppStartKeepsTheSavedHero()
+    {
+        ArFrontEndScene.Load();
+        typeof(DataCore).TypeInitializer.Invoke(null, null); // the unlock values as a new app start has them
+        PlayerPrefs.SetInt("totalScore", 1600); PlayerPrefs.SetInt("currentCharacter", 3);
+        Program.Click("HomePlayButton");
+        EngineLoop.Run(3f);
+        Input.StandInPressKey(KeyCode.X);
+        EngineLoop.Run(2f);
+        Assert.Equal("shooterMain", SceneManager.GetActiveScene().name);
+        Assert.Equal(3, PlayerPrefs.GetInt("currentCharacter"));
+    }
+
+    [Fact]
     public void CarouselCyclesHeroesAndLocksThoseBelowTheSavedScore()
     {
         var s = ArFrontEndScene.Load();
