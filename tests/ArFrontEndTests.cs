@@ -318,6 +318,19 @@ public class ArFrontEndTests
     }
 
     [Fact]
+    public void FourArmsOnceUnlockedGetsItsBindingsAndItsFaceMoves()
+    {
+        var s = ArFrontEndScene.Load();
+        PlayerPrefs.SetInt("totalScore", 1600);
+        Program.Click("HomeTransformButton");
+        for (int i = 0; i < 3; i++) Program.Click("NextButton");
+        s.tracker.ActionUnits = new[] { new Visage.ActionUnitData { Name = "au_lower_lip_drop", Value = 0.5f } };
+        EngineLoop.Run(0.5f);
+        Assert.Equal("au_lower_lip_drop -> FourarmsMesh", s.tracker.GetComponents<Visage.ActionUnitBinding>().Single().Name);
+        Assert.Equal(50f, s.chars.characterRendererAssists[3].smr.GetBlendShapeWeight(0));
+    }
+
+    [Fact]
     public void AnInvalidBindingEntryIsReportedAndTheRestAreStillBound()
     {
         var s = ArFrontEndScene.Load();
