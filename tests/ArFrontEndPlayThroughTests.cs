@@ -52,7 +52,7 @@ public class ArFrontEndPlayThroughTests
     {
         ShooterScene.Fresh(() => { PlayerPrefs.SetInt("totalScore", 2000); PlayerPrefsX.SetBool("useDeviceFallbacks", true); });
         ArFrontEndScene.Register(TestInterface);
-        ShooterScene.Register();
+        var shooter = ShooterScene.Register();
         string home = Environment.GetEnvironmentVariable("HOME");
         Environment.SetEnvironmentVariable("HOME", Application.persistentDataPath);
         string pictures = Directory.CreateDirectory(Path.Combine(Application.persistentDataPath, "Pictures", "Ben10Screenshots")).FullName;
@@ -71,6 +71,12 @@ public class ArFrontEndPlayThroughTests
             Assert.Equal(3, Player.instance.enemiesDestroyed);
             Assert.True(Player.instance.health.value > 0);
             // Two more waves, each with a hero the driver picks, told in a story and in the metrics table.
+            // The driver takes the newly loaded scene's player and buttons: shots fired in every level.
+            int fired = 0; var firedPerLevel = new System.Collections.Generic.List<int>();
+            Renneren.EventSystem.Messenger.AddListener("Release", () => fired++, true);
+            GameController.state.OnChanged += st => { if (st == GameController.State.End) { firedPerLevel.Add(fired); fired = 0; } };
+            // A wave's end screen that can't be pressed (no next button): the driver still goes on through the unlock screen.
+            GameController.state.OnChanged += st => { if (st == GameController.State.End) shooter.ui.endPanel_nextButton = null; };
             driver.PlayXLevels(2);
             Until("Log: Finished 2 Levels Test");
             string tables = Path.Combine(Application.persistentDataPath, "CloudConnector");
@@ -78,6 +84,8 @@ public class ArFrontEndPlayThroughTests
             string story = (string)JObject.Parse(File.ReadAllText(Path.Combine(tables, "Story.jsonl")))["story"];
             Assert.Equal(2, story.Split("Starting Wave").Length - 1);
             Assert.Matches("Wave 1 in [0-9]+ on attempt 1 using (Diamondhead|Heatblast|Stinkfly)", story);
+            Assert.Equal(2, firedPerLevel.Count);
+            Assert.DoesNotContain(0, firedPerLevel);
             NoErrors();
         }
         finally { Environment.SetEnvironmentVariable("HOME", home); }

@@ -37,6 +37,20 @@ public class ArFrontEndTests
     }
 
     [Fact]
+    public void PlayFromHomeOnANewAppStartKeepsTheSavedHero()
+    {
+        ArFrontEndScene.Load();
+        typeof(DataCore).TypeInitializer.Invoke(null, null); // the unlock values as a new app start has them
+        PlayerPrefs.SetInt("totalScore", 1600); PlayerPrefs.SetInt("currentCharacter", 3);
+        Program.Click("HomePlayButton");
+        EngineLoop.Run(3f);
+        Input.StandInPressKey(KeyCode.X);
+        EngineLoop.Run(2f);
+        Assert.Equal("shooterMain", SceneManager.GetActiveScene().name);
+        Assert.Equal(3, PlayerPrefs.GetInt("currentCharacter"));
+    }
+
+    [Fact]
     public void CarouselCyclesHeroesAndLocksThoseBelowTheSavedScore()
     {
         var s = ArFrontEndScene.Load();
@@ -302,6 +316,19 @@ public class ArFrontEndTests
         Assert.False(s.chars.characterFacePrefabs[0].activeSelf);
         Assert.False(spikes.screenEffect.GetBool("Active"));
         NoExceptions();
+    }
+
+    [Fact]
+    public void FourArmsOnceUnlockedGetsItsBindingsAndItsFaceMoves()
+    {
+        var s = ArFrontEndScene.Load();
+        PlayerPrefs.SetInt("totalScore", 1600);
+        Program.Click("HomeTransformButton");
+        for (int i = 0; i < 3; i++) Program.Click("NextButton");
+        s.tracker.ActionUnits = new[] { new Visage.ActionUnitData { Name = "au_lower_lip_drop", Value = 0.5f } };
+        EngineLoop.Run(0.5f);
+        Assert.Equal("au_lower_lip_drop -> FourarmsMesh", s.tracker.GetComponents<Visage.ActionUnitBinding>().Single().Name);
+        Assert.Equal(50f, s.chars.characterRendererAssists[3].smr.GetBlendShapeWeight(0));
     }
 
     [Fact]

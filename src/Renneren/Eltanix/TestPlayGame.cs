@@ -438,6 +438,7 @@ namespace Renneren.Eltanix
 
     IEnumerator CoWaitForScene(int scene, Promise promise)
     {
+      yield return null;
       while (SceneManager.GetActiveScene().buildIndex != scene)
       {
         yield return new WaitForEndOfFrame();
@@ -637,7 +638,7 @@ namespace Renneren.Eltanix
         case GameController.State.End:
           return ClickThroughWaveEndScreen()
             .Then(() => waitTimer.WaitFor(1.0f))
-            .Then(ClickThroughUnlockScreen);
+            .Finally(ClickThroughUnlockScreen);
 
         default:
           return Promise.Rejected(new Exception("Couldn't get to Play State"));
