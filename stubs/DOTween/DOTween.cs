@@ -26,11 +26,14 @@ namespace DG.Tweening
 
         internal static void Remove(Tween t) => tweens.Remove(t);
 
-        // A tween made since the last update gets its first step here, delay first.
+        // A tween made since the last update gets its first step here, delay first. As in DOTween's safe mode, a tween
+        // whose update throws is reported and killed, and the others go on.
         static void Update()
         {
             foreach (var t in tweens.ToArray())
-                if (t.active) t.Advance(t.isIndependentUpdate ? UnityEngine.Time.unscaledDeltaTime : UnityEngine.Time.deltaTime);
+                if (t.active)
+                    try { t.Advance(t.isIndependentUpdate ? UnityEngine.Time.unscaledDeltaTime : UnityEngine.Time.deltaTime); }
+                    catch (System.Exception ex) { UnityEngine.Debug.LogWarning("DOTween safe mode: a tween's update threw and the tween was killed: " + ex.Message); t.Kill(); }
             tweens.RemoveAll(t => !t.active);
         }
 
