@@ -336,6 +336,7 @@ public class EconomyTests
     {
         var prefab = Prefab.Create(name);
         prefab.AddComponent<SphereCollider>();
+        prefab.AddComponent<Rigidbody>().useGravity = false;
         prefab.AddComponent(kind);
         prefab.AddComponent<RegisterWithCollectibleTracker>();
         return prefab.transform;

@@ -193,12 +193,20 @@ public class LevelPlayHudTests
         Hit(bot, 10f);
         Assert.Equal("000001", Answers());
         var hit = tree.GetVariable("Hit");
-        bot.SendMessage("OnTriggerEnter", wall.GetComponent<Collider>());
-        Assert.Equal(false, hit.GetValue());
-        wall.layer = LayerMask.NameToLayer("Projectile");
-        bot.SendMessage("OnTriggerEnter", wall.GetComponent<Collider>());
-        Assert.Equal(true, hit.GetValue());
-        bot.SendMessage("OnTriggerExit", wall.GetComponent<Collider>());
+        var shot = new GameObject("Shot", typeof(Rigidbody), typeof(SphereCollider));
+        shot.GetComponent<Rigidbody>().useGravity = false;
+        shot.GetComponent<Collider>().isTrigger = true;
+        object Into(int layer)   // a shot on the layer flies down into the bot
+        {
+            shot.layer = layer;
+            shot.transform.position = bot.transform.position + Vector3.up * 2f;
+            shot.GetComponent<Rigidbody>().velocity = Vector3.down * 10f;
+            EngineLoop.Run(0.2f);
+            return hit.GetValue();
+        }
+        Assert.Equal(false, Into(0));
+        Assert.Equal(true, Into(LayerMask.NameToLayer("Projectile")));
+        EngineLoop.Run(0.3f);   // and out of it
         Assert.Equal(false, hit.GetValue());
         NoExceptions();
     }
@@ -209,6 +217,8 @@ public class LevelPlayHudTests
         World.Fresh();
         Globals.SaveData = new SaveBuilder().Finish();
         var missile = Prefab.Create("Stink Missile");
+        missile.AddComponent<SphereCollider>().radius = 0.25f;
+        missile.AddComponent<Rigidbody>().useGravity = false;
         missile.AddComponent<OnProjectileEnter>();
         Homing Steer(float speed, float slowRadius) => missile.AddComponent<Homing>().Set("m_maxSpeed", speed).Set("m_targetRadius", slowRadius).Set("m_forceMode", ForceMode.VelocityChange);
         var close = Steer(4f, 4f);
@@ -226,10 +236,10 @@ public class LevelPlayHudTests
         var shot = Object.FindObjectOfType<StinkflyMissile>();
         EngineLoop.Run(0.2f);
         Near(new Vector3(0f, 0f, 20f), shot.GetComponent<Rigidbody>().velocity);
-        shot.transform.position = new Vector3(0f, 0f, 7f);   // where its flight has taken it
-        EngineLoop.Run(0.2f);
-        Near(new Vector3(0f, 0f, 3f), shot.GetComponent<Rigidbody>().velocity);
-        shot.SendMessage("OnCollisionEnter", new Collision(clown.GetComponent<Collider>()));
+        EngineLoop.Run(0.5f);   // inside the slow radius the close range homing flies as fast as the distance left
+        Near(clown.transform.position - shot.transform.position, shot.GetComponent<Rigidbody>().velocity);
+        Assert.Equal(50f, HP(clown));
+        EngineLoop.Run(2.5f);
         Assert.Equal(41f, HP(clown));
         NoExceptions();
     }

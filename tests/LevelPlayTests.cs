@@ -170,13 +170,16 @@ public class LevelPlayTests
         var minion = EnemyPrefab("Bee", ("HEALTH", 10f));
         var shot = Prefab.Create("Shot");
         Stats(shot, ("BASIC_ATTACK_DAMAGE", 4f), ("DAMAGE_MULTIPLIER", 1f));
-        shot.AddComponent<Rigidbody>();
+        shot.AddComponent<SphereCollider>().radius = 0.25f;
+        shot.AddComponent<Rigidbody>().useGravity = false;
         shot.AddComponent<Eltanix.Gameplay.Projectile>().Set("m_speed", 5f);
         var prefab = EnemyPrefab("Queen", ("HEALTH", 50f), ("BASIC_ATTACK_DAMAGE", 5f), ("DAMAGE_MULTIPLIER", 2f));
         prefab.AddComponent<EnemyMelee>();
         var model = Child(prefab, "Model");
         model.AddComponent<PassMeleeEventUpwards>();
-        model.AddComponent<Eltanix.Animation.SpawnPrefab>().Set("m_spawnPoint", model.transform);
+        var mouth = Child(model, "Mouth");
+        mouth.transform.localPosition = new Vector3(0f, 0f, 1.5f);
+        model.AddComponent<Eltanix.Animation.SpawnPrefab>().Set("m_spawnPoint", mouth.transform);
         var tree = prefab.AddComponent<BehaviorTree>();
         tree.SetVariable("Count", new SharedInt());
         tree.SetVariable("Limit", (SharedInt)2);
@@ -203,13 +206,14 @@ public class LevelPlayTests
         Assert.Equal(2, tree.GetVariable("Count").GetValue());
         var minions = Object.FindObjectsOfType<EnemyPositioning>().Where(p => p.name.StartsWith("Bee")).ToArray();
         Assert.Equal(2, minions.Length);
+        Assert.All(minions, m => Assert.True(Vector3.Distance(queen.transform.Find("Model").position, m.transform.position) < 0.01f));
         PoolBoss.Despawn(minions[0].transform);
         Assert.Equal(1, tree.GetVariable("Count").GetValue());
         queen.transform.Find("Model").SendMessage("OnEnemyMelee");
         Assert.Equal(90f, HP(ben));
         queen.transform.Find("Model").SendMessage("OnSpawnPrefab", shot);
         var projectile = Object.FindObjectOfType<Eltanix.Gameplay.Projectile>();
-        projectile.SendMessage("OnCollisionEnter", new Collision(player.GetComponent<Collider>()));
+        EngineLoop.Run(4.5f);   // it flies from the queen's mouth to the player
         Assert.Equal(86f, HP(ben));
         Assert.False(projectile.gameObject.activeSelf);
         NoExceptions();

@@ -70,12 +70,22 @@ public class ShooterScene
         return e;
     }
 
-    public static Projectile ProjectilePrefab(string n)
+    // A shot: a small trigger on a kinematic body that flies forward once launched (a held fireball waits for its release).
+    public static Projectile ProjectilePrefab(string n, bool flies = true)
     {
-        var go = Prefab.Create(n); go.layer = LayerMask.NameToLayer("Projectile"); go.AddComponent<SphereCollider>();
+        var go = Prefab.Create(n); go.layer = LayerMask.NameToLayer("Projectile");
+        var shape = go.AddComponent<SphereCollider>(); shape.isTrigger = true; shape.radius = 0.25f; go.AddComponent<Rigidbody>().isKinematic = true;
         var p = go.AddComponent<Projectile>(); p.damage = 0.5f;
         p.particleSystems = new[] { G("Fire", go).AddComponent<ParticleSystem>(), G("Glow", go).AddComponent<ParticleSystem>() };
-        go.AddComponent<MoveForward>().enabled = false; go.AddComponent<DestroyBehavior>().enabled = false;
+        var move = go.AddComponent<MoveForward>(); move.speed = 20f; move.enabled = flies; go.AddComponent<DestroyBehavior>().enabled = flies;
+        return p;
+    }
+
+    // A stream or clap's reach: a long trigger box ahead of the launcher, on a kinematic body.
+    static Projectile_Persistent Reach(Projectile_Persistent p)
+    {
+        var box = p.gameObject.AddComponent<BoxCollider>(); box.isTrigger = true; box.center = new Vector3(0, 0, 10); box.size = new Vector3(2, 2, 20);
+        p.gameObject.AddComponent<Rigidbody>().isKinematic = true;
         return p;
     }
 
@@ -104,13 +114,13 @@ public class ShooterScene
         var dh = A<ProjectileLauncherDiamondhead>("DiamondheadLauncher", pivot);
         dh.leftHand = Hand("DhLeft"); dh.rightHand = Hand("DhRight"); dh.projectilePrefab = ProjectilePrefab("Shard");
         var hb = A<ProjectileLauncherHeatblast>("HeatblastLauncher", pivot);
-        hb.leftHand = Hand("HbLeft"); hb.rightHand = Hand("HbRight"); hb.projectilePrefab = ProjectilePrefab("Fireball");
+        hb.leftHand = Hand("HbLeft"); hb.rightHand = Hand("HbRight"); hb.projectilePrefab = ProjectilePrefab("Fireball", false);
         var sf = A<ProjectileLauncherStinkFly>("StinkflyLauncher", pivot);
         sf.leftHand = Hand("SfLeft"); sf.rightHand = Hand("SfRight"); sf.projectilePrefab = ProjectilePrefab("Slimeball");
-        sf.projectile = A<Projectile_Persistent>("SlimeStream", sf.gameObject); sf.leftFX = G("LeftFX", pivot); sf.rightFX = G("RightFX", pivot); sf.fullChargeFX = G("FullFX", pivot);
+        sf.projectile = Reach(A<Projectile_Persistent>("SlimeStream", sf.gameObject)); sf.leftFX = G("LeftFX", pivot); sf.rightFX = G("RightFX", pivot); sf.fullChargeFX = G("FullFX", pivot);
         var fa = A<ProjectileLauncherFourArms>("FourarmsLauncher", pivot);
         fa.leftHand = Hand("FaLeft"); fa.rightHand = Hand("FaRight");
-        fa.projectile = A<Projectile_Persistent>("Thunderclap", fa.gameObject);
+        fa.projectile = Reach(A<Projectile_Persistent>("Thunderclap", fa.gameObject));
         fa.sonicFX = A<FourArmsSonicFxManager>("SonicFX", pivot); fa.sonicFX._renderer = A<MeshRenderer>("SonicRing", fa.sonicFX.gameObject); fa.sonicFX._renderer.material = new Material(Shader.Find("Sonic"));
         player.projectileLaunchers = new ProjectileLauncher[] { dh, hb, sf, fa };
         arms = A<Animator>("Arms", pivot);
@@ -181,11 +191,10 @@ public class ShooterScene
         for (float t = 0; t < seconds && GameController.state.value != s; t += 1f / 30f) EngineLoop.Frame(1f / 30f);
     }
 
-    // A hit as the engine would send it: a projectile's trigger enters the enemy's body.
+    // A hit: a shot fired into the enemy's body from a metre in front of it; it lands in the next frames.
     public static void Hit(Enemy e, float damage)
     {
-        var shot = Object.Instantiate(ProjectilePrefab("Shot")); shot.damage = damage;
-        e.healthStatus.SendMessage("OnTriggerEnter", shot.GetComponent<Collider>());
-        shot.SendMessage("OnTriggerEnter", e.collider);
+        Vector3 at = e.collider.transform.position, from = at - at.normalized;
+        Object.Instantiate(ProjectilePrefab("Shot"), from, Quaternion.LookRotation(at - from)).damage = damage;
     }
 }

@@ -113,6 +113,30 @@ public class ShooterTests
         NoErrors();
     }
 
+    // Each hero's shot, fired at the enemy the arms and camera point at, reaches it and takes its damage off (the first hit).
+    [Theory]
+    [InlineData(0, 1f, 0.25f)]     // Diamondhead: a full charge releases shards
+    [InlineData(1, 1f, 1.5f)]      // Heatblast: a full fireball flies where the camera looks
+    [InlineData(2, 0.1f, 0.5f)]    // Stinkfly: a tap throws a slimeball
+    [InlineData(2, 1f, 0.2f)]      // Stinkfly: a full charge sprays the stream
+    [InlineData(3, 1f, 0.0625f)]   // Four Arms: a full charge claps thunder
+    public void HeroShotReachesTheEnemyAndDamagesIt(int hero, float hold, float damage)
+    {
+        var s = Load(() => PlayerPrefs.SetInt("totalScore", 2000));
+        s.enemies.laserDronePrefab.actionDelay = new MinMaxFloat(60, 70, 60);
+        s.Next(3f);
+        var target = s.enemies.activeEnemies[0]; var hp = target.healthStatus.health;
+        hp.max = 5f; hp.SetToMax();
+        var hits = new System.Collections.Generic.List<float>(); hp.OnValueDecrease += () => hits.Add(hp.previousValue - hp.value);
+        Vector3 at = target.collider.transform.position;
+        s.player.armsPivot.LookAt(at); Aim(Quaternion.LookRotation(at - s.cam.transform.position));
+        s.ui.SelectCharacter(hero);
+        Input.StandInSetMouse(new Vector3(800, 200), true); s.Step(hold);
+        Input.StandInSetMouse(new Vector3(800, 200), false); s.Step(2f);
+        Assert.Equal(damage, hits.First(), 4);
+        NoErrors();
+    }
+
     [Fact]
     public void ScoreAddsToSavedXpAndUnlocksHeroes()
     {

@@ -78,7 +78,8 @@ namespace BehaviorDesigner.Runtime
             for (int i = 0; i < initialValues.Length && i < variables.Count; i++) variables[i].SetValue(initialValues[i]);
         }
 
-        // Instantiate copies serialized fields only; the clone takes its own copies of the original's tasks and variables.
+        // Instantiate copies serialized fields only; the clone takes its own copies of the original's tasks and variables,
+        // their references into the copied hierarchy pointing at the copy.
         void ISerializationCallbackReceiver.OnBeforeSerialize() { copying = this; }
 
         void ISerializationCallbackReceiver.OnAfterDeserialize()
@@ -86,8 +87,8 @@ namespace BehaviorDesigner.Runtime
             var src = copying;
             copying = null;
             if (src is null || ReferenceEquals(src, this)) return;
-            StandInTasks = src.StandInTasks.ConvertAll(t => t.StandInCopy());
-            variables = src.variables.ConvertAll(v => v.StandInCopy());
+            StandInTasks = src.StandInTasks.ConvertAll(t => (Task)StandIn.Serializer.Copy(t));
+            variables = src.variables.ConvertAll(v => (SharedVariable)StandIn.Serializer.Copy(v));
         }
 
         protected void Start()

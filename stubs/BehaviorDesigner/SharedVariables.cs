@@ -11,7 +11,6 @@ namespace BehaviorDesigner.Runtime
         public bool IsShared { get; set; }
         public abstract object GetValue();
         public abstract void SetValue(object value);
-        internal SharedVariable StandInCopy() { return (SharedVariable)MemberwiseClone(); }
     }
 
     [Serializable]

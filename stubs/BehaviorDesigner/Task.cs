@@ -32,15 +32,6 @@ namespace BehaviorDesigner.Runtime.Tasks
             return Array.FindAll(GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic),
                 f => typeof(SharedVariable).IsAssignableFrom(f.FieldType));
         }
-
-        internal Task StandInCopy()
-        {
-            var copy = (Task)MemberwiseClone();
-            copy.Owner = null;
-            foreach (var f in StandInSharedFields())
-                if (f.GetValue(this) is SharedVariable v) f.SetValue(copy, v.StandInCopy());
-            return copy;
-        }
     }
 
     [Serializable] public abstract class Action : Task { }

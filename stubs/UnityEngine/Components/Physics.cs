@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's physics: colliders as simple shapes, Rigidbody state, and Physics queries against the colliders present; no simulation.
+// Stand-in for UnityEngine's physics: colliders as simple shapes, Rigidbody state, Physics queries against the colliders present, and the fixed step's moves and contact messages.
 using System;
 using System.Collections.Generic;
 
@@ -18,6 +18,13 @@ namespace UnityEngine
         internal virtual bool CastRay(Vector3 o, Vector3 d, float grow, out float t, out Vector3 normal) => Physics.RayBox(bounds, o, d, grow, out t, out normal);
         internal virtual Vector3 Closest(Vector3 p) => bounds.ClosestPoint(p);
         internal virtual Vector3 SurfacePoint(Vector3 hitPoint, Vector3 normal, float grow) => hitPoint - normal * grow;
+        // Whether two shapes overlap: a sphere against the other's closest point, else their bounds.
+        internal virtual bool Touches(Collider o)
+        {
+            if (o is SphereCollider) return o.Touches(this);
+            Bounds a = bounds, b = o.bounds; Vector3 lo = Vector3.Max(a.min, b.min), hi = Vector3.Min(a.max, b.max);
+            return lo.x <= hi.x && lo.y <= hi.y && lo.z <= hi.z;
+        }
     }
 
     public class BoxCollider : Collider
@@ -45,6 +52,7 @@ namespace UnityEngine
         public override Bounds bounds => new Bounds(C, Vector3.one * (2f * R));
         internal override bool CastRay(Vector3 o, Vector3 d, float grow, out float t, out Vector3 normal) => Physics.RaySphere(C, R + grow, o, d, out t, out normal);
         internal override Vector3 Closest(Vector3 p) { Vector3 c = C, v = p - c; float r = R; return v.magnitude <= r ? p : c + v.normalized * r; }
+        internal override bool Touches(Collider o) { Vector3 c = C; float r = R; return (o.Closest(c) - c).sqrMagnitude <= r * r; }
     }
 
     public class Rigidbody : Component
@@ -53,6 +61,7 @@ namespace UnityEngine
         public Vector3 angularVelocity { get; set; }
         public float mass { get; set; } = 1f;
         public bool isKinematic { get; set; }
+        public bool useGravity { get; set; } = true;
 
         static Vector3 Change(Vector3 f, ForceMode mode, float mass)
         {
@@ -71,6 +80,8 @@ namespace UnityEngine
     {
         public const int IgnoreRaycastLayer = 4, DefaultRaycastLayers = ~IgnoreRaycastLayer, AllLayers = -1;
         public static bool queriesHitTriggers { get; set; } = true;
+        static readonly Vector3 gravity = new Vector3(0f, -9.81f, 0f);
+        static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
         static IEnumerable<Collider> Candidates(int mask, QueryTriggerInteraction q)
         {
             bool triggers = q == QueryTriggerInteraction.Collide || (q == QueryTriggerInteraction.UseGlobal && queriesHitTriggers);
@@ -121,6 +132,43 @@ namespace UnityEngine
             var l = Overlap(position, radius, layerMask, q); int n = Math.Min(l.Count, results.Length);
             for (int i = 0; i < n; i++) results[i] = l[i];
             return n;
+        }
+
+        // The fixed step: non-kinematic bodies move by their velocity, then overlapping shapes send contact messages to both
+        // objects. As in Unity, a pair needs a Rigidbody on one side (not one body on both), a collision a non-kinematic one;
+        // a shape that is disabled, inactive or destroyed leaves its contacts without an exit.
+        internal static void StandInStep(float dt)
+        {
+            foreach (var body in Object.FindObjectsOfType<Rigidbody>())
+                if (!body.isKinematic)
+                {
+                    if (body.useGravity) body.velocity += gravity * dt;
+                    body.transform.position += body.velocity * dt;
+                }
+            var cs = new List<Collider>(Candidates(AllLayers, QueryTriggerInteraction.Collide));
+            var now = new HashSet<(Collider, Collider)>();
+            for (int i = 0; i < cs.Count; i++)
+                for (int j = i + 1; j < cs.Count; j++)
+                {
+                    Collider a = cs[i], b = cs[j];
+                    Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
+                    bool trigger = a.isTrigger || b.isTrigger;
+                    if (ra == rb || !trigger && !(ra != null && !ra.isKinematic || rb != null && !rb.isKinematic) || !a.Touches(b)) continue;
+                    now.Add((a, b));
+                    if (!touching.Remove((a, b)) && !touching.Remove((b, a))) Contact(a, b, trigger ? "OnTriggerEnter" : "OnCollisionEnter");
+                    else if (trigger) Contact(a, b, "OnTriggerStay");
+                }
+            var live = new HashSet<Collider>(cs);
+            foreach (var (a, b) in touching)
+                if (live.Contains(a) && live.Contains(b)) Contact(a, b, a.isTrigger || b.isTrigger ? "OnTriggerExit" : "OnCollisionExit");
+            touching = now;
+        }
+
+        static void Contact(Collider a, Collider b, string message)
+        {
+            bool trigger = message.StartsWith("OnTrigger");
+            a.gameObject.SendMessage(message, trigger ? b : (object)new Collision(b), SendMessageOptions.DontRequireReceiver);
+            b.gameObject.SendMessage(message, trigger ? a : (object)new Collision(a), SendMessageOptions.DontRequireReceiver);
         }
 
         // Shape tests (d normalized). A ray starting inside a shape does not hit it, as in Unity.

@@ -78,7 +78,7 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        internal bool started;
+        [NonSerialized] internal bool started;
 
         public static void print(object message) => Debug.Log(message);
 

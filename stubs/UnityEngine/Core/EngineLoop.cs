@@ -31,6 +31,7 @@ namespace StandIn
                 {
                     Time.fixedTimeValue += Time.fixedDeltaTime;
                     Runtime.CallAll("FixedUpdate");
+                    Physics.StandInStep(Time.fixedDeltaTime);
                     Runtime.RunCoroutines(1);
                 }
             }

@@ -15,7 +15,7 @@ namespace StandIn
         const BindingFlags Fields = BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
         static readonly Assembly stubs = typeof(Object).Assembly;
 
-        static bool IsCore(Type t) => t == typeof(Object) || t == typeof(Component) || t == typeof(MonoBehaviour) || t == typeof(ScriptableObject) || t == typeof(object);
+        static bool IsCore(Type t) => t == typeof(Object) || t == typeof(Component) || t == typeof(ScriptableObject) || t == typeof(object);
 
         static IEnumerable<FieldInfo> AllFields(Type type)
         {
@@ -64,6 +64,10 @@ namespace StandIn
                 if (IsSerializableClass(t)) FillNulls(v, depth + 1);
             }
         }
+
+        // While Instantiate copies fields: its map from originals to copies, for the copies a callback receiver makes itself.
+        internal static Dictionary<object, object> cloning;
+        internal static object Copy(object v) => CopyValue(v, cloning, 0);
 
         internal static void CopyFields(object src, object dst, Dictionary<object, object> map, int depth)
         {
@@ -115,6 +119,7 @@ namespace StandIn
             }
             var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
             Runtime.deferring++;
+            Serializer.cloning = map;
             GameObject root;
             try
             {
@@ -127,7 +132,7 @@ namespace StandIn
                 if (at.HasValue) { rt.position = at.Value.pos; rt.rotation = at.Value.rot; }
                 else if (parent is null || worldSpace) { rt.position = srcGo.transform.position; rt.rotation = srcGo.transform.rotation; }
             }
-            finally { Runtime.deferring--; }
+            finally { Runtime.deferring--; Serializer.cloning = null; }
             Runtime.RefreshTree(root);
             return (Object)map[original];
         }

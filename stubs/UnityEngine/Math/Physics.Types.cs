@@ -15,7 +15,7 @@ namespace UnityEngine
 
     public class Collision
     {
-        // Stand-in constructor: the host or a test builds the collision it delivers with OnCollisionEnter etc.
+        // Stand-in constructor: the contact step (or a test) builds the collision it delivers with OnCollisionEnter etc.
         public Collision(Collider other) { collider = other; }
 
         public Collider collider { get; }
