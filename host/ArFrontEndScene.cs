@@ -1,4 +1,4 @@
-// Test helper: the AR experience's face-tracking scene (build index 1) as the scene file joins it, from the real classes.
+// The AR experience's face-tracking scene (FaceTrackingPrototype, build index 1, and the fallback FaceTrackingSimple) as the scene file joins it, from the real classes.
 using System.Collections.Generic;
 using System.Reflection;
 using Localization;
@@ -23,24 +23,12 @@ public class ArFrontEndScene
     public CharacterIconController[] icons = new CharacterIconController[4];
     public System.Action<ArFrontEndScene> extra;
 
-    // A fresh world, Messenger listeners of earlier tests dropped (they are static), the scene loaded and started.
-    public static ArFrontEndScene Load(System.Action<ArFrontEndScene> extra = null)
-    {
-        World.Fresh();
-        ((System.Collections.IDictionary)typeof(Messenger).GetField("s_eventTable", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
-        AkSoundEngine.StandInPostedEvents.Clear();
-        com.adobe.mobile.ADBMobile.StandInCalls.Clear();
-        var s = Register(extra);
-        SceneManager.LoadScene(1);
-        EngineLoop.Frame();
-        return s;
-    }
-
     // Registers the builder: every load of the scene builds it again.
     public static ArFrontEndScene Register(System.Action<ArFrontEndScene> extra = null)
     {
         var s = new ArFrontEndScene { extra = extra };
         Scenes.Register("FaceTrackingPrototype", s.Build);
+        Scenes.Register("FaceTrackingSimple", s.Build);
         return s;
     }
 
@@ -52,7 +40,6 @@ public class ArFrontEndScene
     }
     public static T A<T>(string n, GameObject p = null) where T : Component => G(n, p).AddComponent<T>();
     public static Button B(string n, UnityAction a) { var b = A<Button>(n); b.onClick.AddListener(a); return b; }
-    public static void Click(Button b) => ExecuteEvents.Execute(b.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
     static T State<T>(string n) where T : BaseState { var s = A<T>(n); s.myCG = s.gameObject.AddComponent<CanvasGroup>(); return s; }
     static Image Img(string n, GameObject p = null) { var i = A<Image>(n, p); i.material = new Material(Shader.Find("UI/Default")); return i; }
 

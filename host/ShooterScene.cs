@@ -1,4 +1,4 @@
-// Test helper: the wave shooter scene (shooterMain, build index 3) as the scene file joins it, from the real classes.
+// The wave shooter scene (shooterMain, build index 3) as the scene file joins it, from the real classes.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,29 +19,6 @@ public class ShooterScene
     public GameController game; public Player player; public EnemyManager enemies; public UIManager ui; public RadarManager radar;
     public GyroLook gyro; public Camera cam; public EventSystem events; public CheatOverlayController cheats;
     public WaveSet waves; public Animator arms; public SkyboxManager sky;
-
-    // A fresh world with the shooter's static state cleared (as at app start), the scene loaded and started.
-    public static ShooterScene Load(System.Action prefs = null)
-    {
-        Fresh(prefs);
-        var s = Register();
-        SceneManager.LoadScene(3);
-        EngineLoop.Frame();
-        return s;
-    }
-
-    // The shooter's static state cleared, as at app start.
-    public static void Fresh(System.Action prefs = null)
-    {
-        World.Fresh();
-        ((IDictionary)typeof(Messenger).GetField("s_eventTable", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
-        GameController.state = StateManager<GameController.State>.CreateNew();
-        Player.score = new PKit.MinMaxEventInt(0, 99999, 0);
-        EquipItem.floatAction = null; EnemySplineWalker.walkers.Clear(); TouchInputManager.useFallback = false;
-        DataCore.totalScore = 0; AkSoundEngine.StandInPostedEvents.Clear();
-        Screen.width = 1000; Screen.height = 500; Random.InitState(7); PlayerPrefs.SetString("LanguagePref", "ENGLISH");
-        prefs?.Invoke();
-    }
 
     // Registers the builder: every load of the scene builds it again.
     public static ShooterScene Register()
@@ -161,31 +138,5 @@ public class ShooterScene
         A<TouchInputManager>("TouchInput").cameraGyroLook = gyro;
         sky = A<SkyboxManager>("Skybox"); sky.skyboxNames = new[] { "Skyboxes/Desert", "Skyboxes/City" }; sky.skyboxMat = new Material(Shader.Find("Skybox/Cubemap"));
         cheats = A<CheatOverlayController>("CheatOverlay"); cheats.gameObject.AddComponent<CanvasGroup>();
-    }
-
-    // The phone held so that the camera looks along the world rotation given (GyroLook's parent is turned 90° about x).
-    public static void Aim(Quaternion world)
-    {
-        var local = Quaternion.Inverse(Quaternion.Euler(90, 0, 0)) * world;
-        Input.gyro.attitude = new Quaternion(local.x, local.y, -local.z, -local.w);
-    }
-
-    public static bool Posted(string sound) => AkSoundEngine.StandInPostedEvents.Any(p => p.Key == sound);
-
-    public void Step(float seconds) => EngineLoop.Run(seconds, 1f / 30f);
-    public void Next(float seconds) { Input.StandInPressKey(KeyCode.N); Step(seconds); }
-
-    // Runs until the game reaches the state (or the time is up).
-    public void RunUntil(GameController.State s, float seconds = 30f)
-    {
-        for (float t = 0; t < seconds && GameController.state.value != s; t += 1f / 30f) EngineLoop.Frame(1f / 30f);
-    }
-
-    // A hit as the engine would send it: a projectile's trigger enters the enemy's body.
-    public static void Hit(Enemy e, float damage)
-    {
-        var shot = Object.Instantiate(ProjectilePrefab("Shot")); shot.damage = damage;
-        e.healthStatus.SendMessage("OnTriggerEnter", shot.GetComponent<Collider>());
-        shot.SendMessage("OnTriggerEnter", e.collider);
     }
 }

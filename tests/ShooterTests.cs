@@ -8,6 +8,7 @@ using Xunit;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using static ShooterScene;
+using static ShooterSceneLoad;
 using S = GameController.State;
 
 public class ShooterTests
