@@ -1,17 +1,12 @@
 // The AR experience's face-tracking scene (FaceTrackingPrototype, build index 1, and the fallback FaceTrackingSimple) as the scene file joins it, from the real classes.
 using System.Collections.Generic;
-using System.Reflection;
 using Localization;
 using RenderHeads.Media.AVProVideo;
-using Renneren.AudioEvents;
 using Renneren.Budgie;
 using Renneren.Eltanix;
-using Renneren.EventSystem;
 using StandIn;
 using UnityEngine;
 using UnityEngine.Events;
-using UnityEngine.EventSystems;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 public class ArFrontEndScene
@@ -46,9 +41,7 @@ public class ArFrontEndScene
     void Build()
     {
         A<LocalizationManager>("LocalizationManager").alternateFont = new Font();
-        var audio = Prefab.Create("AudioManager");
-        audio.AddComponent<SoundEventListener>();
-        A<SpawnAudioManager>("SpawnAudioManager").AudioManagerPrefab = audio;
+        A<SpawnAudioManager>("SpawnAudioManager").AudioManagerPrefab = EntryScenes.AudioManager();
         A<RennerenMetrics>("Metrics");
         tracker = A<RennerenVisageTracker>("VisageTracker");
         tracker.gameObject.AddComponent<VisageBinder>().bindingFolderName = "Bindings";

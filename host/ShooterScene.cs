@@ -1,17 +1,11 @@
 // The wave shooter scene (shooterMain, build index 3) as the scene file joins it, from the real classes.
-using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
-using System.Reflection;
 using Localization;
-using Renneren.AudioEvents;
 using Renneren.Eltanix;
-using Renneren.EventSystem;
 using StandIn;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 public class ShooterScene
@@ -64,7 +58,7 @@ public class ShooterScene
         game.nextStateKey = KeyCode.N;
         game.onEnterIntro = new UnityEvent(); game.onEnterStart = new UnityEvent(); game.onEnterPlay = new UnityEvent(); game.onEnterEnd = new UnityEvent();
         A<AudioManagementHelper>("AudioManagementHelper");
-        A<SoundEventListener>("AudioManager");
+        EntryScenes.AudioManager();
         A<LocalizationManager>("LocalizationManager");
         events = A<EventSystem>("EventSystem");
         cam = A<Camera>("Main Camera"); cam.tag = "MainCamera";
@@ -125,6 +119,9 @@ public class ShooterScene
         ui.pauseButton.onClick.AddListener(ui.Pause); ui.settingsCloseButton.onClick.AddListener(game.UnPause);
         ui.instructionPanel_playButton.onClick.AddListener(game.AdvanceState);
         ui.unlockPanel_playAgainButton_Win.onClick.AddListener(game.EnterStartState); ui.unlockPanel_playAgainButton_Lose.onClick.AddListener(game.EnterStartState);
+        var mask = A<CanvasGroup>("TransitionMask").gameObject.AddComponent<TransitionMaskController>();
+        mask.isLandscape = true; mask.imageCG = A<CanvasGroup>("TransitionImage");
+        ui.endPanel_homeButton.onClick.AddListener(mask.TransitionSequence); ui.unlockPanel_homeButton.onClick.AddListener(mask.TransitionSequence);
 
         // Radar with its marker and edge arrow prefabs.
         radar = A<RadarManager>("Radar");

@@ -7,7 +7,6 @@ using UnityEngine.SceneManagement;
 using Xunit;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using static ShooterScene;
 using static ShooterSceneLoad;
 using S = GameController.State;
 

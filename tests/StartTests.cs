@@ -181,6 +181,31 @@ public class StartTests
         }
     }
 
+    [Fact]
+    public void InitLeadsThroughTheFrontEndIntoTheShooterAndHomeAgainWithOneSoundListener()
+    {
+        ShooterScene.Fresh();
+        var manager = StartGate();
+        RunUntil(() => manager.termsCG.interactable);
+        Program.Click("AcceptButton");
+        RunUntil(() => SceneManager.GetActiveScene().name == "FaceTrackingSimple");
+        EngineLoop.Frame(1f / 30f);
+        Program.Click("HomePlayButton");
+        RunUntil(() => SceneManager.GetActiveScene().name == "shooterMain");
+        Program.Click("instructionPanel_playButton");
+        Assert.Equal(GameController.State.Play, GameController.state.value);
+        // The round lost, its home button leads back through init to the front end: the sound listener is the first one.
+        Player.instance.health.SetToMin();
+        EngineLoop.Frame(1f / 30f);
+        Program.Click("unlockPanel_homeButton");
+        RunUntil(() => SceneManager.GetActiveScene().name == "FaceTrackingSimple");
+        EngineLoop.Frame(1f / 30f);
+        AkSoundEngine.StandInPostedEvents.Clear();
+        Renneren.EventSystem.Messenger.Broadcast("OmniClick");
+        Assert.Equal("OmniClick", Assert.Single(AkSoundEngine.StandInPostedEvents).Key);
+        Assert.DoesNotContain(LogRecorder.Lines, l => l.StartsWith("Exception"));
+    }
+
     static DeviceManager StartGate()
     {
         Guardian.spawned = false;
