@@ -200,6 +200,7 @@ public class StartTests
         Program.Click("unlockPanel_homeButton");
         RunUntil(() => SceneManager.GetActiveScene().name == "FaceTrackingSimple");
         EngineLoop.Frame(1f / 30f);
+        Assert.Equal("FaceTrackingSimple", SceneManager.GetActiveScene().name);
         AkSoundEngine.StandInPostedEvents.Clear();
         Renneren.EventSystem.Messenger.Broadcast("OmniClick");
         Assert.Equal("OmniClick", Assert.Single(AkSoundEngine.StandInPostedEvents).Key);
