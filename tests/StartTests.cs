@@ -188,6 +188,32 @@ public class StartTests
         }
     }
 
+    [Fact]
+    public void InitLeadsThroughTheFrontEndIntoTheShooterAndHomeAgainWithOneSoundListener()
+    {
+        ShooterScene.Fresh();
+        var manager = StartGate();
+        RunUntil(() => manager.termsCG.interactable);
+        Program.Click("AcceptButton");
+        RunUntil(() => SceneManager.GetActiveScene().name == "FaceTrackingSimple");
+        EngineLoop.Frame(1f / 30f);
+        Program.Click("HomePlayButton");
+        RunUntil(() => SceneManager.GetActiveScene().name == "shooterMain");
+        Program.Click("instructionPanel_playButton");
+        Assert.Equal(GameController.State.Play, GameController.state.value);
+        // The round lost, its home button leads back through init to the front end: the sound listener is the first one.
+        Player.instance.health.SetToMin();
+        EngineLoop.Frame(1f / 30f);
+        Program.Click("unlockPanel_homeButton");
+        RunUntil(() => SceneManager.GetActiveScene().name == "FaceTrackingSimple");
+        EngineLoop.Frame(1f / 30f);
+        Assert.Equal("FaceTrackingSimple", SceneManager.GetActiveScene().name);
+        AkSoundEngine.StandInPostedEvents.Clear();
+        Renneren.EventSystem.Messenger.Broadcast("OmniClick");
+        Assert.Equal("OmniClick", Assert.Single(AkSoundEngine.StandInPostedEvents).Key);
+        Assert.DoesNotContain(LogRecorder.Lines, l => l.StartsWith("Exception"));
+    }
+
     // Where write permission is not yet granted the gate asks for it and, allowed, loads itself again.
     static DeviceManager StartGate()
     {

@@ -1,17 +1,11 @@
-// Test helper: the wave shooter scene (shooterMain, build index 3) as the scene file joins it, from the real classes.
-using System.Collections;
+// The wave shooter scene (shooterMain, build index 3) as the scene file joins it, from the real classes.
 using System.Collections.Generic;
-using System.Linq;
-using System.Reflection;
 using Localization;
-using Renneren.AudioEvents;
 using Renneren.Eltanix;
-using Renneren.EventSystem;
 using StandIn;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 public class ShooterScene
@@ -19,29 +13,6 @@ public class ShooterScene
     public GameController game; public Player player; public EnemyManager enemies; public UIManager ui; public RadarManager radar;
     public GyroLook gyro; public Camera cam; public EventSystem events; public CheatOverlayController cheats;
     public WaveSet waves; public Animator arms; public SkyboxManager sky;
-
-    // A fresh world with the shooter's static state cleared (as at app start), the scene loaded and started.
-    public static ShooterScene Load(System.Action prefs = null)
-    {
-        Fresh(prefs);
-        var s = Register();
-        SceneManager.LoadScene(3);
-        EngineLoop.Frame();
-        return s;
-    }
-
-    // The shooter's static state cleared, as at app start.
-    public static void Fresh(System.Action prefs = null)
-    {
-        World.Fresh();
-        ((IDictionary)typeof(Messenger).GetField("s_eventTable", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
-        GameController.state = StateManager<GameController.State>.CreateNew();
-        Player.score = new PKit.MinMaxEventInt(0, 99999, 0);
-        EquipItem.floatAction = null; EnemySplineWalker.walkers.Clear(); TouchInputManager.useFallback = false;
-        DataCore.totalScore = 0; AkSoundEngine.StandInPostedEvents.Clear();
-        Screen.width = 1000; Screen.height = 500; Random.InitState(7); PlayerPrefs.SetString("LanguagePref", "ENGLISH");
-        prefs?.Invoke();
-    }
 
     // Registers the builder: every load of the scene builds it again.
     public static ShooterScene Register()
@@ -97,7 +68,7 @@ public class ShooterScene
         game.nextStateKey = KeyCode.N;
         game.onEnterIntro = new UnityEvent(); game.onEnterStart = new UnityEvent(); game.onEnterPlay = new UnityEvent(); game.onEnterEnd = new UnityEvent();
         A<AudioManagementHelper>("AudioManagementHelper");
-        A<SoundEventListener>("AudioManager");
+        EntryScenes.AudioManager();
         A<LocalizationManager>("LocalizationManager");
         events = A<EventSystem>("EventSystem");
         cam = A<Camera>("Main Camera"); cam.tag = "MainCamera";
@@ -158,6 +129,9 @@ public class ShooterScene
         ui.pauseButton.onClick.AddListener(ui.Pause); ui.settingsCloseButton.onClick.AddListener(game.UnPause);
         ui.instructionPanel_playButton.onClick.AddListener(game.AdvanceState);
         ui.unlockPanel_playAgainButton_Win.onClick.AddListener(game.EnterStartState); ui.unlockPanel_playAgainButton_Lose.onClick.AddListener(game.EnterStartState);
+        var mask = A<CanvasGroup>("TransitionMask").gameObject.AddComponent<TransitionMaskController>();
+        mask.isLandscape = true; mask.imageCG = A<CanvasGroup>("TransitionImage");
+        ui.endPanel_homeButton.onClick.AddListener(mask.TransitionSequence); ui.unlockPanel_homeButton.onClick.AddListener(mask.TransitionSequence);
 
         // Radar with its marker and edge arrow prefabs.
         radar = A<RadarManager>("Radar");
@@ -171,30 +145,5 @@ public class ShooterScene
         A<TouchInputManager>("TouchInput").cameraGyroLook = gyro;
         sky = A<SkyboxManager>("Skybox"); sky.skyboxNames = new[] { "Skyboxes/Desert", "Skyboxes/City" }; sky.skyboxMat = new Material(Shader.Find("Skybox/Cubemap"));
         cheats = A<CheatOverlayController>("CheatOverlay"); cheats.gameObject.AddComponent<CanvasGroup>();
-    }
-
-    // The phone held so that the camera looks along the world rotation given (GyroLook's parent is turned 90° about x).
-    public static void Aim(Quaternion world)
-    {
-        var local = Quaternion.Inverse(Quaternion.Euler(90, 0, 0)) * world;
-        Input.gyro.attitude = new Quaternion(local.x, local.y, -local.z, -local.w);
-    }
-
-    public static bool Posted(string sound) => AkSoundEngine.StandInPostedEvents.Any(p => p.Key == sound);
-
-    public void Step(float seconds) => EngineLoop.Run(seconds, 1f / 30f);
-    public void Next(float seconds) { Input.StandInPressKey(KeyCode.N); Step(seconds); }
-
-    // Runs until the game reaches the state (or the time is up).
-    public void RunUntil(GameController.State s, float seconds = 30f)
-    {
-        for (float t = 0; t < seconds && GameController.state.value != s; t += 1f / 30f) EngineLoop.Frame(1f / 30f);
-    }
-
-    // A hit: a shot fired into the enemy's body from a metre in front of it; it lands in the next frames.
-    public static void Hit(Enemy e, float damage)
-    {
-        Vector3 at = e.collider.transform.position, from = at - at.normalized;
-        Object.Instantiate(ProjectilePrefab("Shot"), from, Quaternion.LookRotation(at - from)).damage = damage;
     }
 }
