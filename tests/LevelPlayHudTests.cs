@@ -118,8 +118,8 @@ public class LevelPlayHudTests
         blip.AddComponent<HUD.SetMinimapColor>().Set("m_enemyHealthGradient", gradient).Set("m_minimapImage", blip.AddComponent<Image>());
         var arrow = Prefab.Create("Clown Arrow");
         arrow.AddComponent<HUD.SetIndicatorArrowVisibility>().Set("m_behaviour", arrow.AddComponent<HUD.SetIndicatorArrowPosition>());
-        var arrowPrefabs = new GameObject[14];
-        arrowPrefabs[0] = arrow;   // MELEE_CLOWN; VILGAX, the fifteenth type, has none
+        var arrowPrefabs = new GameObject[15];
+        arrowPrefabs[0] = arrowPrefabs[14] = arrow;   // MELEE_CLOWN and VILGAX, the types spawned
         GameObject blips = null, you = null, arrows = null;
         HudScene(() =>
         {
@@ -147,14 +147,14 @@ public class LevelPlayHudTests
         Near(new Vector3(-33.3f, 57.7f), shown[vilgax]);
         Assert.Equal(gradient.Evaluate(0.25f), blips.GetComponentsInChildren<HUD.SetMinimapColor>().First(c => c.Target == aside).GetComponent<Image>().color);
         var pointers = arrows.GetComponentsInChildren<HUD.SetIndicatorArrowPosition>(true).ToDictionary(a => a.Target);
-        Assert.Equal(2, pointers.Count);
+        Assert.Equal(3, pointers.Count);
         Assert.False(pointers[ahead].enabled);   // on screen: the player faces 20 degrees left
         Assert.True(pointers[aside].enabled);
         Near(new Vector3(800f, 300f), pointers[aside].transform.position);
         PoolBoss.Despawn(aside.transform);
         EngineLoop.Frame();
         Assert.Equal(2, blips.GetComponentsInChildren<HUD.PositionRelativeTo>().Length);
-        Assert.Single(arrows.GetComponentsInChildren<HUD.SetIndicatorArrowPosition>(true));
+        Assert.Equal(2, arrows.GetComponentsInChildren<HUD.SetIndicatorArrowPosition>(true).Length);
         NoExceptions();
     }
 

@@ -66,6 +66,7 @@ static class LevelPlayScene
         var go = Child(player, type.ToString());
         go.AddComponent<AlienFormInfo>().Set("m_type", type);
         Stats(go, stats);
+        Stats(go, ("ATTACK_SPEED", 0.5f));   // each form has one; a value given above comes first and stays
         go.AddComponent<Health>();
         go.AddComponent<Animator>();
         go.SetActive(type == AlienFormType.BEN);

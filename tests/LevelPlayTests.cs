@@ -280,6 +280,7 @@ public class LevelPlayTests
                 .Set("m_preference", Preferences.AUTO_ATTACK_ENABLED).Set("m_isEnabledWhen", when);
         var player = Object.Instantiate(prefab);
         fourArms = player.transform.Find("FOUR_ARMS").gameObject;
+        var clown = Enemy(EnemyPrefab("Clown", ("HEALTH", 50f)), 1f);   // in the reticle before Four Arms starts
         EngineLoop.Frame();
         TransformTo(player, AlienFormType.FOUR_ARMS);
         GameObject button = null, reticle = null;
@@ -288,7 +289,6 @@ public class LevelPlayTests
             button = new GameObject("Attack Button", typeof(HUD.ManageManualAttackButton));
             reticle = new GameObject("Reticle", typeof(HUD.ManageReticleAnimator));
         });
-        var clown = Enemy(EnemyPrefab("Clown", ("HEALTH", 50f)), 1f);
         var attacks = new List<GameObject>();
         player.GetComponent<Attack>().OnAttack.AddListener(attacks.Add);
         EngineLoop.Run(0.5f);
@@ -452,7 +452,7 @@ public class LevelPlayTests
         Assert.Equal(985f, HP(bot));
         effects.AddEffect(Asset<AnalyzedStatusEffect>(("m_type", Status.ANALYZED), ("m_duration", 1f), ("m_tickRate", 0.5f)));
         effects.AddEffect(Asset<DamageEffect>(("m_type", Status.DAMAGE), ("m_duration", 1f), ("m_tickRate", 0.5f), ("m_damageAmount", 100f)));
-        effects.AddEffect(Asset<StunnedEffect>(("m_type", Status.STUNNED), ("m_duration", 1f)));
+        effects.AddEffect(Asset<StunnedEffect>(("m_type", Status.STUNNED), ("m_duration", 1f), ("m_tickRate", 0.5f)));
         Assert.Equal(true, bot.GetComponent<BehaviorTree>().GetVariable("IsStunned").GetValue());
         Hit(bot, 10f, Elements.BURNING, greyMatter);   // analyzed: six times, then resisted
         Assert.Equal(955f, HP(bot));

@@ -39,15 +39,18 @@ public class StartTests
         Assert.Contains("m_dailyMission", File.ReadAllText(Path.Combine(dir, "Save.json")));
 
         SetProgress(Globals.SaveData.DailyMission, 2);
+        SetProgress(Globals.SaveData.WeeklyMission, 7);
         Globals.SaveData.NumOmnitrixTokens = 321;
         new GameObject().AddComponent<SaveToDisk>().Save(Globals.SaveData);
         string progress = Globals.SaveData.DailyMission.Condition.GetProgressAsString();
+        string weeklyProgress = Globals.SaveData.WeeklyMission.Condition.GetProgressAsString();
 
         EngineLoop.Reset();
         RunBoot(LocalUrl());
         Assert.Equal(321, Globals.SaveData.NumOmnitrixTokens);
         Assert.Equal(daily, Globals.SaveData.DailyMission.Goal.GoalType);
         Assert.Equal(progress, Globals.SaveData.DailyMission.Condition.GetProgressAsString());
+        Assert.Equal(weeklyProgress, Globals.SaveData.WeeklyMission.Condition.GetProgressAsString());
         Assert.DoesNotContain(LogRecorder.Lines, l => l.StartsWith("Error") || l.StartsWith("Exception"));
     }
 
@@ -80,26 +83,21 @@ public class StartTests
     }
 
     [Fact]
-    public void WeeklyMissionIsKeptWithinItsWeekCountedFromStartDateAndRebuiltInTheNext()
+    public void WeeklyMissionIsRebuiltInTheNextWeekOfTheYear()
     {
-        foreach (int daysSinceStart in new[] { 3, 10 })
-        {
-            World.Fresh();
-            var save = new GameObject().AddComponent<SaveToDisk>();
-            save.Load(out SaveData data);
-            data.LastDayPlayed = Today.AddDays(-1).DayOfYear;
-            data.LastWeekPlayed = 0;
-            data.WeeklyMission = XmlMission.MakeFromXml(Eltanix.XML.Mission.MakeMission(Goal.MakeDefeatEnemiesGoal(50, null), Reward.MakeOmnitrixTokenReward(10)));
-            SetProgress(data.WeeklyMission, 7);
-            save.Save(data);
-            string weekly = "<MISSION_COLLECTION><START_DATE>" + Today.AddDays(-daysSinceStart).ToString("yyyy-MM-dd") + "</START_DATE><MISSIONS><MISSION><GOAL>"
-                + "<MISSION_TYPE>DEFEAT_NUM_ENEMIES</MISSION_TYPE><NUM_ENEMIES_TO_DEFEAT>50</NUM_ENEMIES_TO_DEFEAT></GOAL><REWARD>"
-                + "<REWARD_TYPE>NUM_OMNITRIX_TOKENS</REWARD_TYPE><NUM_OMNITRIX_TOKENS>10</NUM_OMNITRIX_TOKENS></REWARD></MISSION></MISSIONS></MISSION_COLLECTION>";
-            EngineLoop.Reset();
-            RunBoot(LocalUrl(), new TextAsset(weekly));
-            Assert.Equal(daysSinceStart / 7, Globals.SaveData.LastWeekPlayed);
-            Assert.Equal(daysSinceStart < 7 ? "7 / 50" : "0 / 50", Globals.SaveData.WeeklyMission.Condition.GetProgressAsString());
-        }
+        World.Fresh();
+        int thisWeek = Today.DayOfYear / 7;
+        var save = new GameObject().AddComponent<SaveToDisk>();
+        save.Load(out SaveData data);
+        data.LastDayPlayed = Today.AddDays(-1).DayOfYear;
+        data.LastWeekPlayed = thisWeek == 0 ? 52 : thisWeek - 1;
+        data.WeeklyMission = XmlMission.MakeFromXml(Eltanix.XML.Mission.MakeMission(Goal.MakeDefeatEnemiesGoal(50, null), Reward.MakeOmnitrixTokenReward(10)));
+        SetProgress(data.WeeklyMission, 7);
+        save.Save(data);
+        EngineLoop.Reset();
+        RunBoot(LocalUrl());
+        Assert.Equal(thisWeek, Globals.SaveData.LastWeekPlayed);
+        Assert.Equal(DefaultWeeklies[(Today - new DateTime(2019, 1, 7)).Days / 7 % 2], Globals.SaveData.WeeklyMission.Goal.GoalType);
     }
 
     [Fact]
@@ -191,7 +189,7 @@ public class StartTests
     }
 
     // A start of the level game's boot scene as the host builds it, its downloads pointed at a local address.
-    static void RunBoot(string url, TextAsset weekly = null)
+    static void RunBoot(string url)
     {
         Globals.SaveData = new SaveData.SaveDataBuilder().Finish();
         Scenes.Register("boot", () =>
@@ -199,7 +197,6 @@ public class StartTests
             EntryScenes.Boot();
             var missions = GameObject.Find("Boot").GetComponent<UpdateDailyAndWeeklyMissions>();
             missions.Set("m_dailyMissionUrl", url + "Daily.xml").Set("m_weeklyMissionUrl", url + "Weekly.xml");
-            if (weekly != null) missions.Set("m_defaultWeeklyMissions", weekly);
         });
         SceneManager.LoadScene("boot");
         RunUntil(() => SceneManager.GetActiveScene().name == "test");

@@ -55,10 +55,7 @@ namespace Eltanix.Gameplay
 
         private void Update()
         {
-            if (m_attackSpeed)
-            {
-                m_elapsedTime = Mathf.Min(m_elapsedTime + Time.deltaTime, m_attackSpeed.Value);
-            }
+            m_elapsedTime = Mathf.Min(m_elapsedTime + Time.deltaTime, m_attackSpeed.Value);
         }
 
         private void OnAttackEnabled(Message msg)
@@ -89,7 +86,7 @@ namespace Eltanix.Gameplay
         /// <returns>Since the last attempt to attack whether enough time has passed for subsequent attack.</returns>
         public bool CanAttack()
         {
-            return m_isAttackEnabled && m_attackSpeed && m_elapsedTime >= m_attackSpeed.Value;
+            return m_isAttackEnabled && m_elapsedTime >= m_attackSpeed.Value;
         }
 
         /// <summary>

@@ -35,6 +35,7 @@ namespace Eltanix.Gameplay
         private void Start()
         {
             m_findGameObjectInReticle.OnTargetChanged.AddListener(OnTargetChanged);
+            m_target = m_findGameObjectInReticle.Target;
         }
 
         private void OnDestroy()

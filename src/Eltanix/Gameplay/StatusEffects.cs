@@ -77,12 +77,11 @@ namespace Eltanix.Gameplay
                 var data = m_effects[key];
                 data.Accumulator += Time.deltaTime;
 
-                var tickRate = data.Effect.Asset.TickRate > 0 ? data.Effect.Asset.TickRate : Time.deltaTime;
-                while (tickRate > 0 && data.Accumulator >= tickRate)
+                while (data.Accumulator >= data.Effect.Asset.TickRate)
                 {
                     data.Effect.OnUpdated(gameObject);
-                    data.Accumulator -= tickRate;
-                    data.Elapsed -= tickRate;
+                    data.Accumulator -= data.Effect.Asset.TickRate;
+                    data.Elapsed -= data.Effect.Asset.TickRate;
 
                     if (!data.Effect.Asset.IsPermanent && data.Elapsed <= 0)
                     {

@@ -175,11 +175,13 @@ namespace Eltanix.Save
 			DateTime currentDateTime = DateTime.UtcNow.Date;
 
 			int currentDay = currentDateTime.DayOfYear;
+			int currentWeek = currentDay / 7;
 
 			int lastDayPlayed = Globals.SaveData.LastDayPlayed;
 			int lastWeekPlayed = Globals.SaveData.LastWeekPlayed;
 
 			Globals.SaveData.LastDayPlayed = currentDay;
+			Globals.SaveData.LastWeekPlayed = currentWeek;
 
 			string dailyMissionsXml = m_defaultDailyMissions.text;
 			string dailyMissionsPath = Path.Combine(Application.persistentDataPath, DAILY_MISSIONS_XML);
@@ -273,17 +275,15 @@ namespace Eltanix.Save
 				}
 			}
 
-			bool isWeeklyValid = TryDeserializeMissionCollection(weeklyMissionsXml, out MissionCollection weeklyMissions);
-			int currentWeek = isWeeklyValid ? Mathf.Max((currentDateTime - weeklyMissions.StartDate).Days / 7, 0) : lastWeekPlayed;
-			Globals.SaveData.LastWeekPlayed = currentWeek;
-
 			bool isNewWeek = currentWeek != lastWeekPlayed;
 			bool noWeeklyStored = Globals.SaveData.WeeklyMission == null;
 			bool shouldUpdateWeekly = isNewWeek || isWeeklyXmlDifferent || noWeeklyStored;		
 
-			if (shouldUpdateWeekly && isWeeklyValid)
+			if (shouldUpdateWeekly && TryDeserializeMissionCollection(weeklyMissionsXml, out MissionCollection weeklyMissions))
 			{
-				int currentWeekly = currentWeek % weeklyMissions.Missions.Length;
+				TimeSpan weeksFromStart = DateTime.UtcNow.Date - weeklyMissions.StartDate;
+				int totalWeeks = Mathf.Max(weeksFromStart.Days / 7, 0);
+				int currentWeekly = totalWeeks % weeklyMissions.Missions.Length;
 
 				Globals.SaveData.WeeklyMission = XmlMission.MakeFromXml(weeklyMissions.Missions[currentWeekly]);
 			}

@@ -98,12 +98,7 @@ namespace Eltanix.UI.HUD
             if (!m_indicatorArrows.ContainsKey(instanceID))
             {
                 var info = obj.GetComponent<EntityInfo>();
-                GameObject prefab;
-                if (!m_enemyTypeToPrefab.TryGetValue(info.Type, out prefab))
-                {
-                    return;
-                }
-
+                var prefab = m_enemyTypeToPrefab[info.Type];
                 var indicatorArrowObj = Instantiate(prefab, m_indicatorArrowParentTransform);
 
                 var setVisibility = indicatorArrowObj.GetComponent<SetIndicatorArrowVisibility>();
