@@ -475,4 +475,30 @@ public class LevelPlayTests
         Assert.Equal(false, bot.GetComponent<BehaviorTree>().GetVariable("IsStunned").GetValue());
         NoExceptions();
     }
+
+    [Fact]
+    public void StatusAreaStunsWhileInsideRemovesOnExitAndSkipsReentry()
+    {
+        World.Fresh();
+        var prefab = EnemyPrefab("Bot", ("HEALTH", 100f));
+        prefab.AddComponent<StatusEffects>().Set("m_affectedBy", Status.STUNNED);
+        prefab.AddComponent<BehaviorTree>().SetVariable("IsStunned", new SharedBool());
+        var bot = Enemy(prefab, 1f);
+        var stun = Asset<StunnedEffect>(("m_type", Status.STUNNED), ("m_duration", 10f), ("m_tickRate", 0.5f));
+        var area = new GameObject("Slime Area");
+        area.AddComponent<BoxCollider>().isTrigger = true;
+        area.AddComponent<StatusEffectArea>().Set("m_effects", new[] { new EffectStruct { Effect = stun, IsRemovedOnExit = true } });
+        area.GetComponent<Rigidbody>().isKinematic = true;
+        bool Stunned() => (bool)bot.GetComponent<BehaviorTree>().GetVariable("IsStunned").GetValue();
+        area.transform.position = bot.transform.position;
+        EngineLoop.Run(0.1f);
+        Assert.True(Stunned());
+        area.transform.position += Vector3.up * 10f;
+        EngineLoop.Run(0.1f);
+        Assert.False(Stunned());
+        area.transform.position = bot.transform.position;   // back in: not applied on reentry
+        EngineLoop.Run(0.1f);
+        Assert.False(Stunned());
+        NoExceptions();
+    }
 }
