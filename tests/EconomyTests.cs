@@ -81,6 +81,16 @@ public class EconomyTests
         return item;
     }
 
+    // The purchase confirmation dialog with its preview parent and its cancel and confirm buttons.
+    static (GameObject dialog, GameObject preview) ConfirmationDialog(GameObject shop)
+    {
+        var dialog = Child(shop, "Dialog", typeof(PurchaseConfirmation));
+        var preview = Child(dialog, "Preview");
+        C<PurchaseConfirmation>(dialog, "m_upgradeParent", preview.transform, "m_cancelButton", Child(dialog, "Cancel", typeof(Button)).GetComponent<Button>(),
+            "m_confirmButton", Child(dialog, "Confirm", typeof(Button)).GetComponent<Button>());
+        return (dialog, preview);
+    }
+
     [Fact]
     public void UpgradeShopShowsTheNextUpgradeAndBuysItDirectlyOrThroughTheConfirmation()
     {
@@ -91,10 +101,7 @@ public class EconomyTests
         var item = UpgradeItem(upgradesPage, HeatblastUpgrades(50, 80, 120, 160, 200));
         item.AddComponent<PurchaseOnClick>();
         var tokens = Child(shop, "Tokens", typeof(TextMeshProUGUI), typeof(SetNumOmnitrixTokens));
-        var dialog = Child(shop, "Dialog", typeof(PurchaseConfirmation));
-        var preview = Child(dialog, "Preview");
-        C<PurchaseConfirmation>(dialog, "m_upgradeParent", preview.transform, "m_cancelButton", Child(dialog, "Cancel", typeof(Button)).GetComponent<Button>(),
-            "m_confirmButton", Child(dialog, "Confirm", typeof(Button)).GetComponent<Button>());
+        var (dialog, preview) = ConfirmationDialog(shop);
         shop.SetActive(true);
         EngineLoop.Frame();
         Assert.Equal(new[] { "50", "1", "200" }, new[] { Text(item.transform.Find("Cost").gameObject), Text(item.transform.Find("Level").gameObject), Text(tokens) });
@@ -179,10 +186,7 @@ public class EconomyTests
             .UpgradeLevelForCharacter(AlienFormType.HEATBLAST, UpgradeLevel.LEVEL_FOUR).Finish();
         var shop = Child(null, "Shop");
         var item = UpgradeItem(shop, HeatblastUpgrades(10, 20, 30, 40, 50));
-        var dialog = Child(shop, "Dialog", typeof(PurchaseConfirmation));
-        var preview = Child(dialog, "Preview");
-        C<PurchaseConfirmation>(dialog, "m_upgradeParent", preview.transform, "m_cancelButton", Child(dialog, "Cancel", typeof(Button)).GetComponent<Button>(),
-            "m_confirmButton", Child(dialog, "Confirm", typeof(Button)).GetComponent<Button>());
+        var (dialog, preview) = ConfirmationDialog(shop);
         shop.SetActive(true);
         EngineLoop.Frame();
         Assert.True(Interactable(item));
