@@ -74,8 +74,8 @@ public class ShooterScene
         cam = A<Camera>("Main Camera"); cam.tag = "MainCamera";
         gyro = cam.gameObject.AddComponent<GyroLook>();
 
-        // The player: arms, the four heroes' models and launchers, the Cannonbolt power move.
-        var pgo = G("Player"); var pivot = G("ArmsPivot", pgo);
+        // The player under the camera: arms, the four heroes' models and launchers, the Cannonbolt power move.
+        var pgo = G("Player", cam.gameObject); var pivot = G("ArmsPivot", pgo);
         player = pgo.AddComponent<Player>();
         player.armsPivot = pivot.transform;
         player.cannonBoltAnimator = A<Animator>("Cannonbolt", pgo); player.cannonBoltRenderer = player.cannonBoltAnimator.gameObject.AddComponent<MeshRenderer>();

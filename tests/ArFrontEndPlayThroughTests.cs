@@ -83,6 +83,7 @@ public class ArFrontEndPlayThroughTests
             Assert.Equal(3, File.ReadAllLines(Path.Combine(tables, "Metrics.jsonl")).Length);
             string story = (string)JObject.Parse(File.ReadAllText(Path.Combine(tables, "Story.jsonl")))["story"];
             Assert.Equal(2, story.Split("Starting Wave").Length - 1);
+            Assert.Contains("Completed Wave", story);
             Assert.Matches("Wave 1 in [0-9]+ on attempt 1 using (Diamondhead|Heatblast|Stinkfly)", story);
             Assert.Equal(2, firedPerLevel.Count);
             Assert.DoesNotContain(0, firedPerLevel);

@@ -133,7 +133,7 @@ public class ShooterTests
         hp.max = 5f; hp.SetToMax();
         var hits = new System.Collections.Generic.List<float>(); hp.OnValueDecrease += () => hits.Add(hp.previousValue - hp.value);
         Vector3 at = target.collider.transform.position;
-        s.player.armsPivot.LookAt(at); Aim(Quaternion.LookRotation(at - s.cam.transform.position));
+        Aim(Quaternion.LookRotation(at - s.cam.transform.position));
         s.ui.SelectCharacter(hero);
         Input.StandInSetMouse(new Vector3(800, 200), true); s.Step(hold);
         Input.StandInSetMouse(new Vector3(800, 200), false); s.Step(2f);
