@@ -67,7 +67,7 @@ public static class DataCore
 	{
 		waveCompleteDateTime = DateTime.Now;
 		// The time is written as a string in the current culture's format and parsed back by
-		// Convert.ToDateTime with that same culture.
+		// DateTime.TryParse with that same culture.
 		PlayerPrefs.SetString("WaveCompleteDateTime",Convert.ToString(waveCompleteDateTime));
 
 		lastWaveCompleted = EnemyManager.instance.waveSet.currentWaveIndex;
@@ -79,7 +79,11 @@ public static class DataCore
 		DateTime dtNow = DateTime.Now;
 		// With no saved time, the current time is used, so the difference is about zero and no
 		// reset happens.
-		waveCompleteDateTime = Convert.ToDateTime(PlayerPrefs.GetString("WaveCompleteDateTime",dtNow.ToString()));
+		// A time that cannot be read is treated like a missing one.
+		if(!DateTime.TryParse(PlayerPrefs.GetString("WaveCompleteDateTime",dtNow.ToString()), out waveCompleteDateTime))
+		{
+			waveCompleteDateTime = dtNow;
+		}
 		DateTime oldDate =  waveCompleteDateTime;
 
 		Debug.Log ("WAVE RESET || oldDate: " + oldDate);
