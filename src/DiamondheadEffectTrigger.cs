@@ -49,7 +49,10 @@ public class DiamondheadEffectTrigger : MonoBehaviour
 
     void OnDisable()
     {
-        anim.SetBool("Activated", false);
+        if (anim != null)
+        {
+            anim.SetBool("Activated", false);
+        }
         screenEffect.SetBool("Active", false);
     }
 
