@@ -48,6 +48,7 @@ public class DownloadObbExample : MonoBehaviour {
 			if (focus) {
 				if (IsOBBDownloaded ()) {
 					Debug.Log ("OBB || Application Focused and OBB is downloaded, loading scene");
+					startedOBBFetch = false;
 					SceneManager.LoadScene ("init");
 				}
 			}
@@ -59,6 +60,7 @@ public class DownloadObbExample : MonoBehaviour {
 			if (!pause) {
 				if (IsOBBDownloaded ()) {
 					Debug.Log ("OBB || Application Resumed and OBB is downloaded, loading scene");
+					startedOBBFetch = false;
 					SceneManager.LoadScene ("init");
 				}
 			}
