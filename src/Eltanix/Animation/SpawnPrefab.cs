@@ -60,7 +60,7 @@ namespace Eltanix.Animation
         /// </summary>
         private void Awake()
         {
-            m_onPrefabSpawned = new PrefabSpawnedEvent();
+            if (m_onPrefabSpawned == null) m_onPrefabSpawned = new PrefabSpawnedEvent();
         }
 
         /// <summary>
