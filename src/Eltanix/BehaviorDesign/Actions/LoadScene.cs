@@ -35,6 +35,8 @@ namespace Eltanix.BehaviorDesign.Actions
         /// </summary>
         public override void OnStart()
         {
+            m_hasSceneLoaded = false;
+
             // attach callback method
             SceneManager.sceneLoaded += OnSceneLoaded;
 
