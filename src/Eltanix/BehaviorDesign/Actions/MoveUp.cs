@@ -25,6 +25,10 @@ namespace Eltanix.BehaviorDesign.Actions
         {
             var currentGameObject = GetDefaultGameObject(targetGameObject.Value);
             pos = currentGameObject.GetComponent<EnemyPositioning>();
+            if (pos == null)
+            {
+                return;
+            }
 			StartHeight = pos.Height;
 			EndHeight = StartHeight + distance;
 			startTime = Time.time;
