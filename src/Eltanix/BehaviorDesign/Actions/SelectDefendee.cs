@@ -28,6 +28,7 @@ namespace Eltanix.BehaviorDesign.Actions
 
         public override TaskStatus OnUpdate() {
             GameObject[] allEnemies = GameObject.FindGameObjectsWithTag("Enemy");
+            defendee.Value = null;
             float minPathDif = 180.0f;
             foreach (GameObject enemy in allEnemies) {
                 EnemyPositioning newEnemyComponent = enemy.GetComponent<EnemyPositioning>();
