@@ -29,7 +29,7 @@ namespace Eltanix.BehaviorDesign.Actions
         public override TaskStatus OnUpdate()
         {
             if (defendee.Value != null) {
-                EnemyPositioning myEnemyPos = GetComponent<EnemyPositioning>();
+                EnemyPositioning myEnemyPos = currentGameObject.GetComponent<EnemyPositioning>();
                 EnemyPositioning enemyPos = defendee.Value.GetComponent<EnemyPositioning>();
                 myEnemyPos.Theta = Mathf.Lerp(myEnemyPos.Theta, enemyPos.Theta, lerpScale * Time.deltaTime);
                 myEnemyPos.Height = Mathf.Lerp(myEnemyPos.Height, enemyPos.Height, lerpScale * Time.deltaTime);
