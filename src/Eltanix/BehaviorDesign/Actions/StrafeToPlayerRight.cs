@@ -25,6 +25,10 @@ namespace Eltanix.BehaviorDesign.Actions
         {
             var currentGameObject = GetDefaultGameObject(targetGameObject.Value);
             pos = currentGameObject.GetComponent<EnemyPositioning>();
+			if (pos == null)
+			{
+				return;
+			}
 			StartAngle = pos.Theta;
 			EndAngle = StartAngle + angle;
 			startTime = Time.time;
