@@ -42,7 +42,7 @@ namespace Eltanix.BehaviorDesign.Conditionals
 
             bool inView = GeometryUtility.TestPlanesAABB(frustum, m_playerCollider.bounds);
             RaycastHit hit;
-            if (inView && Physics.Raycast(transform.position, transform.forward, out hit))
+            if (inView && Physics.Raycast(transform.position, m_playerCollider.bounds.center - transform.position, out hit))
             {
                 if (hit.transform.CompareTag("MainCamera"))
                 {
