@@ -14,8 +14,8 @@ namespace Eltanix.Gameplay
 
             private void OnDisable()
             {
-                ApplyStatusEffectsToObjects.RemoveEffects(gameObject);
-                ApplyStatusEffectsToObjects.m_activeObjects.Remove(gameObject);
+                if (ApplyStatusEffectsToObjects.m_activeObjects.Remove(gameObject))
+                    ApplyStatusEffectsToObjects.RemoveEffects(gameObject);
                 Destroy(this);
             }
         }
@@ -98,6 +98,10 @@ namespace Eltanix.Gameplay
                 if (m_activeObjects.Contains(obj)) {
                     RemoveEffects(obj);
                     m_activeObjects.Remove(obj);
+                    foreach (RemoveStatusEffects remScript in obj.GetComponents<RemoveStatusEffects>()) {
+                        if (remScript.ApplyStatusEffectsToObjects == this)
+                            Destroy(remScript);
+                    }
                 }
             }
         }
