@@ -74,6 +74,10 @@ namespace Eltanix.Gameplay
             if (previous && m_activeObjects.Contains(previous)) {
                 RemoveEffects(previous);
                 m_activeObjects.Remove(previous);
+                foreach (RemoveStatusEffects oldScript in previous.GetComponents<RemoveStatusEffects>()) {
+                    if (oldScript.ApplyStatusEffectsToTarget == this)
+                        Destroy(oldScript);
+                }
             }
 
             // Check if current is null, which would indicate no target
