@@ -64,7 +64,7 @@ namespace Eltanix.Gameplay
                     else
                     {
                         /// Distance
-                        Vector3 delta = target.transform.position;
+                        Vector3 delta = target.transform.position - transform.position;
                         float val = delta.magnitude;
                         float mapped = Mathf.Ceil(val / EnemyPositioning.LANE_DIFFERENCE);
                         int otherRange = Mathf.CeilToInt(mapped);
