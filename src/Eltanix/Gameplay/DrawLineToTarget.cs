@@ -51,7 +51,7 @@ namespace Eltanix.Gameplay
 
         private void DrawLineTo(GameObject target)
         {
-            Vector3 end = transform.forward * 10f;
+            Vector3 end = transform.position + transform.forward * 10f;
             if (target)
             {
                 ProjectileTarget projectileTarget = target.GetComponent<ProjectileTarget>();
