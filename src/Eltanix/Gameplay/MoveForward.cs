@@ -21,7 +21,7 @@ namespace Eltanix.Gameplay
         ///////////////////
         void Update()
         {
-            this.transform.position += this.transform.forward * m_speed;
+            this.transform.position += this.transform.forward * m_speed * Time.deltaTime;
         }
     }
 }
