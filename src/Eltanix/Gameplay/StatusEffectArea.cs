@@ -40,8 +40,12 @@ namespace Eltanix.Gameplay
             if (!m_activeObjects.Contains(info.gameObject))
             {
                 this.AddEffects(info.gameObject);
-                var comp = info.gameObject.AddComponent<RemoveStatusEffects>();
-                comp.StatusEffectArea = this;
+                var comp = info.gameObject.GetComponents<RemoveStatusEffects>().FirstOrDefault(c => c.StatusEffectArea == this);
+                if (!comp)
+                {
+                    comp = info.gameObject.AddComponent<RemoveStatusEffects>();
+                    comp.StatusEffectArea = this;
+                }
 
                 m_activeObjects.Add(info.gameObject);
                 m_lifetimeObjects.Add(info.gameObject);
