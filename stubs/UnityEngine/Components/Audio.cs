@@ -54,7 +54,11 @@ namespace UnityEngine
         public void PlayDelayed(float delay)
         {
             Record(clip, 1f, false, delay);
+            playEnd = Time.time + delay + (clip != null ? clip.length : 0f);
         }
+        // Playing from Play until the clip's length has passed or Stop.
+        float playEnd;
+        public bool isPlaying => Time.time < playEnd;
         public void PlayOneShot(AudioClip c) { PlayOneShot(c, 1f); }
         public void PlayOneShot(AudioClip c, float volumeScale)
         {
@@ -62,7 +66,7 @@ namespace UnityEngine
         }
         // Stand-in record: how often the source was stopped (by Stop or by being disabled).
         [field: NonSerialized] public int StandInStops { get; private set; }
-        public void Stop() { StandInStops++; }
+        public void Stop() { StandInStops++; playEnd = 0f; }
     }
 
     public class AudioListener : Behaviour

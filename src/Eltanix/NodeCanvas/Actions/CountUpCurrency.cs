@@ -44,7 +44,10 @@ namespace Eltanix.NodeCanvas.Actions
             textMesh.value.text = intValue.ToString ();
 
             // Play the audio source
-            audioSource.value.Play ();
+            if (!audioSource.value.isPlaying)
+            {
+                audioSource.value.Play ();
+            }
 
             // End task if elapsed time meets/exceeds duration
             bool isDoneUpdating = m_elapsedTime >= duration.value;
