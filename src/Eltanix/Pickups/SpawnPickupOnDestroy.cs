@@ -29,7 +29,7 @@ namespace Eltanix.Pickups
 
         private void OnDestroy()
         {
-            if (!m_isApplicationQuitting)
+            if (!m_isApplicationQuitting && gameObject.scene.isLoaded)
             {
                 Pickup selectedPickup = m_table.SelectRandomPickup();
                 SpawnPickup(selectedPickup);

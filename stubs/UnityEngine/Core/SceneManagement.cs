@@ -157,8 +157,8 @@ namespace UnityEngine.SceneManagement
 
         static void Unload(SceneData s, bool pickActive = true)
         {
-            foreach (var g in Runtime.Roots(s)) if (!g.destroyed) Runtime.DestroyNow(g);
             s.isLoaded = false;
+            foreach (var g in Runtime.Roots(s)) if (!g.destroyed) Runtime.DestroyNow(g);
             loaded.Remove(s);
             if (pickActive && active == s && loaded.Count > 0)
             {
