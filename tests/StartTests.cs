@@ -90,7 +90,7 @@ public class StartTests
         int thisWeek = Today.DayOfYear / 7;
         var save = new GameObject().AddComponent<SaveToDisk>();
         save.Load(out SaveData data);
-        data.LastDayPlayed = Today.AddDays(-1).DayOfYear;
+        data.LastDayPlayed = Today.AddDays(-7).DayOfYear;
         data.LastWeekPlayed = thisWeek == 0 ? 52 : thisWeek - 1;
         data.WeeklyMission = XmlMission.MakeFromXml(Eltanix.XML.Mission.MakeMission(Goal.MakeDefeatEnemiesGoal(50, null), Reward.MakeOmnitrixTokenReward(10)));
         SetProgress(data.WeeklyMission, 7);

@@ -178,7 +178,8 @@ namespace Eltanix.Save
 			int currentWeek = currentDay / 7;
 
 			int lastDayPlayed = Globals.SaveData.LastDayPlayed;
-			int lastWeekPlayed = Globals.SaveData.LastWeekPlayed;
+			int lastYearPlayed = lastDayPlayed > currentDay ? currentDateTime.Year - 1 : currentDateTime.Year;
+			DateTime lastDatePlayed = new DateTime(lastYearPlayed, 1, 1).AddDays(lastDayPlayed - 1);
 
 			Globals.SaveData.LastDayPlayed = currentDay;
 			Globals.SaveData.LastWeekPlayed = currentWeek;
@@ -275,7 +276,8 @@ namespace Eltanix.Save
 				}
 			}
 
-			bool isNewWeek = currentWeek != lastWeekPlayed;
+			bool isNewWeek = TryDeserializeMissionCollection(weeklyMissionsXml, out MissionCollection currentWeeklyMissions)
+				&& (currentDateTime - currentWeeklyMissions.StartDate).Days / 7 != (lastDatePlayed - currentWeeklyMissions.StartDate).Days / 7;
 			bool noWeeklyStored = Globals.SaveData.WeeklyMission == null;
 			bool shouldUpdateWeekly = isNewWeek || isWeeklyXmlDifferent || noWeeklyStored;		
 
