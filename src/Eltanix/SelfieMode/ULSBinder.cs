@@ -58,13 +58,20 @@ namespace Eltanix.SelfieMode
         {
             CharacterManager.Instance.OnCharacterChanged.AddListener( OnCharacterChanged );
         }
+
+        private void OnDisable()
+        {
+            CharacterManager.Instance.OnCharacterChanged.RemoveListener( OnCharacterChanged );
+        }
         #endregion
 
         private void OnCharacterChanged( SelfieModeHeads current, SelfieModeHeads previous )
         {
-            // A head with no mapped data makes the indexer throw KeyNotFoundException; the
+            // A head with no mapped data leaves characterBindData unset; the
             // tracker's Update does nothing while characterBindData is unset.
-            m_tracker.characterBindData = m_selfieModeHeadToBindData[current];
+            CharacterBindData data;
+            m_selfieModeHeadToBindData.TryGetValue( current, out data );
+            m_tracker.characterBindData = data;
         }
     }
 }
