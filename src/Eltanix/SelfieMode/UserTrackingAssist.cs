@@ -63,6 +63,10 @@ namespace Eltanix.SelfieMode
 
 			if(!systemEnabled)
 			{
+				if (alreadyFailed == true)
+				{
+					SetupForTracking ();
+				}
 				trackingFailed = false;
 				yield break;
 			}
