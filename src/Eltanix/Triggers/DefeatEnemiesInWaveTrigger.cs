@@ -33,7 +33,7 @@ namespace Eltanix.Triggers
 
         public override string GetGoalAsString()
         {
-            return m_hasDefeatedEnemiesInWave.ToString();
+            return true.ToString();
         }
 
         public override bool IsSatisfied()
