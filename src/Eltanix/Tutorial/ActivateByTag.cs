@@ -15,10 +15,13 @@ namespace Eltanix.Tutorial {
 
         private void Start() 
         {
-            GameObject[] gameObjects = GameObject.FindGameObjectsWithTag(m_TagName);
+            GameObject[] gameObjects = Resources.FindObjectsOfTypeAll<GameObject>();
             foreach (GameObject go in gameObjects)
             {
-                go.SetActiveRecursively(true);
+                if (go.scene.IsValid() && go.CompareTag(m_TagName))
+                {
+                    go.SetActiveRecursively(true);
+                }
             }
         }
 	}

@@ -168,9 +168,9 @@ namespace StandIn
 
         internal static List<GameObject> Roots(SceneData s) => gameObjects.Where(g => g.transform.parent is null && g.sceneData == s).ToList();
 
-        internal static List<Object> FindAll(Type type, bool firstOnly)
+        internal static List<Object> FindAll(Type type, bool firstOnly, bool inactive = false)
         {
-            IEnumerable<Object> all = gameObjects.Where(g => g.Live).SelectMany(g => new Object[] { g }.Concat(g.components))
+            IEnumerable<Object> all = gameObjects.Where(g => inactive ? Object.Alive(g) : g.Live).SelectMany(g => new Object[] { g }.Concat(g.components))
                 .Concat(scriptables).Where(type.IsInstanceOfType);
             return (firstOnly ? all.Take(1) : all).ToList();
         }

@@ -45,7 +45,7 @@ namespace UnityEngine
 
         public GameObject gameObject => this;
         public Transform transform => tr;
-        public Scene scene => new Scene(tr.root.gameObject.sceneData);
+        public Scene scene => new Scene(InAsset ? null : tr.root.gameObject.sceneData);
         public bool activeSelf => activeFlag;
         public bool activeInHierarchy => activeFlag && !destroyed && (tr.parent is null || tr.parent.gameObject.activeInHierarchy);
         public bool CompareTag(string tag) => this.tag == tag;

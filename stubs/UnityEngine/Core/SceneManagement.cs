@@ -36,6 +36,7 @@ namespace UnityEngine.SceneManagement
         public string name => d?.name;
         public int buildIndex => d?.buildIndex ?? -1;
         public bool isLoaded => d != null && d.isLoaded;
+        public bool IsValid() => d != null;
         public override bool Equals(object other) => other is Scene s && s.d == d;
         public override int GetHashCode() => handle;
     }

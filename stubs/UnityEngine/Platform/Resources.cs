@@ -25,6 +25,8 @@ namespace UnityEngine
         static readonly Dictionary<(string, Type), Object> loaded = new Dictionary<(string, Type), Object>();
 
         public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
+        // Every live object of the type, inactive ones and assets included.
+        public static T[] FindObjectsOfTypeAll<T>() where T : Object => StandIn.Runtime.FindAll(typeof(T), false, true).ConvertAll(o => (T)o).ToArray();
         public static Object Load(string path) => Load(path, typeof(Object));
         public static Object Load(string path, Type systemTypeInstance)
         {
