@@ -1,6 +1,6 @@
  /*
   * Drives the reticle Animator's "IsEnemyInReticle" bool each frame from components on the object
-  * tagged MainCamera. A target finder there can turn the bool on. The current alien's
+  * tagged MainCamera. A target finder there turns it on only with a target. The current alien's
   * DamageFalloff, tracked through the Omnitrix alien-change event, can force it off. Start hooks
   * the event and loads the first falloff, and OnDestroy unhooks it.
   */
@@ -68,9 +68,8 @@ namespace Eltanix.UI.HUD
         private void Update()
         {            
             bool isEnemyInReticle = m_animator.GetBool("IsEnemyInReticle");
-            // Starts from the animator's present value, so a frame with no target leaves the bool
-            // as it was.
-            bool alterIsEnemyInReticle = isEnemyInReticle;
+            // Starts false, so a frame with no target clears the bool.
+            bool alterIsEnemyInReticle = false;
             if (m_findGameObjectInReticle && m_findGameObjectInReticle.Target)
             {
                 alterIsEnemyInReticle = true;
