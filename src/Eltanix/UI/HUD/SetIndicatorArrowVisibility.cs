@@ -16,7 +16,7 @@ namespace Eltanix.UI.HUD
             {
                 Vector3 screenPos = Camera.main.WorldToScreenPoint(Target.transform.position);
 
-                bool visibleOnCamera = screenPos.x >= 0 && screenPos.x <= Screen.width && screenPos.y >= 0 && screenPos.y <= Screen.height;
+                bool visibleOnCamera = screenPos.z > 0 && screenPos.x >= 0 && screenPos.x <= Screen.width && screenPos.y >= 0 && screenPos.y <= Screen.height;
                 m_behaviour.enabled = !visibleOnCamera;
             }
         }
