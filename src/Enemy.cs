@@ -191,6 +191,10 @@ public class Enemy : MonoBehaviour
 
     protected virtual void HandleTakeDamage()
     {
+        // Close laser eyes if the hit interrupts a telegraph or attack
+        if ((state.value == State.Telegraph || state.value == State.Attack) && (type == EnemyType.LaserDrone || type == EnemyType.PunchDrone))
+            Messenger.Broadcast("DroneLaserClose");
+
         state.value = (healthStatus.health.percentage > 0) ? State.TakeDamage : State.Death;
         takeDamageFXSequence.value = TakeDamageFXSequence(0.5f);
     }
