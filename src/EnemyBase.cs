@@ -138,6 +138,7 @@ public class EnemyBase : Enemy
         Player.instance.enemiesDestroyed++;
 
         transform.DOKill();
+        pivot.transform.DOKill();
 
         // Spawn Explosion at gameObject's position
         var explosion = Instantiate(explosionPrefab);
