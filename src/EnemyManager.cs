@@ -232,6 +232,12 @@ public class EnemyManager : Singleton<EnemyManager>
         currentWave.Reset();
     }
 
+    void OnEnable()
+    {
+        GameController.state.OnChanged -= HandleStateChanged;
+        GameController.state.OnChanged += HandleStateChanged;
+    }
+
     void OnDisable()
     {
         GameController.state.OnChanged -= HandleStateChanged;
