@@ -73,7 +73,7 @@ public partial class EnemyPositioning : MonoBehaviour
         }
         else
         {
-            m_centerY = transform.localPosition.y;
+            m_centerY = 0f;
         }
     }
 
