@@ -50,7 +50,7 @@ public class EnemySplineWalker : MonoBehaviour
     {
 		int sign = (int)direction == (int)Direction.Clockwise ? 1 : -1;
 		movementAmount.SetToMin();
-		targetProgress = progress + movementAmount.value * sign;
+		targetProgress = WrapFloat(progress + movementAmount.value * sign);
 		while(IsOccupied(targetProgress) && movementAmount.percentage < 1f)
 		{
 			if(movementAmount.percentage == 1f)
@@ -97,9 +97,10 @@ public class EnemySplineWalker : MonoBehaviour
 		{
 			if(walkers[i] == this)
 				continue;
-			// The +1 on both sides cancels, so this is the plain difference with no wrap-around:
-			// targets at 0.99 and 0.01 count as 0.98 apart.
-			float otherWalkerTargetProgress = UtilityMath.AbsoluteValue((walkers[i].targetProgress + 1f) - (potentialTargetProgress + 1));
+			// The distance is taken the shorter way round the spline:
+			// targets at 0.99 and 0.01 count as 0.02 apart.
+			float otherWalkerTargetProgress = UtilityMath.AbsoluteValue(walkers[i].targetProgress - potentialTargetProgress);
+			otherWalkerTargetProgress = Mathf.Min(otherWalkerTargetProgress, 1f - otherWalkerTargetProgress);
 			if(otherWalkerTargetProgress < minimumWalkerBoundary)
 			{
 				if(debugging)
@@ -122,6 +123,7 @@ public class EnemySplineWalker : MonoBehaviour
 		for(int i = 0; i < walkers.Count; i ++)
 		{
 			float otherWalkerTargetProgress = UtilityMath.AbsoluteValue(walkers[i].targetProgress + 1f - (potentialTargetProgress + 1));
+			otherWalkerTargetProgress = Mathf.Min(otherWalkerTargetProgress, Mathf.Abs(1f - otherWalkerTargetProgress));
 
 			if(otherWalkerTargetProgress < minimumWalkerBoundary)
 			{
