@@ -58,7 +58,7 @@ public class EntryController : MonoBehaviour
 		{
 			if(intValue < 0)
 			{
-				Debug.LogErrorFormat("Blendshape index {0} for {1} is invalid", intValue, blendshapeObjectName);
+				Debug.LogErrorFormat("Blendshape index {0} for {1} is invalid", intValue, blendshapeObjectName.text);
 				result = false;
 			}
 		}
@@ -74,7 +74,7 @@ public class EntryController : MonoBehaviour
 		{
 			if(floatValue < 0f || floatValue > 1f)
 			{
-				Debug.LogErrorFormat("max limit {0} for {1} is invalid", floatValue, blendshapeObjectName);
+				Debug.LogErrorFormat("max limit {0} for {1} is invalid", floatValue, blendshapeObjectName.text);
 				result = false;
 			}
 		}
@@ -88,7 +88,7 @@ public class EntryController : MonoBehaviour
 		{
 			if(floatValue < 0f || floatValue > 1f)
 			{
-				Debug.LogErrorFormat("max limit {0} for {1} is invalid", floatValue, blendshapeObjectName);
+				Debug.LogErrorFormat("max limit {0} for {1} is invalid", floatValue, blendshapeObjectName.text);
 				result = false;
 			}
 		}
@@ -102,7 +102,7 @@ public class EntryController : MonoBehaviour
 		{
 			if(floatValue < 0f)
 			{
-				Debug.LogErrorFormat("weight {0} for {1} is invalid", floatValue, blendshapeObjectName);
+				Debug.LogErrorFormat("weight {0} for {1} is invalid", floatValue, blendshapeObjectName.text);
 				result = false;
 			}
 		}
@@ -116,7 +116,7 @@ public class EntryController : MonoBehaviour
 		{
 			if(intValue < 1 || intValue > 16)
 			{
-				Debug.LogErrorFormat("filter window {0} for {1} is invalid", intValue, blendshapeObjectName);
+				Debug.LogErrorFormat("filter window {0} for {1} is invalid", intValue, blendshapeObjectName.text);
 				result = false;
 			}
 		}
@@ -130,7 +130,7 @@ public class EntryController : MonoBehaviour
 		{
 			if(floatValue < 0f || floatValue > 1f)
 			{
-				Debug.LogErrorFormat("filter amount {0} for {1} is invalid", floatValue, blendshapeObjectName);
+				Debug.LogErrorFormat("filter amount {0} for {1} is invalid", floatValue, blendshapeObjectName.text);
 				result = false;
 			}
 		}
