@@ -34,6 +34,7 @@ public class GlowPulse : MonoBehaviour
 
     public void OnEnable()
     {
+        if (myImage == null) return;
         DOTween.Kill(gameObject.GetInstanceID().ToString() + "glowPulse");
         myImage.DOFade(1, 0);
         FadeSequence();

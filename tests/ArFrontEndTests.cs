@@ -36,14 +36,14 @@ public class ArFrontEndTests
         NoExceptions();
     }
 
-    // A glow pulse enabled before its Start tweens an image it hasn't found yet: that tween is dropped, the home panel still fades in.
+    // A glow pulse enabled before its Start tweens no image it hasn't found yet; the home panel still fades in.
     [Fact]
     public void APanelFadesInBesideAGlowPulseEnabledBeforeItsStart()
     {
         var s = ArFrontEndScene.Load(x => ArFrontEndScene.A<UnityEngine.UI.Image>("XpRingGlow").gameObject.AddComponent<GlowPulse>());
         EngineLoop.Run(0.5f);
         Assert.True(s.home.myCG.alpha == 1f && s.home.myCG.interactable);
-        Assert.Contains(LogRecorder.Lines, l => l.StartsWith("Warning: DOTween"));
+        Assert.DoesNotContain(LogRecorder.Lines, l => l.StartsWith("Warning: DOTween"));
         NoExceptions();
     }
 
