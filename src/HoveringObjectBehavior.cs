@@ -25,7 +25,7 @@ public class HoveringObjectBehavior : MonoBehaviour {
   void Update () {
     tempPos.x = transform.localPosition.x;
     // The height stays within tempVal plus or minus amplitude.
-    tempPos.y = tempVal + amplitude * Mathf.Sin(speed * Time.time - startTime);
+    tempPos.y = tempVal + amplitude * Mathf.Sin(speed * (Time.time - startTime));
     tempPos.z = transform.localPosition.z;
 
     transform.localPosition = tempPos;
