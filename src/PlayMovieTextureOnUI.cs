@@ -9,13 +9,26 @@ using UnityEngine.UI;
 public class PlayMovieTextureOnUI : MonoBehaviour
 {
     private RawImage rawimage;
+    private WebCamTexture webcamTex;
     void Start()
     {
         rawimage = GetComponent<RawImage>();
-        WebCamTexture webcamTex = new WebCamTexture();
+        webcamTex = new WebCamTexture();
         webcamTex.requestedWidth = Screen.width;
         rawimage.texture = webcamTex;
         rawimage.material.mainTexture = webcamTex;
         webcamTex.Play();
+    }
+
+    void OnEnable()
+    {
+        if (webcamTex != null)
+            webcamTex.Play();
+    }
+
+    void OnDisable()
+    {
+        if (webcamTex != null)
+            webcamTex.Stop();
     }
 }
