@@ -7,18 +7,36 @@ using UnityEngine;
 
 public class PlayWebcamOnRenderer : MonoBehaviour
 {
+    WebCamTexture wcamTex;
+
     void Start()
     {
         Renderer mat = GetComponent<Renderer>();
         // Filled in through ref by PrepareWebCamTexture with the camera it picks.
         WebCamDevice wcamDevice = new WebCamDevice();
-        WebCamTexture wcamTex = PrepareWebCamTexture(ref wcamDevice, true, 480, 640);
+        wcamTex = PrepareWebCamTexture(ref wcamDevice, true, 480, 640);
         mat.material.mainTexture = wcamTex;
         wcamTex.Play();
     }
 
     void Update()
     {
+    }
+
+    void OnEnable()
+    {
+        if (wcamTex != null)
+        {
+            wcamTex.Play();
+        }
+    }
+
+    void OnDisable()
+    {
+        if (wcamTex != null)
+        {
+            wcamTex.Stop();
+        }
     }
 
     public static WebCamTexture PrepareWebCamTexture(ref WebCamDevice device, bool frontFace, int width, int height)
