@@ -137,6 +137,7 @@ public class ProjectileLauncherFourArms : ProjectileLauncher
         Renneren.EventSystem.Messenger.Broadcast("PlayerSonic");
         if(PKit.Singleton<Player>.instance.state.value == Player.State.Special)
         {
+            inAttackSequence = false;
             yield break;
         }
         projectile.gameObject.SetActive(true);
