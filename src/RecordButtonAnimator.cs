@@ -19,7 +19,7 @@ public class RecordButtonAnimator : MonoBehaviour {
         DOTween.Sequence()
                 .Join(hitBackground.DOFade(1, .25f))
                 .AppendInterval(3)
-                .Join(hitBackground.DOFade(0, 0));
+                .Append(hitBackground.DOFade(0, 0));
 		
     }
 }
