@@ -50,13 +50,14 @@ namespace Renneren.Budgie
             int maxHeight = 1920;
 
             // Scaling applies only when either dimension is over its limit. The height is then set
-            // to 1920 and the width follows the aspect ratio, rounded up. For a 1440x2960 screen
+            // to 1920, or lower if the width would exceed 1080, and the width follows the aspect
+            // ratio, rounded up but no more than 1080. For a 1440x2960 screen
             // the ratio is about 0.486, so the capture size becomes 935x1920.
             if (widtheqHeight > maxWidth || heightCutForNotch > maxHeight)
             {
                 float screenAspectRatio = (float)widtheqHeight / (float)heightCutForNotch;
-                heightCutForNotch = maxHeight;
-                widtheqHeight = Mathf.CeilToInt(heightCutForNotch * screenAspectRatio);
+                heightCutForNotch = Mathf.Min(maxHeight, Mathf.FloorToInt(maxWidth / screenAspectRatio));
+                widtheqHeight = Mathf.Min(maxWidth, Mathf.CeilToInt(heightCutForNotch * screenAspectRatio));
             }
 
             // This needs at least one microphone device. The clip loops over 100 seconds at the
@@ -97,7 +98,7 @@ namespace Renneren.Budgie
                 passed = vr.EndRecordingSessionWithAudioFiles(
                     iVidCapPro.VideoDisposition.Library,
                     Path.Combine(Application.streamingAssetsPath,"rave.mp3"),
-                    Path.Combine(Application.streamingAssetsPath, "microphone.wav"),
+                    Path.Combine(Application.persistentDataPath, "microphone.wav"),
                     out frameCount).Equals(iVidCapPro.SessionStatusCode.Success);
             }
             else
@@ -220,9 +221,10 @@ namespace Renneren.Budgie
 
         private void OnDestroy()
         {
-            // Relies on vedit having been created in Start. A new delegate wrapping the same
+            // Skipped when vedit was not created in Start. A new delegate wrapping the same
             // handler is passed to unregister it.
-            vedit.UnregisterNotificationDelegate(new iVidCapProEdit.NotificationDelegate(HandleEditNotification));
+            if (vedit != null)
+                vedit.UnregisterNotificationDelegate(new iVidCapProEdit.NotificationDelegate(HandleEditNotification));
         }
     }
 }
