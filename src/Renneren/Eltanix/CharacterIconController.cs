@@ -119,6 +119,7 @@ namespace Renneren.Eltanix
             lockImage.SetActive(true);
             recordImage.SetActive(false);
             glowImage.SetActive(false);
+            DOTween.Kill("distortionEffect" + gameObject.GetInstanceID().ToString());
             DistortSequence();
 
             if (nameplateText != null)
