@@ -19,6 +19,7 @@ namespace Renneren.Eltanix
 
             rotateAnimator.StartSequence();
             timer = 0;
+            isLoading = false;
         }
 
         public override void OnUpdate()
