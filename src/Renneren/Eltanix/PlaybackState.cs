@@ -133,6 +133,7 @@ namespace Renneren.Eltanix
                     Singleton<RennerenMetrics>.Instance.LogSaveToDeviceAA();
                 }
                 else{
+                    saveButton.interactable = true;
                     Messenger.Broadcast("OmniGlitch");
                 }
             });
