@@ -106,7 +106,7 @@ public class ArFrontEndTests
         Assert.Equal(StateManager.States.Record, s.sm.stateMachine.CurrentState);
         EngineLoop.Run(3f);
         s.record.OnRecordButtonUp();
-        EngineLoop.Run(6.5f);
+        EngineLoop.Run(8.5f);
         Assert.Equal(StateManager.States.Record, s.sm.stateMachine.CurrentState);
         EngineLoop.Run(1f);
         Assert.Equal(StateManager.States.Playback, s.sm.stateMachine.CurrentState);
@@ -129,7 +129,7 @@ public class ArFrontEndTests
         var s = ArFrontEndScene.Load();
         Program.Click("HomeTransformButton");
         s.record.OnRecordButtonDown();
-        EngineLoop.Run(10.5f);
+        EngineLoop.Run(12.5f);
         Assert.Equal(StateManager.States.Playback, s.sm.stateMachine.CurrentState);
         Assert.True(s.playback.saveButton.interactable);
         Program.Click("SaveButton");

@@ -23,8 +23,8 @@ namespace Renneren.Eltanix
         public bool isButtonHeld = false;
 
         private float recordTimer = 0.0f;
-        public float minRecordTime = 12.0f;
-        public float maxRecordTime = 10.0f;
+        public float minRecordTime = 10.0f;
+        public float maxRecordTime = 12.0f;
 
         // Use this for initialization
         public override void OnStart()
@@ -39,7 +39,7 @@ namespace Renneren.Eltanix
         // Update is called once per frame
         public override void OnUpdate()
         {
-            timerFillImage.fillAmount = recordTimer / minRecordTime;
+            timerFillImage.fillAmount = recordTimer / maxRecordTime;
         }
 
         private void Update ()
@@ -75,6 +75,12 @@ namespace Renneren.Eltanix
 
         public void OnBackButton ()
         {
+            if (isRecording)
+            {
+                isRecording = false;
+                recordTimer = 0.0f;
+                videoRecorder.StopRecording ();
+            }
             Singleton<StateManager>.Instance.stateMachine.CurrentState = StateManager.States.Select;
             Messenger.Broadcast("OmniClick");
         }
