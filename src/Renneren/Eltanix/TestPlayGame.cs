@@ -40,6 +40,7 @@ namespace Renneren.Eltanix
 
     private PromiseTimer waitTimer;
     private PromiseTimer screenshotTimer;
+    private Coroutine followTargetRoutine;
 
     private string screencapSeriesName = string.Empty;
     private string currentLanguage = string.Empty;
@@ -505,7 +506,10 @@ namespace Renneren.Eltanix
       if (instructState == null)
       {
         Debug.LogError("Couldn't find Instruct State");
-        promise.Reject(new Exception("Couldn't find Instruct State"));
+        if (playGameButton != null)
+        {
+          promise.Reject(new Exception("Couldn't find Instruct State"));
+        }
       }
       else
       {
@@ -558,7 +562,7 @@ namespace Renneren.Eltanix
       {
         promise.Resolve();
       }
-      else
+      else if (instructionPlayButton != null)
       {
         promise.Reject(new Exception("Couldn't start Game because we're missing items."));
       }
@@ -582,11 +586,12 @@ namespace Renneren.Eltanix
     {
       if (value)
       {
-        StartCoroutine(CoFollowTarget());
+        followTargetRoutine = StartCoroutine(CoFollowTarget());
       }
-      else
+      else if (followTargetRoutine != null)
       {
-        StopCoroutine(CoFollowTarget());
+        StopCoroutine(followTargetRoutine);
+        followTargetRoutine = null;
       }
       return RSG.Promise.Resolved();
     }
