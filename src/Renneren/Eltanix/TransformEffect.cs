@@ -45,14 +45,14 @@ namespace Renneren.Eltanix
         {
             starburstCG = starburst.GetComponent <CanvasGroup>();
             starburstRT = starburst.GetComponent <RectTransform>();
-            scaleCache = starburstRT.sizeDelta;
+            scaleCache = starburstRT.localScale;
             starburstCG.alpha = 0.0f;
         }
 
         void Reset ()
         {
             starburstCG.alpha = 0.0f;
-            starburstRT.sizeDelta = scaleCache;
+            starburstRT.localScale = scaleCache;
             transformCG.alpha = 0.0f;
             ToggleCanvasGroup(transformCG, false);
         }
