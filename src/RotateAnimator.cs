@@ -34,6 +34,8 @@ public class RotateAnimator : MonoBehaviour {
     public void StartSequence(){
 
         killSequence = false;
+        myRT.DOKill();
+        myImage.DOKill();
         Sequence();
     }
 
