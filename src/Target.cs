@@ -29,7 +29,10 @@ public class Target : MonoBehaviour
 
 	void Start()
 	{
-		BeginRecursiveTween();
+		if (!DOTween.IsTweening(transform))
+		{
+			BeginRecursiveTween();
+		}
 	}
 	
 	void Update()
@@ -40,7 +43,7 @@ public class Target : MonoBehaviour
 	{
 		// The callback advances and wraps the index, then starts the next move. The chain runs
 		// until DOKill.
-		DOTween.Sequence().Join(transform.DOMove(navPoints[i].transform.position, moveDelay.randomValue).SetEase(Ease.InOutSine)).AppendCallback(() =>
+		DOTween.Sequence().SetTarget(transform).Join(transform.DOMove(navPoints[i].transform.position, moveDelay.randomValue).SetEase(Ease.InOutSine)).AppendCallback(() =>
 		{
 			i++;
 			if (i >= navPoints.Count)
@@ -53,6 +56,7 @@ public class Target : MonoBehaviour
 
 	void OnEnable()
 	{
+		BeginRecursiveTween();
 	}
 
 	void OnDisable()
@@ -61,6 +65,10 @@ public class Target : MonoBehaviour
 		if (!GameController.isQuitting)
 		{
 			Player.score.value += scoreValue;
+		}
+		if (!gameObject.scene.isLoaded)
+		{
+			return;
 		}
 		// The object is inactive here, so the respawn wait is handed to CoroutineManager under a
 		// key unique to this instance.
@@ -72,6 +80,9 @@ public class Target : MonoBehaviour
 	IEnumerator RespawnSequence()
 	{
 		yield return new WaitForSeconds(respawnDelay);
-		gameObject.SetActive(true);
+		if (this != null)
+		{
+			gameObject.SetActive(true);
+		}
 	}
 }

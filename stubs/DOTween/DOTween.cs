@@ -45,6 +45,9 @@ namespace DG.Tweening
         public static int Kill(object targetOrId, bool complete = false)
             => KillWhere(t => Equals(t.id, targetOrId) || Equals(t.target, targetOrId), complete);
 
+        public static bool IsTweening(object targetOrId)
+            => tweens.Exists(t => t.active && (Equals(t.id, targetOrId) || Equals(t.target, targetOrId)));
+
         public static int KillAll(bool complete = false) => KillWhere(t => true, complete);
 
         internal static int KillWhere(System.Predicate<Tween> match, bool complete)
@@ -73,6 +76,7 @@ namespace DG.Tweening
         public static T SetEase<T>(this T t, Ease ease) where T : Tween { t.ease = ease; return t; }
         public static T SetLoops<T>(this T t, int loops, LoopType loopType = LoopType.Restart) where T : Tween { t.loops = loops == 0 ? 1 : loops; t.loopType = loopType; return t; }
         public static T SetId<T>(this T t, object id) where T : Tween { t.id = id; return t; }
+        public static T SetTarget<T>(this T t, object target) where T : Tween { t.target = target; return t; }
         public static T SetUpdate<T>(this T t, bool isIndependentUpdate) where T : Tween { t.isIndependentUpdate = isIndependentUpdate; return t; }
         public static T OnStart<T>(this T t, TweenCallback action) where T : Tween { t.onStart = action; return t; }
         public static T OnUpdate<T>(this T t, TweenCallback action) where T : Tween { t.onUpdate = action; return t; }
