@@ -588,7 +588,9 @@ public class UIManager : PKit.Singleton<UIManager>
         }
         Player.instance.health.OnValueDecrease -= HandlePlayerDamage;
         Player.instance.health.OnValueChanged -= UpdatePlayerUI;
+        Player.instance.health.OnValueBelowHalf -= HandlePlayerHealthCritical;
         Player.instance.power.OnValueChanged -= UpdatePlayerUI;
+        Player.instance.power.OnValueIncrease -= HandlePlayerPowerIncrase;
         Player.instance.onUsePower -= HandlePlayerPower;
     }
 }
