@@ -19,17 +19,46 @@ public class WebCamPhotoCamera : MonoBehaviour
     private int desiredWidth = (int)(Screen.width * 0.5f);
     private int desiredHeight = Screen.height;
 
+    private void Awake()
+    {
+        devices = WebCamTexture.devices;
+        webCamTexture = new WebCamTexture();
+    }
+
     private void Start()
     {
         Screen.sleepTimeout = -1;
         path = Application.persistentDataPath + "/photo.jpg";
-        devices = WebCamTexture.devices;
-        webCamTexture = new WebCamTexture();
     }
 
     IEnumerator ShowFeed()
     {
         yield return new WaitForSeconds(3.0f);
+        while (webCamTexture.width <= 16)
+        {
+            yield return null;
+        }
+        desiredWidth = (int)(Screen.width * 0.5f);
+        desiredHeight = Screen.height;
+        if (webCamTexture.width < desiredWidth)
+        {
+            desiredWidth = (int)(desiredWidth * 0.5f);
+        }
+        if (webCamTexture.height < desiredHeight)
+        {
+            desiredHeight = webCamTexture.height;
+        }
+        buffer = (int)((webCamTexture.width - desiredWidth) * 0.5f);
+        if (feedTexture != null)
+        {
+            Destroy(feedTexture);
+        }
+        if (tempFeedTexture != null)
+        {
+            Destroy(tempFeedTexture);
+        }
+        feedTexture = new Texture2D(desiredWidth, desiredHeight);
+        tempFeedTexture = new Texture2D(desiredWidth, desiredHeight);
         while (true)
         {
             if (GameController.state.value == GameController.State.Play)
@@ -63,8 +92,11 @@ public class WebCamPhotoCamera : MonoBehaviour
     IEnumerator TakePhotoSequence()
     {
         yield return new WaitForEndOfFrame();
-        tempFeedTexture.SetPixels(feedTexture.GetPixels());
-        tempFeedTexture.Apply();
+        if (feedTexture != null)
+        {
+            tempFeedTexture.SetPixels(feedTexture.GetPixels());
+            tempFeedTexture.Apply();
+        }
         captureTexture.ReadPixels(new Rect(0, 0,960,1200), 0,0);
         captureTexture.Apply();
         this.StartCoroutine(CopyTexture(captureTexture));
@@ -81,6 +113,7 @@ public class WebCamPhotoCamera : MonoBehaviour
         yield return new WaitForSeconds(0.5f);
         byte[] bytes = destTex.EncodeToJPG();
         File.WriteAllBytes(path, bytes);
+        Destroy(destTex);
     }
 
     public void SetCamera(int index = 9)
@@ -96,20 +129,6 @@ public class WebCamPhotoCamera : MonoBehaviour
         }
         webCamTexture.deviceName = devices[index].name;
         webCamTexture.Play();
-
-        desiredWidth = (int)(Screen.width * 0.5f);
-        desiredHeight = Screen.height;
-        if (webCamTexture.width < desiredWidth)
-        {
-            desiredWidth = (int)(desiredWidth * 0.5f);
-        }
-        if (webCamTexture.height < desiredHeight)
-        {
-            desiredHeight = webCamTexture.height;
-        }
-        buffer = (int)((webCamTexture.width - desiredWidth) * 0.5f);
-        feedTexture = new Texture2D(desiredWidth, desiredHeight);
-        tempFeedTexture = new Texture2D(desiredWidth, desiredHeight);
        
         if (showFeedSequence != null)
         {
