@@ -1,4 +1,4 @@
-// Tests for the token economy (issue 5): upgrade shop, booster pick, boosters and upgrades at level start, pickups and loot.
+// Tests for the token economy: upgrade shop, booster pick, boosters and upgrades at level start, pickups and loot.
 using System;
 using System.Collections.Generic;
 using System.Linq;

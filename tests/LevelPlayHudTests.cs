@@ -18,7 +18,7 @@ using SaveBuilder = Eltanix.Save.SaveData.SaveDataBuilder;
 using Xunit;
 using static LevelPlayScene;
 
-// Level play (issue 6), continued: HUD extras, radar and arrows, enemy conditions, and slips on repeated use.
+// Level play, continued: HUD extras, radar and arrows, enemy conditions, and slips on repeated use.
 public class LevelPlayHudTests
 {
     static GameObject Img(string name, GameObject parent = null)

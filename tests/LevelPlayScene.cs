@@ -1,4 +1,4 @@
-// Test helper (issue 6, level play): the player rig, alien forms, enemies and HUD scenes as the level's prefabs and scenes join them.
+// Test helper (level play): the player rig, alien forms, enemies and HUD scenes as the level's prefabs and scenes join them.
 using System.Collections.Generic;
 using BehaviorDesigner.Runtime;
 using DarkTonic.CoreGameKit;

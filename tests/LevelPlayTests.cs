@@ -23,7 +23,7 @@ using SaveBuilder = Eltanix.Save.SaveData.SaveDataBuilder;
 using Xunit;
 using static LevelPlayScene;
 
-// Level play (issue 6): levels, waves, enemies, transformation, attacks, abilities, health, HUD, radar.
+// Level play: levels, waves, enemies, transformation, attacks, abilities, health, HUD, radar.
 public class LevelPlayTests
 {
     static FiniteWave Wave(BaseTriggerAsset condition, string scene) => new FiniteWave().Set("m_condition", condition).Set("m_scene", scene);

@@ -1,4 +1,4 @@
-// Tests for the level game's menus and shared services (issue 7), built as the menu scenes would join the real classes.
+// Tests for the level game's menus and shared services, built as the menu scenes would join the real classes.
 using System.IO;
 using System.Linq;
 using Eltanix.AssetBundles;

@@ -1,4 +1,4 @@
-// Tests for progress (issue 4): save data, missions and triggers, rewards, level results, cheats, achievements.
+// Tests for progress: save data, missions and triggers, rewards, level results, cheats, achievements.
 using System;
 using System.Collections.Generic;
 using System.IO;
