@@ -38,7 +38,7 @@ namespace Eltanix.UI.AlienSelect
 
         private void Awake()
         {
-            m_onActiveSlotChanged = new CharacterSlotEvent();
+            if (m_onActiveSlotChanged == null) m_onActiveSlotChanged = new CharacterSlotEvent();
 
             ActiveSlot = CharacterSlot.NONE;
         }
