@@ -57,7 +57,7 @@ namespace Eltanix.Gameplay
 
         private void Awake()
         {
-            m_onCharacterChanged = new CharacterChangedEvent();
+            if (m_onCharacterChanged == null) m_onCharacterChanged = new CharacterChangedEvent();
 
             m_slotToCharacter = new Dictionary<CharacterSlot, SelectedAlien>();
 
