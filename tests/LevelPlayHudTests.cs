@@ -180,6 +180,9 @@ public class LevelPlayHudTests
         tree = bot.GetComponent<BehaviorTree>();
         string Answers() => string.Concat(tree.StandInTasks.Take(6).Select(t => t.OnUpdate() == TaskStatus.Success ? "1" : "0"));
         Assert.Equal("101110", Answers());   // lane one, in view, in sight, alive
+        bot.transform.Rotate(0f, 20f, 0f);   // the player off its nose, still in its view
+        Assert.Equal("101110", Answers());
+        bot.transform.Rotate(0f, -20f, 0f);
         var pos = bot.GetComponent<EnemyPositioning>();
         pos.Lane = 3f;
         Assert.Equal("011110", Answers());
