@@ -257,12 +257,15 @@ public class MenusTests
         var hint = new GameObject("Hint");
         hint.transform.SetParent(tutorial.transform);
         hint.SetActive(false);
+        var panel = new GameObject("Tutorial Panel") { tag = "Tutorial" };
+        panel.SetActive(false);
         var menu = new GameObject("Menu") { tag = "MainMenu" };
         Add<ActivateByTag>(new GameObject("Show Tutorial"), "m_TagName", "Tutorial");
         Add<DeactivateByTag>(new GameObject("Hide Menu"), "m_TagName", "MainMenu");
 
         EngineLoop.Run(1f);
         Assert.True(hint.activeSelf);
+        Assert.True(panel.activeSelf);
         Assert.False(menu.activeSelf);
         Assert.False(screen.IsShowing);
         EngineLoop.Run(1.5f);
