@@ -117,6 +117,21 @@ public class ShooterTests
         NoErrors();
     }
 
+    // A hit that interrupts a laser drone's telegraph closes its laser eyes.
+    [Fact]
+    public void AHitDuringATelegraphClosesTheDroneLasers()
+    {
+        var s = Load();
+        s.enemies.laserDronePrefab.actionDelay = new MinMaxFloat(60, 70, 60);
+        s.Next(0.5f);
+        var drone = s.enemies.activeEnemies[0]; drone.healthStatus.health.max = 5f; drone.healthStatus.health.SetToMax();
+        drone.state.value = Enemy.State.Telegraph; s.Step(0.1f);
+        AkSoundEngine.StandInPostedEvents.Clear();
+        Hit(drone, 1f); s.Step(0.6f);
+        Assert.True(Posted("DroneHit")); Assert.True(Posted("DroneLaserClose"));
+        NoErrors();
+    }
+
     // Each hero's shot, fired at the enemy the arms and camera point at, reaches it and takes its damage off (the first hit).
     [Theory]
     [InlineData(0, 1f, 0.25f)]     // Diamondhead: a full charge releases shards
