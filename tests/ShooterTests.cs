@@ -381,5 +381,9 @@ public class ShooterTests
             Assert.Equal(wave, s.waves.currentWaveIndex); Assert.Same(s.waves.waves[wave], s.enemies.currentWave);
             Assert.Equal(wave, PlayerPrefs.GetInt("lastWaveCompleted"));
         }
+        // A time saved in another culture's format that can't be read here counts as none: progress is kept.
+        var t = Load(() => { PlayerPrefs.SetInt("lastWaveCompleted", 1); PlayerPrefs.SetString("WaveCompleteDateTime", "31/12/2026 23:00:00"); });
+        Assert.Equal(1, t.waves.currentWaveIndex); Assert.Same(t.waves.waves[1], t.enemies.currentWave);
+        NoErrors();
     }
 }
