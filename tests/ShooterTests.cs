@@ -117,6 +117,20 @@ public class ShooterTests
         NoErrors();
     }
 
+    // Walkers keep their distance across the spline's seam: one at 0.99 bars a move to 0.005.
+    [Fact]
+    public void WalkersKeepApartAcrossTheSplineSeam()
+    {
+        var s = Load();
+        s.Next(0.2f);
+        var (a, b) = (s.enemies.activeEnemies[0].splineWalker, s.enemies.activeEnemies[1].splineWalker);
+        a.progress = a.targetProgress = 0.99f; b.progress = b.targetProgress = 0.03f;
+        b.Move(EnemySplineWalker.Direction.CounterClockwise);
+        float apart = Mathf.Abs(a.targetProgress - b.targetProgress);
+        Assert.True(Mathf.Min(apart, 1f - apart) >= b.minimumWalkerBoundary);
+        NoErrors();
+    }
+
     // A hit that interrupts a laser drone's telegraph closes its laser eyes.
     [Fact]
     public void AHitDuringATelegraphClosesTheDroneLasers()
