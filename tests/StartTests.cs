@@ -102,6 +102,27 @@ public class StartTests
     }
 
     [Fact]
+    public void WeeklyMissionTurnsOnTheWeekdayItsListStartsOnNotOnTheDayOfTheYear()
+    {
+        string dir = World.Fresh();
+        // Played yesterday. Where yesterday shares today's seventh of the year, the list's week turns today; else it turned yesterday.
+        DateTime yesterday = Today.AddDays(-1);
+        bool turnsToday = yesterday.DayOfYear / 7 == Today.DayOfYear / 7;
+        File.WriteAllText(Path.Combine(dir, "Weekly.xml"), Resources.Load<TextAsset>("Missions/Weekly").text
+            .Replace("<START_DATE>2019-01-07", "<START_DATE>" + Today.AddDays(turnsToday ? -7 : -8).ToString("yyyy-MM-dd")));
+        var save = new GameObject().AddComponent<SaveToDisk>();
+        save.Load(out SaveData data);
+        data.LastDayPlayed = yesterday.DayOfYear;
+        data.LastWeekPlayed = yesterday.DayOfYear / 7;
+        data.WeeklyMission = XmlMission.MakeFromXml(Eltanix.XML.Mission.MakeMission(Goal.MakeDefeatEnemiesGoal(50, null), Reward.MakeOmnitrixTokenReward(10)));
+        SetProgress(data.WeeklyMission, 7);
+        save.Save(data);
+        EngineLoop.Reset();
+        RunBoot(LocalUrl());
+        Assert.Equal(turnsToday ? "0 / 60" : "7 / 50", Globals.SaveData.WeeklyMission.Condition.GetProgressAsString());
+    }
+
+    [Fact]
     public void CorruptSaveAndMissionFileFallBackAndTheBootGoesOn()
     {
         string dir = World.Fresh();
