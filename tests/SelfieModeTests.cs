@@ -307,6 +307,22 @@ public class SelfieModeTests
     }
 
     [Fact]
+    public void LeavingSelectWhileTrackingIsLostBringsTheHeadsBack()
+    {
+        World.Fresh();
+        var s = Build();
+        EngineLoop.Run(0.5f);
+        Plugins.StandInPoints = null;
+        EngineLoop.Run(1.5f);
+        Assert.False(s.characters.activeSelf);
+
+        GameObject.Find("State Manager").GetComponent<SelectState>().OnStop();
+        EngineLoop.Run(1.5f);
+        Assert.True(s.characters.activeSelf);
+        Assert.Equal(0f, s.faceMask.alpha);
+    }
+
+    [Fact]
     public void AFailedTrackerInitLogsAndStaysOff()
     {
         World.Fresh();
