@@ -55,6 +55,10 @@ namespace Renneren.Eltanix
 
             if (!systemEnabled)
             {
+                if (alreadyFailed)
+                {
+                    SetupForTracking();
+                }
                 trackingFailed = false;
                 yield break;
             }
