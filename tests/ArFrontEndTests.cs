@@ -136,6 +136,7 @@ public class ArFrontEndTests
         EngineLoop.Frame();
         Assert.Contains("Log: Video Saved: False in PlaybackState", LogRecorder.Lines);
         Assert.Equal("OmniGlitch", AkSoundEngine.StandInPostedEvents.Last().Key);
+        Assert.True(s.playback.saveButton.interactable);
         NoExceptions();
     }
 
