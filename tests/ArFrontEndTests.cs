@@ -141,6 +141,19 @@ public class ArFrontEndTests
     }
 
     [Fact]
+    public void BackDuringATakeStopsItAndTheScreenStaysOnSelect()
+    {
+        var s = ArFrontEndScene.Load();
+        Program.Click("HomeTransformButton");
+        s.record.OnRecordButtonDown();
+        EngineLoop.Run(2f);
+        s.record.OnBackButton();
+        EngineLoop.Run(10f);
+        Assert.Equal(StateManager.States.Select, s.sm.stateMachine.CurrentState);
+        NoExceptions();
+    }
+
+    [Fact]
     public void SettingsAreSavedAndBroadcastTheModalsOpenTheRightPageAndThePromoNeverRepeats()
     {
         SettingsManager set = null; TermsModalManager terms = null; StaticAdManager ad = null; TextUnderline line = null;
