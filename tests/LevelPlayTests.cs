@@ -316,6 +316,10 @@ public class LevelPlayTests
         EngineLoop.Frame();
         Assert.Equal(0f, HP(clown));
         Assert.False(fourArms.GetComponent<Animator>().GetBool("AutoAttack"));
+        TransformTo(player, AlienFormType.BEN);   // no damage falloff to turn the reticle off
+        clown.transform.position += Vector3.right * 100f;   // out of the reticle
+        EngineLoop.Run(0.1f);
+        Assert.False(reticle.GetComponent<Animator>().GetBool("IsEnemyInReticle"));
         NoExceptions();
     }
 
