@@ -151,6 +151,9 @@ public class LevelPlayHudTests
         Assert.False(pointers[ahead].enabled);   // on screen: the player faces 20 degrees left
         Assert.True(pointers[aside].enabled);
         Near(new Vector3(800f, 300f), pointers[aside].transform.position);
+        player.transform.rotation = Quaternion.Euler(0f, 160f, 0f);   // the enemy ahead is now right behind
+        EngineLoop.Frame();
+        Assert.True(pointers[ahead].enabled);
         PoolBoss.Despawn(aside.transform);
         EngineLoop.Frame();
         Assert.Equal(2, blips.GetComponentsInChildren<HUD.PositionRelativeTo>().Length);
