@@ -404,6 +404,10 @@ public class EconomyTests
         Assert.Equal(1, retrieved);
         tracker.CollectAll();
         Assert.Equal(2, retrieved);
+        new GameObject("Drone").AddComponent<SpawnPickupOnDestroy>().Set("m_table", Table((PickupType.OMNITRIX_ENERGY, 1f, 0, 0.2f))).Set("m_omnitrixEnergyPrefab", energy);
+        SceneManager.LoadScene("test");   // the drone goes with the scene and drops nothing into the next
+        EngineLoop.Frame();
+        Assert.Null(Object.FindObjectOfType<OmnitrixEnergy>());
         Assert.DoesNotContain(LogRecorder.Lines, l => l.StartsWith("Exception"));
     }
 
