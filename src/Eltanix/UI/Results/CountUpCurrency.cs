@@ -89,7 +89,10 @@ namespace Eltanix.UI.Results
                     Mathf.RoundToInt(Mathf.Lerp(0, m_currentOmnitrixTokens, percentComplete));
                 m_textMesh.text = numberToDisplayOnScreen.ToString();
 
-                m_source.Play();
+                if (!m_source.isPlaying)
+                {
+                    m_source.Play();
+                }
 
                 bool countUpComplete = (m_elapsedTime >= m_countUpDuration);
                 if (countUpComplete == true)
