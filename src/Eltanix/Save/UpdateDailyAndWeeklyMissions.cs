@@ -276,12 +276,13 @@ namespace Eltanix.Save
 				}
 			}
 
-			bool isNewWeek = TryDeserializeMissionCollection(weeklyMissionsXml, out MissionCollection currentWeeklyMissions)
-				&& (currentDateTime - currentWeeklyMissions.StartDate).Days / 7 != (lastDatePlayed - currentWeeklyMissions.StartDate).Days / 7;
+			bool isWeeklyXmlReadable = TryDeserializeMissionCollection(weeklyMissionsXml, out MissionCollection weeklyMissions);
+			bool isNewWeek = isWeeklyXmlReadable
+				&& (currentDateTime - weeklyMissions.StartDate).Days / 7 != (lastDatePlayed - weeklyMissions.StartDate).Days / 7;
 			bool noWeeklyStored = Globals.SaveData.WeeklyMission == null;
 			bool shouldUpdateWeekly = isNewWeek || isWeeklyXmlDifferent || noWeeklyStored;		
 
-			if (shouldUpdateWeekly && TryDeserializeMissionCollection(weeklyMissionsXml, out MissionCollection weeklyMissions))
+			if (shouldUpdateWeekly && isWeeklyXmlReadable)
 			{
 				TimeSpan weeksFromStart = DateTime.UtcNow.Date - weeklyMissions.StartDate;
 				int totalWeeks = Mathf.Max(weeksFromStart.Days / 7, 0);
