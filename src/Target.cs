@@ -27,14 +27,6 @@ public class Target : MonoBehaviour
 		id = gameObject.GetInstanceID();
 	}
 
-	void Start()
-	{
-		if (!DOTween.IsTweening(transform))
-		{
-			BeginRecursiveTween();
-		}
-	}
-	
 	void Update()
 	{
 	}

@@ -45,9 +45,6 @@ namespace DG.Tweening
         public static int Kill(object targetOrId, bool complete = false)
             => KillWhere(t => Equals(t.id, targetOrId) || Equals(t.target, targetOrId), complete);
 
-        public static bool IsTweening(object targetOrId)
-            => tweens.Exists(t => t.active && (Equals(t.id, targetOrId) || Equals(t.target, targetOrId)));
-
         public static int KillAll(bool complete = false) => KillWhere(t => true, complete);
 
         internal static int KillWhere(System.Predicate<Tween> match, bool complete)
