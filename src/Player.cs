@@ -148,10 +148,13 @@ using PKit;
 				currentSequence.value = null;
                 power.SetToMin();
                 // The game can end in the middle of an action. Only then are the UI, the
-                // broadcasts and the raised arms restored, and the state set back to Idle.
+                // broadcasts and the raised arms restored, the Cannonbolt effect hidden, and the
+                // state set back to Idle.
                 if (state.value != State.Idle)
                 {
                     state.value = State.Idle;
+                    cannonBoltRenderer.enabled = false;
+                    cannonBoltAnimator.SetTrigger("Idle");
 		            UIManager.instance.reticleFader.FadeIn();
 		            UIManager.instance.characterSpecificUI_Fader.FadeIn();
 				  	Renneren.EventSystem.Messenger.Broadcast("PlayerRevert");

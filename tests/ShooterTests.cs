@@ -111,9 +111,12 @@ public class ShooterTests
         Assert.Equal(2, s.player.enemiesDestroyed);
         s.Step(3f);
         Assert.Equal(Player.State.Idle, s.player.state.value);
-        // Health at zero ends the round.
+        // Health at zero ends the round, here in the middle of a second Cannonbolt, whose effect goes away.
+        Input.StandInPressKey(KeyCode.E); s.Step(1.2f);
+        s.ui.powerButton.onClick.Invoke(); s.Step(1f);
         Input.StandInPressKey(KeyCode.Tab); s.Step(0.1f);
         Assert.Equal(S.End, Now);
+        Assert.False(s.player.cannonBoltRenderer.enabled); Assert.True(s.player.cannonBoltAnimator.GetBool("Idle"));
         NoErrors();
     }
 
