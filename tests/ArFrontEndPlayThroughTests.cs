@@ -106,14 +106,17 @@ public class ArFrontEndPlayThroughTests
         s.cheats.OnWinWaveButton(); s.Step(1f);
         s.game.AdvanceState(); s.Step(1f);
         s.player.health.SetToMin(); s.Step(1f);
+        s.game.AdvanceState(); s.Step(1f);
+        s.player.health.SetToMin(); s.Step(1f);
         var rows = File.ReadAllLines(Path.Combine(Application.persistentDataPath, "CloudConnector", "Metrics.jsonl")).Select(JObject.Parse).ToList();
-        Assert.Equal(2, rows.Count);
+        Assert.Equal(3, rows.Count);
         Assert.Equal(new[] { "Diamondhead", "0", "1", "2", "3", "210", metrics.SessionID },
             new[] { "Character", "Wave_ID", "Attempt", "Damage_Taken", "Time_Taken", "Total_Score", "Session_ID" }.Select(k => (string)rows[0][k]));
-        // A lost wave names the last wave won.
-        Assert.Equal(new[] { "0", "5" }, new[] { "Wave_ID", "Damage_Taken" }.Select(k => (string)rows[1][k]));
+        // A lost wave names itself, and its retry is the second attempt.
+        Assert.Equal(new[] { "1", "1", "5" }, new[] { "Wave_ID", "Attempt", "Damage_Taken" }.Select(k => (string)rows[1][k]));
+        Assert.Equal(new[] { "1", "2" }, new[] { "Wave_ID", "Attempt" }.Select(k => (string)rows[2][k]));
         var calls = com.adobe.mobile.ADBMobile.StandInCalls;
-        Assert.Equal(new[] { "eventgamestart", "eventlevelstart", "eventlevelcomplete", "alienexperience:character unlocked", "eventlevelstart", "eventlevelfail" }, calls.Select(c => c.Name));
+        Assert.Equal(new[] { "eventgamestart", "eventlevelstart", "eventlevelcomplete", "alienexperience:character unlocked", "eventlevelstart", "eventlevelfail", "eventlevelstart", "eventlevelfail" }, calls.Select(c => c.Name));
         Assert.Equal("Heatblast", calls[3].Data["charactername"]);
         Assert.Equal("1", calls[4].Data["gamelevel"]);
         NoErrors();

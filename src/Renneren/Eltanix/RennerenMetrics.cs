@@ -3,7 +3,7 @@
  * the Start and End states it sends analytics actions through ADBMobile, writes a per-wave metrics
  * record as JSON through CloudConnectorCore, and appends lines to a WriteStory log. A session ID
  * is created on enable and cleared on disable. Fields set by LogWaveStart and read by LogWaveEnd
- * (attempt count, last won wave, each character's locked flag) tie a wave's start to its end, so
+ * (attempt count, each character's locked flag) tie a wave's start to its end, so
  * the two must run in that order for every wave. The GetAAData helpers build the key set that all
  * analytics calls share.
  */
@@ -41,9 +41,14 @@ namespace Renneren.Eltanix
         private int waveAttemptCount = 1;
         /// <summary>
         /// Index of the last wave that ended with the player alive, or -1 until a wave is won. Only
-        /// LogWaveEnd changes it; LogWaveStart compares against it to set waveAttemptCount.
+        /// LogWaveEnd changes it.
         /// </summary>
         private int lastCompletedWave = -1;
+        /// <summary>
+        /// Index of the last wave started, or -1 before the first; LogWaveStart compares against it
+        /// to set waveAttemptCount.
+        /// </summary>
+        private int lastStartedWave = -1;
 
         private static bool _hasQuit;
         
@@ -476,10 +481,10 @@ namespace Renneren.Eltanix
             LogUserStartWaveAA();
 
 
-            // The count rises only when a start repeats the wave last won. After winning wave 3,
-            // starting wave 3 again gives attempt 2 and a third time gives 3, while starting any
-            // other wave resets it to 1.
-            if (wave != lastCompletedWave)
+            // The count rises only when a start repeats the wave last started, won or lost. After
+            // playing wave 3, starting wave 3 again gives attempt 2 and a third time gives 3, while
+            // starting any other wave resets it to 1.
+            if (wave != lastStartedWave)
             {
                 waveAttemptCount = 1;
             }
@@ -487,6 +492,7 @@ namespace Renneren.Eltanix
             {
                 waveAttemptCount++;
             }
+            lastStartedWave = wave;
 
             //For Completion / Failure calculations
             float playerSkill = GetPlayerSkillLevel();
@@ -525,8 +531,7 @@ namespace Renneren.Eltanix
 
             if (playerWin)
             {
-                // Only a win moves lastCompletedWave, which also supplies Wave_ID in the metrics
-                // record.
+                // Only a win moves lastCompletedWave.
                 lastCompletedWave = wave;
             }
 
@@ -569,8 +574,7 @@ namespace Renneren.Eltanix
                 unlockMessage = String.Format("Unlocked {0}", unlockedCharacter);
             }
 
-            // The record is built after lastCompletedWave is updated. On a win, Wave_ID is this
-            // wave; on a loss, it is the previous won wave, or -1 if there is none.
+            // Wave_ID in the record is this wave, won or lost.
             var dictionaryForMetric = MakeWaveEndDictionary();
             string json = JsonConvert.SerializeObject(dictionaryForMetric);
 
@@ -693,7 +697,7 @@ namespace Renneren.Eltanix
             // The time stamp is in UTC and uses the current culture's default format, unlike the
             // story's local short time.
             dict.Add("Time_Stamp", DateTime.UtcNow.ToString());
-            dict.Add("Wave_ID", lastCompletedWave.ToString());
+            dict.Add("Wave_ID", EnemyManager.instance.waveSet.currentWaveIndex.ToString());
             dict.Add("Attempt", waveAttemptCount.ToString());
             dict.Add("Skill_Level", GetPlayerSkillLevel().ToString());
             dict.Add("Damage_Taken", GetDamageTaken().ToString());
